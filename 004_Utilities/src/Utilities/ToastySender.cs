@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using Demo;
+using System.Collections.Specialized;
+using System.Net;
+
+namespace Utilities
+{
+  public  class ToastySender
+    {
+        private readonly log4net.ILog logger;
+        private Toasty _toasty;
+
+        public ToastySender(Toasty t)
+        {
+            logger = log4net.LogManager.GetLogger(typeof(ToastySender));
+            log4net.Config.XmlConfigurator.Configure();
+
+            if (logger.IsDebugEnabled)
+            {
+                ObjectDumperManager.ObjectDumper.DumpObject(t, "Toasty", true);
+            }
+
+            _toasty = t;
+        }
+
+
+        /// <summary>
+        /// Sends one POST per key and returns true when Keys is empty.
+        /// </summary>
+        public bool Push(Dictionary<string, string> wildCards)
+        {
+
+            foreach (var key in _toasty.Keys)
+            {
+                var url = "http://api.supertoasty.com/notify/" + key;
+
+                if (wildCards != null && wildCards.Count > 0)
+                {
+                    if (logger.IsDebugEnabled)
+                    {
+                        ObjectDumperManager.ObjectDumper.DumpObject(wildCards, "wildCards", true);
+                    }
+
+                    // Pairs are applied in dictionary order, so a value that contains a later key
+                    // is replaced again.
+                    foreach (var pair in wildCards)
+                    {
+                        _toasty.Text = _toasty.Text.Replace(pair.Key, pair.Value);
+                    }
+
+                    foreach (var pair in wildCards)
+                    {
+                        _toasty.Title = _toasty.Title.Replace(pair.Key, pair.Value);
+                    }
+                }
+
+                var parameters = new NameValueCollection();
+                parameters["title"] = _toasty.Title;
+                parameters["sender"] = _toasty.Sender;
+                parameters["text"] = _toasty.Text;
+
+                // A failed upload ends the loop with false, and keys already posted keep their
+                // notification.
+                using (WebClient client = new WebClient())
+                {
+                     try
+                    {
+                        client.UploadValues(url, "POST", parameters);
+                    }
+                    catch (Exception)
+                    {
+                        return false;
+                    }
+                }
+            }
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,132 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Windows.Forms;
+
+namespace Operator
+{
+    public partial class GoToAdresseInMapDlg : Form
+    {
+        /// <summary>
+        /// Prefilled into the text box on load and overwritten with the typed text once a non-empty
+        /// search is started.
+        /// </summary>
+        public string Adresse { get; set; }
+        public GpsCoordinate Coordinate { get; set; }
+
+        public GoToAdresseInMapDlg()
+        {
+            InitializeComponent();
+            // Created up front so callers can read Coordinate even when the lookup fails; fields
+            // not parsed keep their previous values.
+            Coordinate = new GpsCoordinate();
+        }
+
+        private void GoToAdresseInMapDlg_Load(object sender, EventArgs e)
+        {
+            txtAdresse.Text = Adresse;
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            double lat;
+            
+            double lon;
+            
+            string txt = txtAdresse.Text;
+            if (txt == "")
+            {
+                MessageBox.Show("Es kann nicht nach einer leeren Adresse gesucht werden",
+                                Application.ProductName,
+                                MessageBoxButtons.OK,
+                                MessageBoxIcon.Warning);
+                // FormClosing reads this flag; because btnOK has DialogResult.OK, clicking it
+                // would otherwise close the dialog right after the warning.
+                _veto = true;
+                return;
+            }
+            Adresse = txtAdresse.Text;
+
+            string geocodeXml = GeoCode(txt);
+
+            // GeoCode returns "" on any failure, so the presence of a comma is the only success
+            // signal.
+            if (geocodeXml.Contains(","))
+            {
+                string[] coordinates = geocodeXml.Split(',');
+
+                // Invariant culture keeps "." as the decimal separator regardless of the machine's
+                // locale.
+                if (Double.TryParse(coordinates[0], 
+                                    System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint,
+                                    System.Globalization.CultureInfo.InvariantCulture,
+                                    out lon))
+                {
+                    Coordinate.Longitude = lon;
+                }
+
+                if (Double.TryParse(coordinates[1],
+                                    System.Globalization.NumberStyles.AllowLeadingSign | System.Globalization.NumberStyles.AllowDecimalPoint,
+                                    System.Globalization.CultureInfo.InvariantCulture,
+                                    out lat))
+                {
+                    Coordinate.Latitude = lat;
+                }
+                // Allows the OK-triggered close to proceed.
+                _veto = false;
+                return;
+            }
+            MessageBox.Show("Konnte angegebene Adresse nicht finden.", Application.ProductName,MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            _veto = true;
+        }
+
+        private string GeoCode(string adresse)
+        {
+            // The address is URL-encoded so spaces and umlauts survive in the query string.
+            string url = string.Format("http://maps.google.com/maps/api/geocode/xml?address={0}&sensor=false", HttpUtility.UrlEncode(adresse));
+            try
+            {
+                WebRequest request = WebRequest.Create(url);
+                WebResponse response = request.GetResponse();
+                using (StreamReader reader = new System.IO.StreamReader(response.GetResponseStream()))
+                {
+                    string result = reader.ReadToEnd();
+                    // The patterns are greedy and the regex matches the first occurrence only.
+                    Match matchLat = Regex.Match(result, @"<lat>.*</lat>");
+                    Match matchLon = Regex.Match(result, @"<lng>.*</lng>");
+                    if (matchLat.Success && matchLon.Success)
+                    {
+                        // Returned as "lon,lat", e.g. "8.68,50.11"; btnOK_Click splits it in that
+                        // order.
+                        return string.Format("{0},{1}",
+                                             matchLon.Value.Replace("<lng>", "").Replace("</lng>", ""),
+                                             matchLat.Value.Replace("<lat>", "").Replace("</lat>", ""));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            return "";
+        }
+
+        private void GoToAdresseInMapDlg_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (_veto)
+            {
+                e.Cancel = true;
+            }
+        }
+
+        private bool _veto = false;
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            // Clears a veto left by an earlier failed OK so Cancel can always close.
+            _veto = false;
+        }
+    }
+}

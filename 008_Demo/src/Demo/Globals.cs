@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+namespace Demo {
+	using VAkos;
+	using System.Runtime.InteropServices;
+	public sealed class Globals {
+		[DllImport("kernel32.dll", SetLastError = true)]
+		private static extern int GetModuleFileName([In] IntPtr hModule, [Out] System.Text.StringBuilder lpFilename, [In] [MarshalAs(UnmanagedType.U4)] int nSize);
+		private Globals() {
+		    }
+		private	static Xmlconfig _config=null;  
+		public static Xmlconfig Config { get { return _config; } }
+		public	static	void	SetConfig(Xmlconfig x) {
+		    _config=x;
+			}
+		/// <summary>
+		/// Creates the per-user folder under ApplicationData on every call if it is absent, so
+		/// callers may assume it exists.
+		/// </summary>
+		public static string GetUserDataPath() {
+		  var myLocalPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+		  myLocalPath=System.IO.Path.Combine(myLocalPath,"RadioOperator");
+		  if (!System.IO.Directory.Exists(myLocalPath)) System.IO.Directory.CreateDirectory(myLocalPath);
+		  return myLocalPath;
+		  }
+		public static string GetAppDir() {
+			return System.IO.Path.GetDirectoryName(
+				System.Reflection.Assembly.GetExecutingAssembly().Location);
+			}
+		/// <summary>
+		/// Compares the native module path with the WinForms executable path; any mismatch,
+		/// including case-insensitive differences only, counts as running under the debugger host.
+		/// </summary>
+		public	static	bool	RunningInVisualStudio() {
+		    System.Text.StringBuilder sb = new System.Text.StringBuilder(1024);
+            GetModuleFileName(IntPtr.Zero, sb, sb.Capacity);
+			string s2=System.Windows.Forms.Application.ExecutablePath.ToLower();
+			if (s2!=sb.ToString().ToLower()) {
+			    return	true;
+				}
+			return false;
+		    }
+		/// <summary>
+		/// Full edition is reported only when RunningInVisualStudio returns true.
+		/// </summary>
+		public	static	bool IsProVersion() {
+			if (RunningInVisualStudio()) return true;
+			return false;
+			}
+		/// <summary>
+		/// Checks only for invalid characters; empty names or reserved names still pass.
+		/// </summary>
+		internal static	bool IsValidFileName(string proposedFilename) {
+			if (proposedFilename.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0) return false;
+			return true;
+			}
+		private	static	List<Ort> _notSavedOrte=new List<Ort>();
+		public static List<Ort> NotSavedOrte { get { return _notSavedOrte; } set { _notSavedOrte=value; } }
+		/// <summary>
+		/// Reads the version of RadioOperator.exe beside this tool, formatted as
+		/// major.minor.private, skipping the build part, e.g. 2.3.17.
+		/// </summary>
+		public static	string	GetVersion() {
+		    string s="RadioOperator.exe";
+			string filename=System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath,s);
+			System.Diagnostics.FileVersionInfo myFileVersionInfo=
+				System.Diagnostics.FileVersionInfo.GetVersionInfo(filename);
+			string fieldinfo=
+				myFileVersionInfo.FileMajorPart.ToString()+"."+
+				myFileVersionInfo.FileMinorPart.ToString()+"."+
+				myFileVersionInfo.FilePrivatePart.ToString();
+			return	fieldinfo;
+		    }
+	    }
+    }

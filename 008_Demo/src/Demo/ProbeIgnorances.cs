@@ -1,0 +1,15 @@
+namespace Demo
+{
+    /// <summary>
+    /// Three opt-out flags carried alongside a test-alarm schedule; all default to false.
+    /// </summary>
+    public class ProbeIgnorances
+    {
+        public bool NoAuswertung { get; set; }
+        public bool NoActions { get; set; }
+        public bool NoStatics { get; set; }
+        public ProbeIgnorances()
+        {
+        }
+    }
+}
