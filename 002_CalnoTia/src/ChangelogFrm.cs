@@ -54,6 +54,7 @@ namespace CalnoTia
                     webClient.DownloadFileAsync(new System.Uri("http://updates.example/download/changes.xml"), fullfileName);
                     while(webClient.IsBusy)
                     {
+                        Application.DoEvents(); // Mono finishes the download through the message loop
                     }
                 }
                 catch

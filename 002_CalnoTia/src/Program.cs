@@ -109,13 +109,13 @@ namespace CalnoTia
         public static String GetCurrentVersion()
         {
             var log = Globals.GetLogger();
-            String fullfileName = Path.Combine(Application.StartupPath, "MisaTec.exe");
-            log.DebugFormat("MisaTec.exe is located at: {0}", fullfileName);
+            String fullfileName = Path.Combine(Application.StartupPath, "RadioOperator.exe");
+            log.DebugFormat("RadioOperator.exe is located at: {0}", fullfileName);
             String version;
             
             try
             {
-                log.Debug("Trying to get Version of MisaTec.exe");
+                log.Debug("Trying to get Version of RadioOperator.exe");
                 FileVersionInfo fileVersion = FileVersionInfo.GetVersionInfo(fullfileName);
                 version =  fileVersion.FileMajorPart.ToString() + "." + fileVersion.FileMinorPart.ToString() + "." + fileVersion.FilePrivatePart.ToString();
                 log.DebugFormat("Local Version is: {0}", version);
@@ -124,7 +124,7 @@ namespace CalnoTia
             {
                 log.ErrorFormat("Excption in GetCurrentVersion: {0}", ex.Message);
                 log.DebugFormat("StackTrace: {0}", ex.StackTrace);
-                throw new Exception("MisaTec.exe wurde nicht gefunden.");
+                throw new Exception("RadioOperator.exe wurde nicht gefunden.");
             }
 
             return version;

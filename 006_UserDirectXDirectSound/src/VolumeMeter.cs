@@ -76,7 +76,7 @@ namespace User.DirectX.DirectSound {
 			// progressBar2
 			// 
 			this.progressBar2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.progressBar2.Location = new System.Drawing.Point(4, 3);
+			this.progressBar2.Location = new System.Drawing.Point(99, 3);
 			this.progressBar2.MaximumColor = System.Drawing.Color.Crimson;
 			this.progressBar2.MaximumValue = 128;
 			this.progressBar2.MidColor = System.Drawing.Color.Gold;
@@ -89,13 +89,13 @@ namespace User.DirectX.DirectSound {
 			this.progressBar2.ShowMidColor = true;
 			this.progressBar2.Size = new System.Drawing.Size(90, 20);
 			this.progressBar2.TabIndex = 2;
-			this.toolTip1.SetToolTip(this.progressBar2, "Linker Kanal");
+			this.toolTip1.SetToolTip(this.progressBar2, "Rechter Kanal");
 			this.progressBar2.Value = 128;
 			// 
 			// progressBar1
 			// 
 			this.progressBar1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.progressBar1.Location = new System.Drawing.Point(99, 3);
+			this.progressBar1.Location = new System.Drawing.Point(4, 3);
 			this.progressBar1.MaximumColor = System.Drawing.Color.Crimson;
 			this.progressBar1.MaximumValue = 128;
 			this.progressBar1.MidColor = System.Drawing.Color.Gold;
@@ -108,7 +108,7 @@ namespace User.DirectX.DirectSound {
 			this.progressBar1.ShowMidColor = true;
 			this.progressBar1.Size = new System.Drawing.Size(90, 20);
 			this.progressBar1.TabIndex = 3;
-			this.toolTip1.SetToolTip(this.progressBar1, "Rechter Kanal");
+			this.toolTip1.SetToolTip(this.progressBar1, "Linker Kanal");
 			this.progressBar1.Value = 128;
 			// 
 			// VolumeMeter

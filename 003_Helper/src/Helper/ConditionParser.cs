@@ -22,7 +22,8 @@ namespace Helper
         /// Testet eine mitgegebene Regel mit der Telegrammmeldung
         /// Erlaubte Schlüsselwörter:
         /// &&, AND,
-        /// ||, OR,
+        /// ||, OR, ;
+        /// XOR,
         /// ()
         /// </summary>
         public static bool ParseExpressionInMessage(string ruleExpresion, string telegrammMsg, ref string error)
@@ -130,11 +131,10 @@ namespace Helper
 
         private static string ReplaceKeywordsWithOperators(string p)
         {
-            // The OR forms are replaced first, so XOR is seen as X followed by OR and becomes "X
-            // || " before the XOR replacement runs.
+            // XOR is replaced first: it contains OR, which would otherwise turn it into "X || ".
+            SeperatorXor.ToList().ForEach(item => p = p.Replace(item, " ^ "));
             SeperatorOr.ToList().ForEach(item => p = p.Replace(item, " || "));
             SeperatorAnd.ToList().ForEach(item => p = p.Replace(item, " && "));
-            SeperatorXor.ToList().ForEach(item => p = p.Replace(item, " ^ "));
             return p;
         }
 

@@ -17,6 +17,7 @@ namespace Demo
         public int Version { get; set; }
         public bool UseSSL { get; set; }
         public bool IsExpressAlarm { get; set; }
+        public string ExpressAlarmRic { get; set; }
 
         /// <summary>
         /// Keys must not be null. Only entries with Active set are included, in list order.

@@ -113,7 +113,7 @@ namespace Utilities {
                 Process proc = new Process();
                 proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 proc.StartInfo.CreateNoWindow = true;
-                proc.StartInfo.FileName = "\"" + process + "\"";
+                proc.StartInfo.FileName = process;
                 proc.StartInfo.Arguments = param;
                 // Record returns right after starting; it does not wait for the recording to
                 // finish or check its exit code.

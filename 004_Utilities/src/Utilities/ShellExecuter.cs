@@ -48,7 +48,7 @@ namespace Utilities {
             
             p.CreateNoWindow = false;
             p.UseShellExecute = false;
-            p.FileName = "\"" + pathWithWildcards + "\"";
+            p.FileName = pathWithWildcards;
             // Everything before the first space is the program, so a program path containing
             // spaces is split at that space.
             if (pathWithWildcards.Contains(" ")) {

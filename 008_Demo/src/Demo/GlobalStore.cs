@@ -7,12 +7,14 @@ namespace Demo
     /// </summary>
     public sealed class GlobalStore
     {
-        static List<Ort> _notSavedOrte = new List<Ort>();
+        /// <summary>
+        /// The same list as Operator.Globals.NotSavedOrte.
+        /// </summary>
         public static List<Ort> NotSavedOrte
         {
-            get { return _notSavedOrte; }
+            get { return Operator.Globals.NotSavedOrte; }
             // Setting this may assign null, which replaces the shared list for all callers.
-            set { _notSavedOrte = value; }
+            set { Operator.Globals.NotSavedOrte = value; }
         }
 
         private GlobalStore()

@@ -7,11 +7,8 @@ using System.Windows.Forms;
 using Control.FirefoxDialog;
 using System.IO;
 using Operator;
-using Operator.Diverses;
-using Operator.ScanRoutinen;
 using System.Text.RegularExpressions;
 using FahrzeugGps;
-using Operator.Telex;
 
 namespace Demo
 {
@@ -2193,11 +2190,11 @@ namespace Demo
 
             val = xconfig.Settings["GpsRaster"]["L1"].intValue;
             if (val > 0)
-                _raster.OffsetLänge1 = val;
+                _raster.OffsetLaenge1 = val;
 
             val = xconfig.Settings["GpsRaster"]["L2"].intValue;
             if (val > 0)
-                _raster.OffsetLänge2 = val;
+                _raster.OffsetLaenge2 = val;
 
             val = xconfig.Settings["GpsRaster"]["B1"].intValue;
             if (val > 0)
@@ -2385,8 +2382,8 @@ namespace Demo
                 // The dialog's raster replaces the current one, and its offsets are written back
                 // to the config so that SetGpsRaster finds them next time.
                 _raster = dia.Raster;
-                xconfig.Settings["GpsRaster"]["L1"].intValue = (int)_raster.OffsetLänge1;
-                xconfig.Settings["GpsRaster"]["L2"].intValue = (int)_raster.OffsetLänge2;
+                xconfig.Settings["GpsRaster"]["L1"].intValue = (int)_raster.OffsetLaenge1;
+                xconfig.Settings["GpsRaster"]["L2"].intValue = (int)_raster.OffsetLaenge2;
                 xconfig.Settings["GpsRaster"]["B1"].intValue = (int)_raster.OffsetBreite1;
                 xconfig.Settings["GpsRaster"]["B2"].intValue = (int)_raster.OffsetBreite2;
             }

@@ -4,7 +4,6 @@ namespace Demo
     using System.Collections.Generic;
     using System.Windows.Forms;
     using Control.FirefoxDialog;
-    using DataAssembly;
     using Operator;
     using System.IO;
     using Db4objects.Db4o;

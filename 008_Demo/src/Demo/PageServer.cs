@@ -237,10 +237,15 @@ namespace Demo
 			//// Decoder beenden
 			foreach(System.Diagnostics.Process p in System.Diagnostics.Process.GetProcesses())
 			{
+				try
+				{
                 if (p.ProcessName.Contains("decoder"))
 				{
 					p.Kill();
 				}
+				}
+				// A process that ended since GetProcesses has no name any more.
+				catch (InvalidOperationException) { }
 			}
 
 			// Copies the controls into the selected card before the database and decoder.xml are
@@ -1103,7 +1108,7 @@ namespace Demo
 				System.Diagnostics.ProcessStartInfo psi = new System.Diagnostics.ProcessStartInfo();
 				psi.FileName = System.IO.Path.Combine( Application.StartupPath, "Mixer.exe");
 				// Passes the mouse position as -X and -Y arguments.
-				psi.Arguments = "-X" + Control.MousePosition.X.ToString() + " -Y" + Control.MousePosition.Y.ToString();
+				psi.Arguments = "-X" + System.Windows.Forms.Control.MousePosition.X.ToString() + " -Y" + System.Windows.Forms.Control.MousePosition.Y.ToString();
 				System.Diagnostics.Process.Start(psi);
 			}
 			catch{}

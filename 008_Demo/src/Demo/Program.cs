@@ -22,6 +22,10 @@ namespace Demo
 			// The "Global\" prefix makes the mutex machine-wide, so a copy in another user session
 			// also blocks this start.
 			System.Threading.Mutex mutex = new System.Threading.Mutex(true, "Global\\Radio Operator Admin", out createdNew);
+			// Under Mono a named mutex is seen only inside its own process: a locked file in the temp
+			// folder marks the running admin as well.
+			FileStream instanceLock = new FileStream(Path.Combine(Path.GetTempPath(), "Radio Operator Admin.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+			try { instanceLock.Lock(0, 1); } catch (IOException) { createdNew = false; }
 
 			if (!createdNew)
 			{
@@ -109,7 +113,7 @@ namespace Demo
 					{
 						// Only the last folder name is kept, e.g. Templates\Forms\a.xml maps to
 						// Forms\a.xml; deeper nesting is flattened to its last level.
-						string subfolder = fileInfo.DirectoryName.Substring(fileInfo.DirectoryName.LastIndexOf("\\") + 1) + "\\";
+						string subfolder = fileInfo.DirectoryName.Substring(fileInfo.DirectoryName.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "\\";
 						// Files directly in Templates go to the root of the user data path.
 						if (subfolder == @"Templates\") { subfolder = ""; }
 						string targetFullname = Path.Combine(Operator.Globals.GetUserDataPath(), subfolder + fileInfo.Name);
@@ -168,6 +172,7 @@ namespace Demo
 			// Keeps the mutex reachable until Application.Run returns, so it cannot be collected
 			// and released while the form is still open.
 			GC.KeepAlive(mutex);
+			GC.KeepAlive(instanceLock);
 		}
 
 		/// <summary>

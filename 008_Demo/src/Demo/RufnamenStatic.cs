@@ -31,6 +31,14 @@ namespace Demo
             if (_dictRufname.ContainsKey(key) && _dictRufname[key] != null) _dictRufname[key] = value;
         }
 
+        /// <summary>
+        /// All entries, key (organisation) and call name, e.g. for RufnameLookupDialog.
+        /// </summary>
+        public static IEnumerable<KeyValuePair<string, string>> GetRufnamen()
+        {
+            return _dictRufname;
+        }
+
         //--------------------------------------------------------------------------
         /// <param name="s">alpha or numeric</param>
         public static string GetRufname(string s)

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
-namespace Demo {
+namespace Operator {
 	using VAkos;
+	using Demo;
 	using System.Runtime.InteropServices;
 	public sealed class Globals {
 		[DllImport("kernel32.dll", SetLastError = true)]
@@ -13,13 +14,23 @@ namespace Demo {
 		public	static	void	SetConfig(Xmlconfig x) {
 		    _config=x;
 			}
+		private	static string _userDataPath=null;
 		/// <summary>
-		/// Creates the per-user folder under ApplicationData on every call if it is absent, so
-		/// callers may assume it exists.
+		/// Program's "-appdata": GetUserDataPath returns this folder from now on.
+		/// </summary>
+		public	static	void	SetUserDataPath(string path) {
+		    _userDataPath=path;
+			}
+		/// <summary>
+		/// Creates the per-user folder (the one set by SetUserDataPath, else RadioOperator under
+		/// ApplicationData) on every call if it is absent, so callers may assume it exists.
 		/// </summary>
 		public static string GetUserDataPath() {
-		  var myLocalPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+		  var myLocalPath = _userDataPath;
+		  if (myLocalPath==null) {
+		  myLocalPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
 		  myLocalPath=System.IO.Path.Combine(myLocalPath,"RadioOperator");
+		  }
 		  if (!System.IO.Directory.Exists(myLocalPath)) System.IO.Directory.CreateDirectory(myLocalPath);
 		  return myLocalPath;
 		  }
@@ -50,12 +61,29 @@ namespace Demo {
 		/// <summary>
 		/// Checks only for invalid characters; empty names or reserved names still pass.
 		/// </summary>
-		internal static	bool IsValidFileName(string proposedFilename) {
+		public static	bool IsValidFileName(string proposedFilename) {
 			if (proposedFilename.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0) return false;
 			return true;
 			}
 		private	static	List<Ort> _notSavedOrte=new List<Ort>();
 		public static List<Ort> NotSavedOrte { get { return _notSavedOrte; } set { _notSavedOrte=value; } }
+		private	static	Licence _userLicence=null;
+		/// <summary>
+		/// The licence of this user, made on first use. Reading a licence file is not part of
+		/// this code, so it stays the free licence (ID "0", IsPro false).
+		/// </summary>
+		public static Licence UserLicence { get { if (_userLicence==null) _userLicence=new Licence(); return _userLicence; } }
+		/// <summary>
+		/// Path of the activation file: in the user data folder, or with allUsers in the
+		/// RadioOperator folder under CommonApplicationData.
+		/// </summary>
+		public static string GetActivationCfgPath(bool allUsers) {
+		    string dir=GetUserDataPath();
+			if (allUsers) {
+			    dir=System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData),"RadioOperator");
+				}
+			return System.IO.Path.Combine(dir,"activation.cfg");
+		    }
 		/// <summary>
 		/// Reads the version of RadioOperator.exe beside this tool, formatted as
 		/// major.minor.private, skipping the build part, e.g. 2.3.17.

@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Security.Permissions;
 using System.IO;
+using Operator;
 namespace Demo {
-	public partial class Form1 : Form {
-		public Form1() {
+	public partial class ROAForm : Form {
+		public ROAForm() {
 			InitializeComponent();
 		}
 		/// <summary>

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Demo
 {
     /// <summary>
@@ -8,6 +10,10 @@ namespace Demo
         public bool NoAuswertung { get; set; }
         public bool NoActions { get; set; }
         public bool NoStatics { get; set; }
+        /// <summary>
+        /// Texts of the actions not run in the period (PageProbe's list); null means all.
+        /// </summary>
+        public List<string> DisabledActions { get; set; }
         public ProbeIgnorances()
         {
         }

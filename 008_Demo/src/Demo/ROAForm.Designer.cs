@@ -1,5 +1,5 @@
 namespace Demo {
-	partial class Form1 {
+	partial class ROAForm {
 		/// <summary>
 		///required  Designer variable.
 		/// </summary>
@@ -24,7 +24,7 @@ namespace Demo {
 		/// </summary>
 		private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ROAForm));
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.firefoxDialog1 = new Control.FirefoxDialog.FirefoxDialog();
             this.pbHelp = new System.Windows.Forms.PictureBox();
@@ -66,7 +66,7 @@ namespace Demo {
             this.pbHelp.TabStop = false;
             this.pbHelp.Click += new System.EventHandler(this.pbHelp_Click);
             // 
-            // Form1
+            // ROAForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -77,7 +77,7 @@ namespace Demo {
             this.HelpButton = true;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
-            this.Name = "Form1";
+            this.Name = "ROAForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Radio Operator Konfiguration";
             this.Load += new System.EventHandler(this.Form1_Load);

@@ -1,0 +1,8 @@
+namespace Helper
+{
+    public enum LicenceState
+    {
+        NotActivated,
+        Activated
+    }
+}

@@ -1,0 +1,121 @@
+// Stand-in for VAkos.Xmlconfig (outside library, not served), written from its callers in 005, 007
+// and 008: Settings["A"]["B"]... reaches a node at any depth, creating missing nodes; each node has
+// a value (Value, boolValue, intValue, floatValue) and may have children at the same time;
+// Commit() writes the file. The file holds one element per node below <Settings>, the value in
+// its "value" attribute, e.g. <Settings><Collect><FMS value="True"><Filter value="False" /></FMS></Collect></Settings>.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Xml.Linq;
+
+namespace VAkos
+{
+    public class Xmlconfig
+    {
+        private readonly string _path;
+        private readonly XDocument _doc;
+
+        public ConfigSetting Settings { get; private set; }
+
+        /// <summary>
+        /// Loads path. A missing file is made empty when create is set, else FileNotFoundException.
+        /// </summary>
+        public Xmlconfig(string path, bool create)
+        {
+            _path = path;
+            if (File.Exists(path))
+            {
+                _doc = XDocument.Load(path);
+            }
+            else if (create)
+            {
+                _doc = new XDocument(new XElement("Settings"));
+                Commit();
+            }
+            else
+            {
+                throw new FileNotFoundException("Config file not found", path);
+            }
+            Settings = new ConfigSetting(_doc.Root, _doc);
+        }
+
+        public void Commit()
+        {
+            lock (_doc)
+            {
+                _doc.Save(_path);
+            }
+        }
+    }
+
+    public class ConfigSetting
+    {
+        private readonly XElement _element;
+        private readonly object _lock;
+
+        internal ConfigSetting(XElement element, object lockObject)
+        {
+            _element = element;
+            _lock = lockObject;
+        }
+
+        /// <summary>
+        /// The child node of that name; made when missing.
+        /// </summary>
+        public ConfigSetting this[string name]
+        {
+            get
+            {
+                lock (_lock)
+                {
+                    XElement child = _element.Element(name);
+                    if (child == null)
+                    {
+                        child = new XElement(name);
+                        _element.Add(child);
+                    }
+                    return new ConfigSetting(child, _lock);
+                }
+            }
+        }
+
+        /// <summary>
+        /// "" while the node holds no value.
+        /// </summary>
+        public string Value
+        {
+            get
+            {
+                lock (_lock)
+                {
+                    return (string)_element.Attribute("value") ?? "";
+                }
+            }
+            set
+            {
+                lock (_lock)
+                {
+                    _element.SetAttributeValue("value", value ?? "");
+                }
+            }
+        }
+
+        public bool boolValue
+        {
+            get { bool b; return bool.TryParse(Value, out b) && b; }
+            set { Value = value.ToString(); }
+        }
+
+        public int intValue
+        {
+            get { int i; return int.TryParse(Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out i) ? i : 0; }
+            set { Value = value.ToString(CultureInfo.InvariantCulture); }
+        }
+
+        public float floatValue
+        {
+            get { float f; return float.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : 0f; }
+            set { Value = value.ToString("R", CultureInfo.InvariantCulture); }
+        }
+    }
+}

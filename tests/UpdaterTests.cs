@@ -1,0 +1,137 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The updater (002) against the update server stand-in stubs/servers/updateserver.py.</summary>
+    public class UpdaterTests : IDisposable
+    {
+        static readonly string Root = Path.GetFullPath(Environment.GetEnvironmentVariable("RO_ROOT") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
+        readonly string dir = Path.Combine(Path.GetTempPath(), "updtest" + Guid.NewGuid().ToString("N"));
+        readonly Process server;
+        readonly int port = new Random().Next(20000, 40000);
+
+        public UpdaterTests()
+        {
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", "AMD64"); // as Windows sets it
+            File.WriteAllText(Path.Combine(dir, "changes.xml"),
+                "<changes><version name=\"2.4.0\"><task id=\"101\">Neue Karte</task><bug id=\"102\">Absturz</bug></version>" +
+                "<version name=\"2.3.17\"><bug id=\"90\">Status C</bug></version></changes>");
+            File.WriteAllBytes(Path.Combine(dir, "RadioOperator-setup.exe"), new byte[50000]);
+            server = Start("python3", $"\"{Root}/stubs/servers/updateserver.py\" --port {port} --version 2.4.0 --dir \"{dir}\"", null);
+            System.Threading.Thread.Sleep(700);
+            CalnoTia.Program.signature = CalnoTia.Program.download_url = null;
+        }
+
+        public void Dispose()
+        {
+            try { server.Kill(); } catch { }
+        }
+
+        static Process Start(string file, string args, string proxy)
+        {
+            var psi = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true };
+            if (proxy != null) psi.EnvironmentVariables["http_proxy"] = proxy;
+            psi.EnvironmentVariables["PROCESSOR_ARCHITECTURE"] = "AMD64";
+            return Process.Start(psi);
+        }
+
+        /// <summary>The installed program folder: the updater beside a RadioOperator.exe of version 2.3.17.</summary>
+        string Install()
+        {
+            string app = Path.Combine(dir, "app");
+            Directory.CreateDirectory(app);
+            foreach (var f in Directory.GetFiles(Path.Combine(Root, "bin")))
+                File.Copy(f, Path.Combine(app, Path.GetFileName(f)), true);
+            File.Copy(Path.Combine(Root, "bin", "RadioOperator Updater.exe"), Path.Combine(app, "RadioOperator.exe"), true);
+            return app;
+        }
+
+        string RunUpdater(string arg, int serverPort)
+        {
+            var p = Start("mono", $"\"{Path.Combine(Install(), "RadioOperator Updater.exe")}\" {arg}", "http://127.0.0.1:" + serverPort);
+            string output = p.StandardOutput.ReadToEnd();
+            Assert.True(p.WaitForExit(30000));
+            return output.Trim();
+        }
+
+        [Fact]
+        public void CheckPrintsNewVersionOrNone()
+        {
+            Assert.Equal("2.4.0", RunUpdater("-check", port));
+            using (var same = Start("python3", $"\"{Root}/stubs/servers/updateserver.py\" --port {port + 1} --version 2.3.17 --dir \"{dir}\"", null))
+            {
+                System.Threading.Thread.Sleep(700);
+                Assert.Equal("no newer version available", RunUpdater("-check", port + 1));
+                Assert.Equal("", RunUpdater("-quiet", port + 1)); // -quiet ends without a window when nothing is new
+                same.Kill();
+            }
+        }
+
+        [Fact]
+        public void ServerErrorIsRefused()
+        {
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+            var ex = Assert.Throws<Exception>(() => CalnoTia.Program.GetNewVersion(""));
+            Assert.StartsWith("Fehler beim Prüfen auf Updates (1)", ex.Message);
+        }
+
+        [Fact]
+        public void DownloadWithForeignSignatureIsRefused()
+        {
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+            CalnoTia.Program.cur_version = "2.3.17";
+            CalnoTia.Program.new_version = CalnoTia.Program.GetNewVersion("2.3.17");
+            CalnoTia.Program.quiet = true;
+            Assert.Equal("http://updates.example/download/RadioOperator-setup.exe", CalnoTia.Program.download_url);
+
+            string message = null;
+            var frm = new CalnoTia.MainFrm();
+            frm.Show();
+            Application.DoEvents();
+            var labels = frm.Controls.OfType<Label>().Select(l => l.Text).ToList();
+            Assert.Contains("Installierte Version: 2.3.17", labels);
+            Assert.Contains("Neue Version gefunden: 2.4.0", labels);
+
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f != frm) { message = f.Text; f.Close(); } // the message box of the check
+            };
+            timer.Start();
+            ((Button)frm.Controls.Find("button_download", true)[0]).PerformClick();
+            var until = DateTime.Now.AddSeconds(20);
+            while (message == null && DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            timer.Stop();
+            Assert.NotNull(message);
+            string log;
+            using (var r = new StreamReader(new FileStream(Path.Combine(CalnoTia.Globals.GetUserDataPath(), "update.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                log = r.ReadToEnd();
+            Assert.Contains("Sig INVALID", log);
+            Assert.DoesNotContain("Setup Path", log);
+            Assert.Equal(50000, new FileInfo(Path.GetTempPath() + "RadioOperator-setup.exe").Length);
+        }
+
+        [Fact]
+        public void ChangelogShowsVersionsWithTasksAndBugs()
+        {
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+            CalnoTia.Program.new_version = "2.4.0";
+            var frm = new CalnoTia.ChangelogFrm();
+            frm.Show();
+            Application.DoEvents();
+            var blocks = frm.Controls.Find("flowLayoutPanel1", true)[0].Controls.OfType<CalnoTia.CollapsControl>().ToList();
+            Assert.Equal(2, blocks.Count);
+            var items = blocks[0].Controls.Find("listView1", true)[0] as ListView;
+            Assert.Equal(new[] { "101", "102" }, items.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(x => x).ToArray());
+            frm.Close();
+        }
+    }
+}
