@@ -6,25 +6,31 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-public class CheckedComboBox : ComboBox
+public class CheckedComboBox : ComboBox, IMessageFilter
 {
     private readonly List<object> knownItems = new List<object>();
     private readonly List<bool> checks = new List<bool>();
-    private readonly ToolStripDropDown popup = new ToolStripDropDown();
+    private readonly Form popup = new Form();
     private readonly CheckedListBox list = new CheckedListBox();
 
     public CheckedComboBox()
     {
         ValueSeparator = ", ";
-        list.BorderStyle = BorderStyle.None;
         list.IntegralHeight = false;
+        list.Dock = DockStyle.Fill;
         list.ItemCheck += new ItemCheckEventHandler(list_ItemCheck);
-        ToolStripControlHost host = new ToolStripControlHost(list);
-        host.Margin = Padding.Empty;
-        host.Padding = Padding.Empty;
-        host.AutoSize = false;
-        popup.Padding = Padding.Empty;
-        popup.Items.Add(host);
+        list.KeyDown += delegate(object s, KeyEventArgs e) { if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.Enter) popup.Hide(); };
+        list.Leave += delegate { popup.Hide(); };
+        popup.FormBorderStyle = FormBorderStyle.None;
+        popup.ShowInTaskbar = false;
+        popup.StartPosition = FormStartPosition.Manual;
+        popup.Controls.Add(list);
+        popup.Deactivate += delegate { popup.Hide(); };
+        popup.VisibleChanged += delegate
+        {
+            if (popup.Visible) Application.AddMessageFilter(this);
+            else Application.RemoveMessageFilter(this);
+        };
     }
 
     /// <summary>Text between the checked items in the box's Text.</summary>
@@ -95,13 +101,14 @@ public class CheckedComboBox : ComboBox
             list.Items.Add(GetItemText(Items[i]), checks[i]);
         }
         list.EndUpdate();
-        int height = Math.Min(Math.Max(Items.Count, 1), 12) * list.ItemHeight + 4;
-        list.Size = new Size(Width, height);
-        popup.Items[0].Size = list.Size;
+        int height = Math.Min(Math.Max(Items.Count, 1), 12) * list.ItemHeight + 6;
         BeginInvoke(new MethodInvoker(delegate
         {
             DroppedDown = false;
-            popup.Show(this, new Point(0, Height));
+            popup.Bounds = new Rectangle(PointToScreen(new Point(0, Height)), new Size(Width, height));
+            popup.Show(FindForm());
+            popup.Activate();
+            list.Focus();
         }));
     }
 
@@ -112,5 +119,18 @@ public class CheckedComboBox : ComboBox
             checks[e.Index] = e.NewValue == CheckState.Checked;
             UpdateText();
         }
+    }
+
+    /// <summary>A mouse click outside the open drop-down closes it.</summary>
+    public bool PreFilterMessage(ref Message m)
+    {
+        const int WM_LBUTTONDOWN = 0x201, WM_RBUTTONDOWN = 0x204, WM_NCLBUTTONDOWN = 0xA1;
+        if (m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN || m.Msg == WM_NCLBUTTONDOWN)
+        {
+            System.Windows.Forms.Control target = FromHandle(m.HWnd);
+            if (target == null || (target != popup && !popup.Contains(target)))
+                popup.Hide();
+        }
+        return false;
     }
 }

@@ -235,7 +235,7 @@ namespace jabber.client
                     return null;
                 if (_reader.NodeType == XmlNodeType.Element && _reader.Depth == 1)
                 {
-                    XElement el = (XElement)XNode.ReadFrom(_reader);
+                    XElement el = ReadElement();
                     if (el.Name == NsStream + "error")
                     {
                         XElement cond = el.Elements().FirstOrDefault();
@@ -245,6 +245,44 @@ namespace jabber.client
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// Builds the element the reader stands on and stops at its end tag: reading further
+        /// would wait for the server's next stanza.
+        /// </summary>
+        private XElement ReadElement()
+        {
+            XElement el = new XElement(XName.Get(_reader.LocalName, _reader.NamespaceURI));
+            bool empty = _reader.IsEmptyElement;
+            if (_reader.MoveToFirstAttribute())
+            {
+                do
+                {
+                    if (_reader.Prefix != "xmlns" && _reader.LocalName != "xmlns")
+                        el.SetAttributeValue(XName.Get(_reader.LocalName, _reader.NamespaceURI), _reader.Value);
+                } while (_reader.MoveToNextAttribute());
+                _reader.MoveToElement();
+            }
+            if (empty)
+                return el;
+            while (_reader.Read())
+            {
+                switch (_reader.NodeType)
+                {
+                    case XmlNodeType.Element:
+                        el.Add(ReadElement());
+                        break;
+                    case XmlNodeType.Text:
+                    case XmlNodeType.CDATA:
+                    case XmlNodeType.SignificantWhitespace:
+                        el.Add(new XText(_reader.Value));
+                        break;
+                    case XmlNodeType.EndElement:
+                        return el;
+                }
+            }
+            throw new IOException("Verbindung beendet.");
         }
 
         private void ExpectResult(string id)

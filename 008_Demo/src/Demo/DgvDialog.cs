@@ -44,7 +44,7 @@ namespace Demo
 
             Panel buttons = new Panel();
             buttons.Dock = DockStyle.Bottom;
-            buttons.Height = 36;
+            buttons.Size = new Size(ClientSize.Width, 36);
             Button btnOK = new Button();
             btnOK.Name = "btnOK";
             btnOK.Text = "OK";

@@ -1,0 +1,324 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Demo;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Starts the stand-ins of stubs/servers on 127.0.0.1, points the HTTP proxy at the gateway
+    /// stand-in and puts stubs/bin first on PATH, so no action reaches a real host or this machine.
+    /// </summary>
+    public class ActionStandIns : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "ro-actions-" + Guid.NewGuid().ToString("N"));
+        public readonly string Stubs;
+        public readonly int SmtpPort, GatewayPort;
+        private readonly List<Process> _procs = new List<Process>();
+
+        public ActionStandIns() : this(null)
+        {
+        }
+
+        private ActionStandIns(string unused, [System.Runtime.CompilerServices.CallerFilePath] string source = "")
+        {
+            Directory.CreateDirectory(Dir);
+            Stubs = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(source)), "stubs");
+
+            SmtpPort = FreePort();
+            GatewayPort = FreePort();
+            Start("smtp.py", SmtpPort, "--port", SmtpPort.ToString(), "--out", Out("mails"), "--account", "alarm:geheim");
+            Start("gateways.py", GatewayPort, "--port", GatewayPort.ToString(), "--out", Out("gateways"),
+                "--sms-account", "wehr:key123", "--hue-user", "hueuser", "--twitter", "csecret:tsecret");
+            Start("xmpp.py", 5222, "--port", "5222", "--domain", "localhost", "--out", Out("xmpp"), "--account", "alarm:geheim");
+
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + GatewayPort);
+            ServicePointManager.ServerCertificateValidationCallback = (s, c, ch, e) => true;
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(Stubs, "bin") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("RO_HOST_LOG", Out("host"));
+            Environment.SetEnvironmentVariable("CLEWARE_RELAY_FILE", Out("relay"));
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", "/usr/share/alsa/alsa.conf:" + Path.Combine(Stubs, "sound", "asound.conf"));
+            Environment.SetEnvironmentVariable("RO_SOUND_FILE", Out("sound"));
+        }
+
+        public string Out(string name)
+        {
+            return Path.Combine(Dir, name + ".log");
+        }
+
+        public string Read(string name)
+        {
+            return File.Exists(Out(name)) ? File.ReadAllText(Out(name)) : "";
+        }
+
+        private static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        private void Start(string script, int port, params string[] args)
+        {
+            var psi = new ProcessStartInfo("python3", "\"" + Path.Combine(Stubs, "servers", script) + "\" " + string.Join(" ", args));
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            Process p = Process.Start(psi);
+            p.OutputDataReceived += (s, e) => { };
+            p.ErrorDataReceived += (s, e) => { };
+            p.BeginOutputReadLine();
+            p.BeginErrorReadLine();
+            _procs.Add(p);
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (var c = new TcpClient("127.0.0.1", port))
+                        return;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            throw new Exception(script + " did not start");
+        }
+
+        public void Dispose()
+        {
+            WebRequest.DefaultWebProxy = null;
+            foreach (Process p in _procs)
+            {
+                try { p.Kill(); } catch (Exception) { }
+            }
+            try { Directory.Delete(Dir, true); } catch (Exception) { }
+        }
+    }
+
+    [CollectionDefinition("Actions")]
+    public class ActionCollection : ICollectionFixture<ActionStandIns> { }
+
+    [Collection("Actions")]
+    public class ActionTests
+    {
+        private readonly ActionStandIns _s;
+        private static readonly Dictionary<string, string> Cards = new Dictionary<string, string> {
+            { "{RIC}", "1234567" }, { "{Meldung}", "Brand Scheune" }, { "{Datum}", "14-12-2024" }, { "{Uhrzeit}", "03:15:00" },
+        };
+
+        public ActionTests(ActionStandIns s)
+        {
+            _s = s;
+        }
+
+        private static RuleAction Plugin(int detail, object settings, string line = null)
+        {
+            return new RuleAction(Guid.NewGuid()) { ActionType = 2, ActionTypeDetail = detail, Settings = settings, ActionLine = line };
+        }
+
+        private static string Run(RuleAction a, bool expect, Dictionary<string, string> cards = null)
+        {
+            string msg;
+            bool ok = a.perform(false, cards, out msg);
+            Assert.True(expect == ok, "perform gave " + ok + ": " + msg);
+            return msg;
+        }
+
+        [Fact]
+        public void Mail_GoesToSmtpWithWildcards_EmptyReceiverFails()
+        {
+            var m = new Mail {
+                From = "Radio Operator <ro@example.org>", To = new List<string> { "wehr@example.org" }, Subject = "Alarm {RIC}",
+                Content = "{Meldung} am {Datum}", SmtpServer = "localhost", Port = _s.SmtpPort, User = "alarm", Pass = "geheim"
+            };
+            Run(Plugin(1, m), true, Cards);
+            string mails = _s.Read("mails");
+            Assert.Contains("\"to\": [\"wehr@example.org\"]", mails);
+            Assert.Contains("\"subject\": \"Alarm 1234567\"", mails);
+            Assert.Contains("\"body\": \"Brand Scheune am 14-12-2024\"", mails);
+
+            m.To = new List<string> { "" };
+            Assert.NotEqual("", Run(Plugin(1, m), false));
+        }
+
+        [Fact]
+        public void GatewaysAndPushes_GetTheTextAndAnswerWrongSettings()
+        {
+            // SMS (sms77)
+            var sms = new SMS { username = "wehr", key = "key123", to = new List<string> { "01701234567" }, text = "RIC {RIC}: {Meldung}", type = "direct", Sender = "RO" };
+            Run(Plugin(0, sms), true, Cards);
+            Assert.Contains("\"text\": \"RIC 1234567: Brand Scheune\"", _s.Read("gateways"));
+            sms.key = "falsch";
+            Assert.Equal("Benutzername oder Passwort falsch.", Run(Plugin(0, sms), false));
+
+            // Cityruf pager (e*Message)
+            var cr = new Cityruf { Message = "Alarm {RIC}", To = new List<string> { "7654321" } };
+            Run(Plugin(20, cr), true, Cards);
+            Assert.Contains("\"number\": \"7654321\", \"service\": \"1\"", _s.Read("gateways"));
+            Assert.Contains("\"message\": \"Alarm 1234567\"", _s.Read("gateways"));
+            cr = new Cityruf { Message = "Alarm", To = new List<string> { "12" } };
+            Assert.Contains("Fehler: Die Rufnummer ist ung", Run(Plugin(20, cr), false));
+
+            // Prowl, NMA, Radio Operator push
+            string prowlKey = new string('a', 40), nmaKey = new string('b', 48);
+            var prowl = new Prowling { Keys = new List<AppKey> { new AppKey { Key = prowlKey, Active = true }, new AppKey { Key = "alt", Active = false } }, Event = "Alarm {RIC}", Desc = "{Meldung}", Prio = 2 };
+            Run(Plugin(14, prowl), true, Cards);
+            Assert.Contains("\"apikey\": \"" + prowlKey + "\", \"priority\": \"2\", \"application\": \"Radio Operator\", \"event\": \"Alarm 1234567\", \"description\": \"Brand Scheune\"", _s.Read("gateways"));
+            prowl.Keys[0].Key = "kurz";
+            Assert.Equal("Invalid API key(s).", Run(Plugin(14, prowl), false));
+            prowl.Keys[0].Active = false;
+            Assert.Equal("Es ist kein aktiver Key eingetragen.", Run(Plugin(14, prowl), false));
+
+            var nma = new AndroidPush { Keys = new List<AppKey> { new AppKey { Key = nmaKey, Active = true } }, Event = "{RIC}", Desc = "NMA {Meldung}" };
+            Run(Plugin(15, nma), true, Cards);
+            Assert.Contains("http://www.notifymyandroid.com/publicapi/notify", _s.Read("gateways"));
+            Assert.Contains("\"description\": \"NMA Brand Scheune\"", _s.Read("gateways"));
+            var ro = new AndroidPush { Keys = new List<AppKey> { new AppKey { Key = "ro-key", Active = true } }, Event = "{RIC}", Desc = "RO {Meldung}", ExpressAlarmRic = "1234567", IsExpressAlarm = true, Version = 2 };
+            Run(Plugin(16, ro), true, Cards);
+            Assert.Contains("\"description\": \"RO Brand Scheune\", \"version\": \"2\", \"expressalarm\": \"1\", \"ric\": \"1234567\"", _s.Read("gateways"));
+
+            // Windows Phone Toasty
+            var toasty = new Toasty { Keys = new List<string> { "device1" }, Title = "Alarm {RIC}", Text = "{Meldung}", Sender = "RO" };
+            Run(Plugin(23, toasty), true, Cards);
+            Assert.Contains("http://api.supertoasty.com/notify/device1", _s.Read("gateways"));
+            Assert.Contains("\"title\": \"Alarm 1234567\"", _s.Read("gateways"));
+            Run(Plugin(23, new Toasty { Keys = new List<string> { "" }, Title = "t", Text = "x", Sender = "RO" }), false);
+
+            // Hue
+            Run(Plugin(24, new Hue { Bridge = "hue-bridge.example", User = "hueuser", Lights = new List<int> { 3 }, On = true }), true);
+            Assert.Contains("\"url\": \"http://hue-bridge.example/api/hueuser/lights/3/state\"", _s.Read("gateways"));
+            Assert.Equal("unauthorized user", Run(Plugin(24, new Hue { Bridge = "hue-bridge.example", User = "fremd", Lights = new List<int> { 3 }, On = false }), false));
+
+            // Twitter (https through the proxy, OAuth signature checked by the stand-in)
+            var tw = new Twitter { ConsumerKey = "ckey", ConsumerSecret = "csecret", AccessToken = "token", AccessTokenSecret = "tsecret", Message = "Einsatz {Meldung}" };
+            Run(Plugin(13, tw), true, Cards);
+            Assert.Contains("\"status\": \"Einsatz Brand Scheune\"", _s.Read("gateways"));
+            tw.AccessTokenSecret = "falsch";
+            Assert.Equal("Could not authenticate you.", Run(Plugin(13, tw), false));
+        }
+
+        [Fact]
+        public void Xmpp_MessageReachesServer_WrongPasswordFails()
+        {
+            var x = new Xmpp { From = "alarm", Server = "localhost", Password = "geheim", Message = "Alarm {RIC} {Meldung}", To = new List<string> { "wehr@localhost" } };
+            Run(Plugin(22, x), true, Cards);
+            Assert.Contains("\"to\": \"wehr@localhost\", \"type\": \"chat\", \"body\": \"Alarm 1234567 Brand Scheune\"", _s.Read("xmpp"));
+
+            x.Password = "falsch";
+            Assert.StartsWith("Fehler: ", Run(Plugin(22, x), false));
+        }
+
+        [Fact]
+        public void HostActions_RunStandInPrograms()
+        {
+            Run(Plugin(10, null), true);
+            Run(Plugin(11, null), true);
+            Run(Plugin(5, null), true);
+            Run(Plugin(3, null), true);
+            Run(Plugin(19, null), true);
+            string host = _s.Read("host");
+            Assert.Contains("shutdown.exe -s -t 0\n", host);
+            Assert.Contains("shutdown.exe -r -t 0\n", host);
+            Assert.Contains("rundll32.exe user32.dll,LockWorkStation\n", host);
+            Assert.Contains("scrnsave.scr /s\n", host);
+            Assert.Contains("nircmd.exe mutesysvolume 2\n", host);
+
+            Assert.Equal("ERROR: The process \"nichtda.exe\" not found.", Run(Plugin(9, null, "nichtda"), false));
+            Assert.Contains("taskkill.exe /F /IM nichtda.exe\n", _s.Read("host"));
+            Assert.Equal("Es wurde kein Prozess angegeben.", Run(Plugin(9, null, ""), false));
+
+            Run(Plugin(7, null, "+18005551234"), true);
+            Assert.Contains("rundll32.exe url.dll,FileProtocolHandler skype:+18005551234?call\n", _s.Read("host"));
+        }
+
+        [Fact]
+        public void AlarmWindow_ShowsTheTelegram()
+        {
+            Run(Plugin(8, null), true, Cards);
+            Form f = null;
+            for (int i = 0; i < 50 && f == null; i++)
+            {
+                Thread.Sleep(100);
+                f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "Radio Operator - Alarm");
+            }
+            Assert.NotNull(f);
+            string text = (string)f.Invoke(new Func<string>(() => f.Controls[0].Text));
+            f.Invoke(new MethodInvoker(f.Close));
+            Assert.Equal("ALARM\nBrand Scheune\n14-12-2024\n03:15:00", text);
+        }
+
+        [Fact]
+        public void WakeOnLan_BadMacGivesMessage()
+        {
+            Assert.Equal("\"00:11:22:33:44\" ist keine gültige MAC-Adresse.", Run(Plugin(12, null, "00:11:22:33:44"), false));
+            Assert.Equal("\"00:11:22:33:44:zz\" ist keine gültige MAC-Adresse.", Run(Plugin(12, null, "00:11:22:33:44:zz"), false));
+            Assert.Equal("Es muss die MAC-Adresse des Zielcomputers angegeben werden.", Run(Plugin(12, null, " "), false));
+        }
+
+        [Fact]
+        public void ClewareRelay_SwitchesOnAndOff()
+        {
+            var c = new Cleware { Products = new List<ClewareProduct> { new ClewareProduct { Id = 0, RelaisToSwitch = new List<int> { 1 } } } };
+            Run(Plugin(25, c), true);
+            Assert.Equal("device=0 switch=16 state=1\ndevice=0 switch=16 state=0\n", _s.Read("relay"));
+        }
+
+        [Fact]
+        public void FileWriter_WritesTextWithWildcards_AfterTheDelay()
+        {
+            string file = Path.Combine(_s.Dir, "alarm-{RIC}.txt");
+            var a = Plugin(17, new FileWriterSettings { FileName = file, Text = "{Datum} {Uhrzeit} {Meldung}", Append = true });
+            a.DelayInMs = 1000;
+            var sw = Stopwatch.StartNew();
+            Run(a, true, Cards);
+            Assert.True(sw.ElapsedMilliseconds >= 1000);
+            Assert.Equal("14-12-2024 03:15:00 Brand Scheune" + Environment.NewLine, File.ReadAllText(Path.Combine(_s.Dir, "alarm-1234567.txt")));
+
+            // The test from PageRules skips the delay and leaves the placeholders.
+            sw.Restart();
+            string msg;
+            Assert.True(a.perform(true, out msg), msg);
+            Assert.True(sw.ElapsedMilliseconds < 1000);
+            Assert.Contains("{Datum} {Uhrzeit} {Meldung}", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void SoundProgramAndRecording_RunTheirStandIns()
+        {
+            string wav = Path.Combine(_s.Dir, "ton.wav");
+            using (var w = new BinaryWriter(File.Create(wav)))
+            {
+                int n = 32000;
+                w.Write("RIFF".ToCharArray()); w.Write(36 + 2 * n); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(16000); w.Write((short)2); w.Write((short)16);
+                w.Write("data".ToCharArray()); w.Write(2 * n);
+                for (int i = 0; i < n; i++) w.Write((short)(8000 * Math.Sin(i / 3.0)));
+            }
+            Run(new RuleAction(Guid.NewGuid()) { ActionType = 0, ActionTypeDetail = 2, ActionLine = wav }, true);
+            // The sound output writes whole buffers, so at least part of the 64000 bytes is there.
+            Assert.True(new FileInfo(_s.Out("sound")).Length > 0);
+            Assert.Contains("nicht gefunden", Run(new RuleAction(Guid.NewGuid()) { ActionType = 0, ActionTypeDetail = 2, ActionLine = wav + ".fehlt" }, false));
+
+            // Program with wildcards in its line, in the background
+            string prog = Path.Combine(_s.Stubs, "bin", "scrnsave.scr");
+            Run(new RuleAction(Guid.NewGuid()) { ActionType = 1, ActionTypeDetail = 1, ActionLine = prog + " {RIC}" }, true, Cards);
+            Assert.Contains("scrnsave.scr 1234567\n", _s.Read("host"));
+
+            // Recording: radio-recorder.exe is started from the program's folder; the test host's
+            // folder has none, so the recorder's start error comes back.
+            var rec = new Rec { DeviceName = "Line", Line = "Mikrofon", TargetDir = _s.Dir, Samplerate = 22050, Bitrate = 64, Volume = 80, FileNameFormat = "{RIC}_{Datum}", Duration = 2000 };
+            Assert.Equal("Cannot find the specified file", Run(new RuleAction(Guid.NewGuid()) { ActionType = 3, Settings = rec }, false, Cards));
+            Assert.Equal("Erforderliche Einstellungen wurden nicht gemacht.", Run(new RuleAction(Guid.NewGuid()) { ActionType = 3 }, false));
+        }
+    }
+}
