@@ -14,7 +14,8 @@ namespace Tests
         static readonly string Root = Path.GetFullPath(Environment.GetEnvironmentVariable("RO_ROOT") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
         readonly string dir = Path.Combine(Path.GetTempPath(), "updtest" + Guid.NewGuid().ToString("N"));
         readonly Process server;
-        readonly int port = new Random().Next(20000, 40000);
+        readonly int port = FreePort();
+        readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
 
         public UpdaterTests()
         {
@@ -24,14 +25,35 @@ namespace Tests
                 "<changes><version name=\"2.4.0\"><task id=\"101\">Neue Karte</task><bug id=\"102\">Absturz</bug></version>" +
                 "<version name=\"2.3.17\"><bug id=\"90\">Status C</bug></version></changes>");
             File.WriteAllBytes(Path.Combine(dir, "RadioOperator-setup.exe"), new byte[50000]);
-            server = Start("python3", $"\"{Root}/stubs/servers/updateserver.py\" --port {port} --version 2.4.0 --dir \"{dir}\"", null);
-            System.Threading.Thread.Sleep(700);
+            server = Serve(port, "2.4.0");
             CalnoTia.Program.signature = CalnoTia.Program.download_url = null;
         }
 
         public void Dispose()
         {
+            WebRequest.DefaultWebProxy = proxy;
             try { server.Kill(); } catch { }
+        }
+
+        static int FreePort()
+        {
+            var l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int p = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return p;
+        }
+
+        /// <summary>The update server stand-in answering with the given newest version, once it listens.</summary>
+        Process Serve(int p, string version)
+        {
+            var s = Start("python3", $"\"{Root}/stubs/servers/updateserver.py\" --port {p} --version {version} --dir \"{dir}\"", null);
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (new System.Net.Sockets.TcpClient("127.0.0.1", p)) return s; }
+                catch (System.Net.Sockets.SocketException) { System.Threading.Thread.Sleep(50); }
+            }
+            return s;
         }
 
         static Process Start(string file, string args, string proxy)
@@ -65,11 +87,11 @@ namespace Tests
         public void CheckPrintsNewVersionOrNone()
         {
             Assert.Equal("2.4.0", RunUpdater("-check", port));
-            using (var same = Start("python3", $"\"{Root}/stubs/servers/updateserver.py\" --port {port + 1} --version 2.3.17 --dir \"{dir}\"", null))
+            int other = FreePort();
+            using (var same = Serve(other, "2.3.17"))
             {
-                System.Threading.Thread.Sleep(700);
-                Assert.Equal("no newer version available", RunUpdater("-check", port + 1));
-                Assert.Equal("", RunUpdater("-quiet", port + 1)); // -quiet ends without a window when nothing is new
+                Assert.Equal("no newer version available", RunUpdater("-check", other));
+                Assert.Equal("", RunUpdater("-quiet", other)); // -quiet ends without a window when nothing is new
                 same.Kill();
             }
         }

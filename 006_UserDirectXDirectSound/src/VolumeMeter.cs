@@ -76,7 +76,7 @@ namespace User.DirectX.DirectSound {
 			// progressBar2
 			// 
 			this.progressBar2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.progressBar2.Location = new System.Drawing.Point(99, 3);
+			this.progressBar2.Location = new System.Drawing.Point(4, 3);
 			this.progressBar2.MaximumColor = System.Drawing.Color.Crimson;
 			this.progressBar2.MaximumValue = 128;
 			this.progressBar2.MidColor = System.Drawing.Color.Gold;
@@ -95,7 +95,7 @@ namespace User.DirectX.DirectSound {
 			// progressBar1
 			// 
 			this.progressBar1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.progressBar1.Location = new System.Drawing.Point(4, 3);
+			this.progressBar1.Location = new System.Drawing.Point(99, 3);
 			this.progressBar1.MaximumColor = System.Drawing.Color.Crimson;
 			this.progressBar1.MaximumValue = 128;
 			this.progressBar1.MidColor = System.Drawing.Color.Gold;

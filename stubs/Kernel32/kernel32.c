@@ -6,7 +6,30 @@
 #include <stdlib.h>
 #include <string.h>
 #include <limits.h>
+#include <unistd.h>
 #include <sys/statvfs.h>
+
+/* The absolute form of a path as Mono gives Application.ExecutablePath: relative to the current
+ * folder, "." and ".." removed, symbolic links kept. */
+static void canonical(const char *path, char *out, size_t size)
+{
+    char tmp[PATH_MAX * 2];
+    char *parts[PATH_MAX / 2], *p, *save = NULL;
+    int n = 0, i;
+    tmp[0] = 0;
+    if (path[0] != '/' && getcwd(tmp, PATH_MAX)) strcat(tmp, "/");
+    strncat(tmp, path, sizeof(tmp) - strlen(tmp) - 1);
+    for (p = strtok_r(tmp, "/", &save); p; p = strtok_r(NULL, "/", &save)) {
+        if (strcmp(p, ".") == 0) continue;
+        if (strcmp(p, "..") == 0) { if (n > 0) n--; continue; }
+        parts[n++] = p;
+    }
+    out[0] = 0;
+    for (i = 0; i < n; i++) {
+        strncat(out, "/", size - strlen(out) - 1);
+        strncat(out, parts[i], size - strlen(out) - 1);
+    }
+}
 
 /* GetModuleFileName(NULL): the program's own file, i.e. the first .exe on the command line
  * of the mono process. */
@@ -24,7 +47,7 @@ int GetModuleFileName(void *module, char *buf, unsigned int size)
         char *a = args + i;
         size_t l = strlen(a);
         if (l > 4 && strcasecmp(a + l - 4, ".exe") == 0) {
-            if (!realpath(a, full)) strncpy(full, a, sizeof(full) - 1);
+            canonical(a, full, sizeof(full));
             strncpy(buf, full, size - 1);
             buf[size - 1] = 0;
             break;

@@ -55,7 +55,7 @@ namespace Utilities {
                 string program = pathWithWildcards.Substring(0, pathWithWildcards.IndexOf(" "));
                 string wdPath = Path.GetDirectoryName(program);
                 // The split is used only when that prefix has an existing directory; otherwise the
-                // whole text stays one quoted file name.
+                // whole text stays one file name.
                 if (Directory.Exists(wdPath)) {
                     p.WorkingDirectory = wdPath;
                     p.FileName = program;
