@@ -5,8 +5,11 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Reflection.Emit;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using Demo;
 using Xunit;
 
@@ -41,7 +44,7 @@ namespace Tests
 
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + GatewayPort);
             ServicePointManager.ServerCertificateValidationCallback = (s, c, ch, e) => true;
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(Stubs, "bin") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(Stubs, "bin") + ":" + Environment.GetEnvironmentVariable("PATH") + ":/usr/sbin:/sbin");
             Environment.SetEnvironmentVariable("RO_HOST_LOG", Out("host"));
             Environment.SetEnvironmentVariable("CLEWARE_RELAY_FILE", Out("relay"));
             Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", "/usr/share/alsa/alsa.conf:" + Path.Combine(Stubs, "sound", "asound.conf"));
@@ -67,18 +70,19 @@ namespace Tests
             return port;
         }
 
+        /// <summary>
+        /// Starts a stand-in of stubs/servers on a free port and gives the port.
+        /// </summary>
+        public int Server(string script, params string[] args)
+        {
+            int port = FreePort();
+            Start(script, port, new[] { "--port", port.ToString() }.Concat(args).ToArray());
+            return port;
+        }
+
         private void Start(string script, int port, params string[] args)
         {
-            var psi = new ProcessStartInfo("python3", "\"" + Path.Combine(Stubs, "servers", script) + "\" " + string.Join(" ", args));
-            psi.UseShellExecute = false;
-            psi.RedirectStandardOutput = true;
-            psi.RedirectStandardError = true;
-            Process p = Process.Start(psi);
-            p.OutputDataReceived += (s, e) => { };
-            p.ErrorDataReceived += (s, e) => { };
-            p.BeginOutputReadLine();
-            p.BeginErrorReadLine();
-            _procs.Add(p);
+            Background("python3", "\"" + Path.Combine(Stubs, "servers", script) + "\" " + string.Join(" ", args));
             for (int i = 0; i < 100; i++)
             {
                 try
@@ -94,6 +98,109 @@ namespace Tests
             throw new Exception(script + " did not start");
         }
 
+        /// <summary>
+        /// Starts a program that runs until the stand-ins stop.
+        /// </summary>
+        public void Background(string program, string args)
+        {
+            var psi = new ProcessStartInfo(program, args);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            Process p = Process.Start(psi);
+            p.OutputDataReceived += (s, e) => { };
+            p.ErrorDataReceived += (s, e) => { };
+            p.BeginOutputReadLine();
+            p.BeginErrorReadLine();
+            _procs.Add(p);
+        }
+
+        /// <summary>
+        /// Runs a host program (ip, lpadmin, mono) to its end; output and errors: what it wrote.
+        /// </summary>
+        public int Host(string program, string args, out string output, out string errors)
+        {
+            var psi = new ProcessStartInfo(program, args);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            using (Process p = Process.Start(psi))
+            {
+                var err = p.StandardError.ReadToEndAsync();
+                output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                errors = err.Result;
+                return p.ExitCode;
+            }
+        }
+
+        public string Host(string program, string args)
+        {
+            string output, errors;
+            Assert.True(Host(program, args, out output, out errors) == 0, program + " " + args + ": " + output + errors);
+            return output;
+        }
+
+        /// <summary>
+        /// Waits until the stand-in has written out something that holds text.
+        /// </summary>
+        public string WaitFor(string file, string text)
+        {
+            for (int i = 0; i < 150 && !(File.Exists(file) && File.ReadAllText(file).Contains(text)); i++)
+                Thread.Sleep(100);
+            return File.Exists(file) ? File.ReadAllText(file) : "";
+        }
+
+        /// <summary>
+        /// Runs perform in a program of its own, perform.exe, made here in the test's output folder. That
+        /// folder holds radio-recorder.exe, as the program's folder does (in the test host,
+        /// Application.StartupPath is the SDK's test host folder). netns: the network namespace to run
+        /// it in. Settings travel as XML; the wildcards are ActionTests.Cards.
+        /// </summary>
+        public bool PerformInProgram(RuleAction a, out string msg, string netns = null)
+        {
+            string dir = Path.GetDirectoryName(typeof(ActionStandIns).Assembly.Location);
+            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("perform"), AssemblyBuilderAccess.Save, dir);
+            TypeBuilder tb = ab.DefineDynamicModule("perform.exe", "perform.exe").DefineType("Program");
+            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(ActionStandIns).GetMethod("PerformMain"));
+            il.Emit(OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save("perform.exe");
+            string args = "\"" + Path.Combine(dir, "perform.exe") + "\" " + a.ActionType + " " + a.ActionTypeDetail + " \"" + a.ActionLine + "\"";
+            if (a.Settings != null)
+            {
+                string xml = Path.Combine(Dir, "settings.xml");
+                using (var w = File.CreateText(xml))
+                    new XmlSerializer(a.Settings.GetType()).Serialize(w, a.Settings);
+                args += " \"" + a.Settings.GetType().AssemblyQualifiedName + "\" \"" + xml + "\"";
+            }
+            string errors;
+            int rc = netns == null ? Host("mono", args, out msg, out errors) : Host("ip", "netns exec " + netns + " mono " + args, out msg, out errors);
+            if (rc > 1)
+                msg += errors;
+            return rc == 0;
+        }
+
+        /// <summary>
+        /// Main of perform.exe: ActionType ActionTypeDetail ActionLine [settings type, settings XML file].
+        /// Writes perform's message.
+        /// </summary>
+        public static int PerformMain(string[] a)
+        {
+            var action = new RuleAction(Guid.NewGuid()) { ActionType = int.Parse(a[0]), ActionTypeDetail = int.Parse(a[1]), ActionLine = a[2] };
+            if (a.Length > 3)
+                using (var r = File.OpenText(a[4]))
+                    action.Settings = new XmlSerializer(Type.GetType(a[3])).Deserialize(r);
+            string msg;
+            bool ok = action.perform(false, ActionTests.Cards, out msg);
+            Console.Write(msg);
+            return ok ? 0 : 1;
+        }
+
         public void Dispose()
         {
             WebRequest.DefaultWebProxy = null;
@@ -105,6 +212,22 @@ namespace Tests
         }
     }
 
+    /// <summary>
+    /// A test that needs root and host programs (CUPS, ip); skipped with the reason where they are missing.
+    /// </summary>
+    public sealed class HostFactAttribute : FactAttribute
+    {
+        public HostFactAttribute(params string[] programs)
+        {
+            string[] path = (Environment.GetEnvironmentVariable("PATH") + ":/usr/sbin:/sbin").Split(':');
+            string missing = programs.FirstOrDefault(p => !path.Any(d => File.Exists(Path.Combine(d, p))));
+            if (Environment.UserName != "root")
+                Skip = "needs root for " + string.Join(", ", programs);
+            else if (missing != null)
+                Skip = missing + " is not installed";
+        }
+    }
+
     [CollectionDefinition("Actions")]
     public class ActionCollection : ICollectionFixture<ActionStandIns> { }
 
@@ -112,7 +235,7 @@ namespace Tests
     public class ActionTests
     {
         private readonly ActionStandIns _s;
-        private static readonly Dictionary<string, string> Cards = new Dictionary<string, string> {
+        internal static readonly Dictionary<string, string> Cards = new Dictionary<string, string> {
             { "{RIC}", "1234567" }, { "{Meldung}", "Brand Scheune" }, { "{Datum}", "14-12-2024" }, { "{Uhrzeit}", "03:15:00" },
         };
 
@@ -212,7 +335,7 @@ namespace Tests
         {
             var x = new Xmpp { From = "alarm", Server = "localhost", Password = "geheim", Message = "Alarm {RIC} {Meldung}", To = new List<string> { "wehr@localhost" } };
             Run(Plugin(22, x), true, Cards);
-            Assert.Contains("\"to\": \"wehr@localhost\", \"type\": \"chat\", \"body\": \"Alarm 1234567 Brand Scheune\"", _s.Read("xmpp"));
+            Assert.Contains("\"to\": \"wehr@localhost\", \"type\": \"chat\", \"body\": \"Alarm 1234567 Brand Scheune\"", _s.WaitFor(_s.Out("xmpp"), "\"body\""));
 
             x.Password = "falsch";
             Assert.StartsWith("Fehler: ", Run(Plugin(22, x), false));
@@ -263,6 +386,31 @@ namespace Tests
             Assert.Equal("\"00:11:22:33:44\" ist keine gültige MAC-Adresse.", Run(Plugin(12, null, "00:11:22:33:44"), false));
             Assert.Equal("\"00:11:22:33:44:zz\" ist keine gültige MAC-Adresse.", Run(Plugin(12, null, "00:11:22:33:44:zz"), false));
             Assert.Equal("Es muss die MAC-Adresse des Zielcomputers angegeben werden.", Run(Plugin(12, null, " "), false));
+        }
+
+        [HostFact("ip")]
+        public void WakeOnLan_MagicPacketReachesItsOwnNetworkNamespaceOnly()
+        {
+            // The broadcast goes out in a network namespace made here, over a veth pair to the
+            // stand-in of the computer to wake; the machine's own network never sees it.
+            string ns = "ro-wol-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            _s.Host("ip", "netns add " + ns);
+            try
+            {
+                _s.Host("ip", "-n " + ns + " link add w0 type veth peer name w1");
+                _s.Host("ip", "-n " + ns + " link set w0 up");
+                _s.Host("ip", "-n " + ns + " link set w1 up");
+                _s.Host("ip", "-n " + ns + " route add default dev w0");
+                _s.Background("ip", "netns exec " + ns + " python3 \"" + Path.Combine(_s.Stubs, "servers", "wol.py") + "\" --iface w1 --out " + _s.Out("wol"));
+                _s.WaitFor(_s.Out("wol"), "");
+                string msg;
+                Assert.True(_s.PerformInProgram(Plugin(12, null, "00:1A:2b:3c:4d:5e"), out msg, ns), msg);
+                Assert.Equal("{\"mac\": \"00:1a:2b:3c:4d:5e\", \"dst\": \"255.255.255.255\", \"port\": 0}\n", _s.WaitFor(_s.Out("wol"), "\n"));
+            }
+            finally
+            {
+                _s.Host("ip", "netns del " + ns);
+            }
         }
 
         [Fact]
@@ -316,9 +464,47 @@ namespace Tests
 
             // Recording: radio-recorder.exe is started from the program's folder; the test host's
             // folder has none, so the recorder's start error comes back.
-            var rec = new Rec { DeviceName = "Line", Line = "Mikrofon", TargetDir = _s.Dir, Samplerate = 22050, Bitrate = 64, Volume = 80, FileNameFormat = "{RIC}_{Datum}", Duration = 2000 };
+            var rec = new Rec { DeviceName = "Line", Line = "Mikrofon", TargetDir = _s.Dir, Samplerate = 22050, Bitrate = 64, Volume = 80, FileNameFormat = "{RIC}_{Datum}_{Uhrzeit}{NoTimestamp}", Duration = 2000 };
             Assert.Equal("Cannot find the specified file", Run(new RuleAction(Guid.NewGuid()) { ActionType = 3, Settings = rec }, false, Cards));
             Assert.Equal("Erforderliche Einstellungen wurden nicht gemacht.", Run(new RuleAction(Guid.NewGuid()) { ActionType = 3 }, false));
+            // A program whose folder holds the recorder starts it with the settings and the file name.
+            string msg;
+            Assert.True(_s.PerformInProgram(new RuleAction(Guid.NewGuid()) { ActionType = 3, Settings = rec }, out msg), msg);
+            string log = _s.WaitFor(Path.Combine(_s.Dir, "radio-recorder.log"), "\n");
+            Assert.Equal("{\"device\": \"Line\", \"line\": \"Mikrofon\", \"dir\": \"" + _s.Dir + "\", \"sr\": \"22050\", \"br\": \"64\", \"v\": \"80\", "
+                + "\"filename\": \"1234567_14-12-2024_03-15-00\", \"duration\": \"2\"}\n", log);
+            Assert.Equal(16000, new FileInfo(Path.Combine(_s.Dir, "1234567_14-12-2024_03-15-00.mp3")).Length);
+        }
+
+        [HostFact("cupsd", "lpadmin")]
+        public void Print_JobReachesThePrinterWithWildcards_BadLogoFails()
+        {
+            int port = _s.Server("printer.py", "--out", _s.Out("printer"));
+            if (!_s.Host("lpstat", "-r").Contains("is running"))
+            {
+                _s.Background("cupsd", "-f");
+                for (int i = 0; i < 50 && !_s.Host("lpstat", "-r").Contains("is running"); i++)
+                    Thread.Sleep(100);
+            }
+            string queue = "ro-test-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            _s.Host("lpadmin", "-p " + queue + " -E -v socket://127.0.0.1:" + port + " -m raw");
+            var p = new Print { PrinterName = queue, Head = "Alarm {RIC}", Body = "{Meldung}\r\nam {Datum} {Uhrzeit}" };
+            try
+            {
+                // In a program of its own: Mono reads the list of printers once per process, so a queue
+                // added after that is unknown to it.
+                string msg;
+                Assert.True(_s.PerformInProgram(Plugin(21, p), out msg), msg);
+                Assert.Contains("\"text\": [\"Radio Operator Aktionsdruck\", \"Alarm 1234567\", \"Brand Scheune\", \"am 14-12-2024 03:15:00\"]",
+                    _s.WaitFor(_s.Out("printer"), "\n"));
+            }
+            finally
+            {
+                _s.Host("lpadmin", "-x " + queue);
+            }
+
+            p.LogoBase64 = "kein Bild!";
+            Assert.Contains("Base-64", Run(Plugin(21, p), false));
         }
     }
 }

@@ -10,9 +10,30 @@ using User.DirectX.DirectSound;
 using User.Windows.Forms;
 using VehicleButton;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+[assembly: TestFramework("Tests.SoundCardSetup", "Tests")]
 
 namespace Tests
 {
+    /// <summary>
+    /// The sound cards of the run, there before anything enumerates them: the VolumeMeter lists the
+    /// devices once per process. One hears a steady 1200 left / -5000 right, one a WAV file.
+    /// </summary>
+    public class SoundCardSetup : XunitTestFramework
+    {
+        public SoundCardSetup(IMessageSink sink) : base(sink)
+        {
+            short[] samples = new short[2 * 100];
+            for (int i = 0; i < 100; i++) { samples[2 * i] = 1200; samples[2 * i + 1] = -5000; }
+            SoundCards.Add("Line In", samples, 2, 44100);
+            string wav = Path.Combine(Path.GetTempPath(), "Mikrofon_" + Guid.NewGuid().ToString("N") + ".wav");
+            ControlsTests.WriteWave(wav, -300, 7000, 2205);
+            SoundCards.AddWave("Mikrofon", wav);
+        }
+    }
+
     /// <summary>
     /// The vehicle tile (005, job L3) and the level meter (006, job L4), shown on forms under Xvfb.
     /// </summary>
@@ -185,7 +206,7 @@ namespace Tests
             }
         }
 
-        private void WriteWave(string path, short left, short right, int frames)
+        internal static void WriteWave(string path, short left, short right, int frames)
         {
             using (BinaryWriter w = new BinaryWriter(File.Create(path)))
             {
@@ -211,14 +232,7 @@ namespace Tests
         [Fact]
         public void VolumeMeterShowsTheLevelsOfTheSoundCardsSamples()
         {
-            // Two sound cards: one hearing a steady 1200 left / -5000 right, one a WAV file.
-            short[] samples = new short[2 * 100];
-            for (int i = 0; i < 100; i++) { samples[2 * i] = 1200; samples[2 * i + 1] = -5000; }
-            SoundCards.Add("Line In", samples, 2, 44100);
-            string wav = Path.Combine(_dir, "Mikrofon.wav");
-            WriteWave(wav, -300, 7000, 2205);
-            SoundCards.AddWave("Mikrofon", wav);
-
+            // The two sound cards of SoundCardSetup.
             VolumeMeter meter = new VolumeMeter();
             Assert.Contains("Line In", meter.DeviceNames.Cast<string>());
             Assert.Contains("Mikrofon", meter.DeviceNames.Cast<string>());
