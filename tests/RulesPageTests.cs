@@ -258,6 +258,57 @@ namespace Tests
             Assert.Equal("Mail schicken", F<CheckedComboBox>(again, "checkcbActions").Text);
         }
 
+        /// <summary>Chooses TETRA without the Pro check of cbRegelTyp_SelectedIndexChanged and sets
+        /// the page up as that handler does behind it.</summary>
+        static void ChooseTetra(PageRules p)
+        {
+            var typ = F<ComboBox>(p, "cbRegelTyp");
+            var handler = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), p,
+                typeof(PageRules).GetMethod("cbRegelTyp_SelectedIndexChanged", BindingFlags.NonPublic | BindingFlags.Instance));
+            typ.SelectedIndexChanged -= handler;
+            typ.SelectedIndex = 3;
+            typ.SelectedIndexChanged += handler;
+            Call(p, "ShowGrpGroups");
+            Call(p, "ReloadRuleList", true);
+            Call(p, "checkMoreEvent");
+        }
+
+        [Fact]
+        public void TetraRegeln_BehindTheProCheckSavedAndReloaded()
+        {
+            // Without Pro, choosing TETRA shows the Pro message and resets the type.
+            var p = NewRulesPage();
+            var typ = F<ComboBox>(p, "cbRegelTyp");
+            Press(DialogResult.OK);
+            typ.SelectedIndex = 3;
+            Assert.Equal(-1, typ.SelectedIndex);
+            Assert.Empty(answers);
+
+            // Behind the check: an ISSI of 6 digits is refused, one of 7 makes the rule.
+            ChooseTetra(p);
+            F<CheckBox>(p, "checkMore").Checked = false;
+            var txtBed = F<TextBox>(p, "txtBed");
+            txtBed.Text = "123456";
+            Press(DialogResult.OK);
+            Click(p, "btnAddRule_Click");
+            Assert.Equal("Fehler bei der Eingabe", captions.Last());
+            txtBed.Text = "1234567";
+            Name("Leitstelle");
+            Click(p, "btnAddRule_Click");
+            Assert.Empty(answers);
+            p.OnApply();
+
+            using (var db = Db4oFactory.OpenFile(Path.Combine(dir, "data.db4o")))
+            {
+                var tetra = db.Query<TetraRule>().Single();
+                Assert.Equal(new object[] { "Leitstelle", "1234567", "ISSI", true, null }, new object[] { tetra.DisplayName, tetra.Expression, tetra.ExpressionBase, tetra.EnteredManual, tetra.Message });
+            }
+            var again = NewRulesPage();
+            ChooseTetra(again);
+            var row = F<ListView>(again, "lvBed").Items.Cast<ListViewItem>().Single();
+            Assert.Equal(new[] { "Leitstelle", "1234567", "sendet" }, new[] { row.Text, row.SubItems[1].Text, row.SubItems[2].Text });
+        }
+
         [Fact]
         public void ProPlugins_DialogsReturnTheirSettingsAndRefuseBadInput()
         {

@@ -74,15 +74,11 @@ namespace Operator {
 		/// </summary>
 		public static Licence UserLicence { get { if (_userLicence==null) _userLicence=new Licence(); return _userLicence; } }
 		/// <summary>
-		/// Path of the activation file: in the user data folder, or with allUsers in the
-		/// RadioOperator folder under CommonApplicationData.
+		/// Path of the activation file in the user data folder (Licence passes allUsers=false, the
+		/// only value any caller gives).
 		/// </summary>
 		public static string GetActivationCfgPath(bool allUsers) {
-		    string dir=GetUserDataPath();
-			if (allUsers) {
-			    dir=System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData),"RadioOperator");
-				}
-			return System.IO.Path.Combine(dir,"activation.cfg");
+			return System.IO.Path.Combine(GetUserDataPath(),"activation.cfg");
 		    }
 		/// <summary>
 		/// Reads the version of RadioOperator.exe beside this tool, formatted as
