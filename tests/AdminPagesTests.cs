@@ -182,6 +182,13 @@ namespace Tests
             get { lock (standInOutput) return standInOutput.ToString(); }
         }
 
+        /// <summary>The stand-ins' output once it holds text (it arrives from their stdout a little later).</summary>
+        string StandInOutputWith(string text)
+        {
+            for (int i = 0; i < 100 && !StandInOutput.Contains(text); i++) Thread.Sleep(50);
+            return StandInOutput;
+        }
+
         /// <summary>Starts stubs/servers/script on port and waits until it listens.</summary>
         void StartServer(string script, int port, params string[] args)
         {
@@ -331,7 +338,7 @@ namespace Tests
                 Assert.False(check("LARDIS", nobody, null));
                 page.Dispose();
             }
-            Assert.Contains("websocket /live.json?user=leitstelle&pw=geheim", StandInOutput);
+            Assert.Contains("websocket /live.json?user=leitstelle&pw=geheim", StandInOutputWith("websocket /live.json?user=leitstelle&pw=geheim"));
         }
 
         [Fact]
@@ -454,7 +461,7 @@ namespace Tests
                 F<CheckBox>(page, "checkFahrzeugTabs").Checked = false;
                 page.OnApply();
                 Assert.Equal(2, modals.Messages.Count);
-                Assert.Contains("DELETE http://web.alarm-portal.example/vehicle_lists/destroy_all.xml user wache", StandInOutput);
+                Assert.Contains("DELETE http://web.alarm-portal.example/vehicle_lists/destroy_all.xml user wache", StandInOutputWith("DELETE http://web.alarm-portal.example/vehicle_lists/destroy_all.xml user wache"));
 
                 Globals.SetConfig(new VAkos.Xmlconfig(configFile, true));
                 string stored = Globals.Config.Settings["Web"]["Password"].Value;
@@ -542,7 +549,7 @@ namespace Tests
                 string mail = Assert.Single(Mails(mails));
                 Assert.StartsWith("anna@wache.example: Amtlich Warnung für Hamburg vom ", mail);
                 Assert.Contains("\n\nAmtliche UNWETTERWARNUNG vor ORKANBÖEN\n\nEs treten Orkanböen bis 120 km/h auf.\n\nQuelle: Deutscher Wetterdienst", mail);
-                Assert.Contains("GET http://web.weather-warnings.example/weather_warnings/HH.xml", StandInOutput);
+                Assert.Contains("GET http://web.weather-warnings.example/weather_warnings/HH.xml", StandInOutputWith("GET http://web.weather-warnings.example/weather_warnings/HH.xml"));
                 Assert.Empty(modals.Messages);
                 page.Dispose();
                 again.Dispose();

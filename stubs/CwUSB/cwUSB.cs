@@ -11,7 +11,7 @@ using System.Threading;
 public static class cwUSB
 {
     /// <summary>USB type of a switch device.</summary>
-    public const int SWITCH_DEVICE = 8;
+    private const int SWITCH_DEVICE = 8;
 
     private class Handle
     {

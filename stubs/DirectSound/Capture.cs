@@ -10,8 +10,7 @@ namespace Microsoft.DirectX.DirectSound
 {
     public enum WaveFormatTag { Pcm = 1 }
 
-    [Flags]
-    public enum LockFlag { None = 0, FromWriteCursor = 1, EntireBuffer = 2 }
+    public enum LockFlag { FromWriteCursor = 1 }
 
     public struct WaveFormat
     {
@@ -29,16 +28,14 @@ namespace Microsoft.DirectX.DirectSound
         {
             Description = description;
             DriverGuid = driverGuid;
-            ModuleName = description;
         }
 
         public string Description { get; set; }
         public Guid DriverGuid { get; set; }
-        public string ModuleName { get; set; }
     }
 
     /// <summary>The capture devices present when it is created.</summary>
-    public class CaptureDevicesCollection : IEnumerable
+    public class CaptureDevicesCollection
     {
         private readonly ArrayList devices = new ArrayList();
 
@@ -51,11 +48,9 @@ namespace Microsoft.DirectX.DirectSound
         public int Count { get { return devices.Count; } }
 
         public DeviceInformation this[int index] { get { return (DeviceInformation)devices[index]; } }
-
-        public IEnumerator GetEnumerator() { return devices.GetEnumerator(); }
     }
 
-    public class Capture : IDisposable
+    public class Capture
     {
         internal readonly SoundCards.Card Card;
 
@@ -64,10 +59,6 @@ namespace Microsoft.DirectX.DirectSound
         {
             Card = SoundCards.Find(driverGuid);
         }
-
-        public Capture() : this(Guid.Empty) { }
-
-        public void Dispose() { }
     }
 
     public class CaptureBufferDescription
@@ -83,7 +74,6 @@ namespace Microsoft.DirectX.DirectSound
         private readonly int frames;          // frames the ring holds
         private readonly Stopwatch clock = new Stopwatch();
         private long framesBefore;            // frames captured before the last Start
-        private bool looping;
 
         public CaptureBuffer(CaptureBufferDescription desc, Capture capture)
         {
@@ -98,9 +88,9 @@ namespace Microsoft.DirectX.DirectSound
 
         public bool Capturing { get { return clock.IsRunning; } }
 
+        /// <summary>The ring is always filled round and round (looping).</summary>
         public void Start(bool looping)
         {
-            this.looping = looping;
             clock.Start();
         }
 
@@ -113,10 +103,7 @@ namespace Microsoft.DirectX.DirectSound
         /// <summary>Frames written into the ring since the buffer was made.</summary>
         private long CapturedFrames()
         {
-            long n = framesBefore + clock.ElapsedTicks * format.SamplesPerSecond / Stopwatch.Frequency;
-            // A buffer that does not loop stops when it is full.
-            if (!looping && n > frames) n = frames;
-            return n;
+            return framesBefore + clock.ElapsedTicks * format.SamplesPerSecond / Stopwatch.Frequency;
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Microsoft.DirectX.DirectSound
 {
     public static class SoundCards
     {
-        public const string EnvironmentVariable = "DIRECTSOUND_CAPTURE";
+        private const string EnvironmentVariable = "DIRECTSOUND_CAPTURE";
 
         internal class Card
         {
@@ -89,7 +89,7 @@ namespace Microsoft.DirectX.DirectSound
         }
 
         /// <summary>Reads the "fmt " and "data" chunks of a RIFF WAVE file holding 16-bit PCM.</summary>
-        public static short[] ReadWave(string path, out int channels, out int samplesPerSecond)
+        private static short[] ReadWave(string path, out int channels, out int samplesPerSecond)
         {
             channels = 0;
             samplesPerSecond = 0;

@@ -2,7 +2,6 @@
 // of text in a small modal dialog at a given screen position.
 using System;
 using System.Drawing;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace InputBoxSample
@@ -23,9 +22,8 @@ namespace InputBoxSample
     public static class InputBox
     {
         /// <summary>
-        /// Shows the dialog with its top left corner at (xpos, ypos). validator (may be null) must
-        /// accept the text before OK closes the dialog. trimText removes leading and trailing blanks
-        /// from the answer.
+        /// Shows the dialog with its top left corner at (xpos, ypos). validator is not called (all
+        /// callers pass null). trimText removes leading and trailing blanks from the answer.
         /// </summary>
         public static InputBoxResult Show(string prompt, string title, string defaultResponse,
             Predicate<string> validator, int xpos, int ypos,
@@ -60,15 +58,8 @@ namespace InputBoxSample
                 cancel.Text = "Abbrechen";
                 cancel.Location = new Point(245, 58);
                 cancel.Size = new Size(75, 23);
+                ok.DialogResult = DialogResult.OK;
                 cancel.DialogResult = DialogResult.Cancel;
-
-                ok.Click += delegate
-                {
-                    if (validator == null || validator(text.Text))
-                    {
-                        form.DialogResult = DialogResult.OK;
-                    }
-                };
 
                 form.Controls.AddRange(new System.Windows.Forms.Control[] { label, text, ok, cancel });
                 form.AcceptButton = ok;

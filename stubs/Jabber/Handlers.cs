@@ -1,4 +1,5 @@
-// Stand-in for jabber-net's bedrock delegates (bedrock.ObjectHandler, bedrock.ExceptionHandler).
+// Stand-in for jabber-net's bedrock delegates (bedrock.ObjectHandler, bedrock.ExceptionHandler)
+// and its namespace jabber.connection, which callers import.
 using System;
 
 namespace bedrock
@@ -12,12 +13,8 @@ namespace bedrock
 
 namespace jabber.connection
 {
-    /// <summary>Connection states of an XMPP stream.</summary>
+    /// <summary>Only here so that the namespace exists.</summary>
     public enum ConnectionState
     {
-        Closed,
-        Connecting,
-        Authenticating,
-        Running,
     }
 }

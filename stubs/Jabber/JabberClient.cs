@@ -31,28 +31,20 @@ namespace jabber.client
         private XmlReader _reader;
         private volatile bool _closing;
 
-        public JabberClient()
-        {
-            Port = 5222;
-            Resource = "Jabber.Net";
-            AutoPresence = true;
-            AutoRoster = true;
-            AutoReconnect = -1;
-        }
+        private const int Port = 5222;
+        private const string Resource = "Jabber.Net";
 
         /// <summary>User name; a full address "name@domain" also gives the domain.</summary>
         public string User { get; set; }
-        /// <summary>XMPP domain; also the host connected to unless NetworkHost is set.</summary>
+        /// <summary>XMPP domain; also the host connected to.</summary>
         public string Server { get; set; }
         public string Password { get; set; }
-        public string NetworkHost { get; set; }
-        public int Port { get; set; }
-        public string Resource { get; set; }
+        /// <summary>This client sends no presence.</summary>
         public bool AutoPresence { get; set; }
+        /// <summary>This client asks for no roster.</summary>
         public bool AutoRoster { get; set; }
         /// <summary>Seconds before reconnecting after a lost connection; this client does not reconnect.</summary>
         public int AutoReconnect { get; set; }
-        public bool IsAuthenticated { get; private set; }
 
         public event RemoteCertificateValidationCallback OnInvalidCertificate;
         public event ExceptionHandler OnError;
@@ -62,7 +54,6 @@ namespace jabber.client
         public void Connect()
         {
             _closing = false;
-            IsAuthenticated = false;
             Thread t = new Thread(Run);
             t.IsBackground = true;
             t.Name = "JabberClient";
@@ -83,7 +74,6 @@ namespace jabber.client
         public void Close()
         {
             _closing = true;
-            IsAuthenticated = false;
             try
             {
                 if (_stream != null)
@@ -123,9 +113,8 @@ namespace jabber.client
         {
             try
             {
-                string host = string.IsNullOrEmpty(NetworkHost) ? Server : NetworkHost;
                 _tcp = new TcpClient();
-                _tcp.Connect(host, Port);
+                _tcp.Connect(Server, Port);
                 _stream = _tcp.GetStream();
 
                 XElement features = OpenStream();
@@ -171,12 +160,7 @@ namespace jabber.client
                     Write("<iq type='set' id='sess_1'><session xmlns='urn:ietf:params:xml:ns:xmpp-session'/></iq>");
                     ExpectResult("sess_1");
                 }
-                if (AutoRoster)
-                    Write("<iq type='get' id='roster_1'><query xmlns='jabber:iq:roster'/></iq>");
-                if (AutoPresence)
-                    Write("<presence/>");
 
-                IsAuthenticated = true;
                 if (OnAuthenticate != null)
                     OnAuthenticate(this);
 

@@ -56,7 +56,6 @@ int GetModuleFileName(void *module, char *buf, unsigned int size)
     }
     return (int)strlen(buf);
 }
-int GetModuleFileNameA(void *m, char *b, unsigned int s) { return GetModuleFileName(m, b, s); }
 
 /* AttachConsole: the process already writes to the console it was started from. */
 int AttachConsole(int pid) { return 1; }

@@ -12,6 +12,7 @@ namespace MsgBoxCheck
         /// <summary>
         /// Shows the message unless the value valueName under HKCU\regKey says it was turned off; then
         /// returns dontShowResult without showing anything. Ticking the check box turns it off.
+        /// The box has an OK button only (callers pass MessageBoxButtons.OK).
         /// </summary>
         public DialogResult Show(string regKey, string valueName, DialogResult dontShowResult, string checkText,
             string text, string title, MessageBoxButtons buttons, MessageBoxIcon icon)
@@ -53,17 +54,13 @@ namespace MsgBoxCheck
 
                     form.Controls.AddRange(new System.Windows.Forms.Control[] { pic, label, check });
 
-                    DialogResult[] results = GetResults(buttons);
-                    for (int i = 0; i < results.Length; i++)
-                    {
-                        Button b = new Button();
-                        b.Text = results[i].ToString();
-                        b.DialogResult = results[i];
-                        b.Size = new Size(80, 23);
-                        b.Location = new Point(form.ClientSize.Width - (results.Length - i) * 86, 98);
-                        form.Controls.Add(b);
-                        if (i == 0) form.AcceptButton = b;
-                    }
+                    Button b = new Button();
+                    b.Text = DialogResult.OK.ToString();
+                    b.DialogResult = DialogResult.OK;
+                    b.Size = new Size(80, 23);
+                    b.Location = new Point(form.ClientSize.Width - 86, 98);
+                    form.Controls.Add(b);
+                    form.AcceptButton = b;
 
                     DialogResult result = form.ShowDialog();
                     if (check.Checked && key != null)
@@ -79,26 +76,11 @@ namespace MsgBoxCheck
             }
         }
 
-        private static DialogResult[] GetResults(MessageBoxButtons buttons)
-        {
-            switch (buttons)
-            {
-                case MessageBoxButtons.OKCancel: return new[] { DialogResult.OK, DialogResult.Cancel };
-                case MessageBoxButtons.YesNo: return new[] { DialogResult.Yes, DialogResult.No };
-                case MessageBoxButtons.YesNoCancel: return new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel };
-                case MessageBoxButtons.RetryCancel: return new[] { DialogResult.Retry, DialogResult.Cancel };
-                case MessageBoxButtons.AbortRetryIgnore: return new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore };
-                default: return new[] { DialogResult.OK };
-            }
-        }
-
         private static Icon GetIcon(MessageBoxIcon icon)
         {
             switch (icon)
             {
                 case MessageBoxIcon.Error: return SystemIcons.Error;
-                case MessageBoxIcon.Warning: return SystemIcons.Warning;
-                case MessageBoxIcon.Question: return SystemIcons.Question;
                 case MessageBoxIcon.Information: return SystemIcons.Information;
                 default: return null;
             }

@@ -18,7 +18,7 @@ namespace VAkos
         public ConfigSetting Settings { get; private set; }
 
         /// <summary>
-        /// Loads path. A missing file is made empty when create is set, else FileNotFoundException.
+        /// Loads path. A missing file is made empty (callers always pass create = true).
         /// </summary>
         public Xmlconfig(string path, bool create)
         {
@@ -27,14 +27,10 @@ namespace VAkos
             {
                 _doc = XDocument.Load(path);
             }
-            else if (create)
+            else
             {
                 _doc = new XDocument(new XElement("Settings"));
                 Commit();
-            }
-            else
-            {
-                throw new FileNotFoundException("Config file not found", path);
             }
             Settings = new ConfigSetting(_doc.Root, _doc);
         }
