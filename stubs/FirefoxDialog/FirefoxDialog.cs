@@ -1,7 +1,8 @@
 // Stands in for Control.FirefoxDialog.FirefoxDialog of the outside FirefoxDialog library:
 // a page list (text and the ImageList's icon of the same index) on the left, the page area
-// on the right and OK / Apply / Cancel below. Init calls OnInit of every page and shows the
-// first; OK and Apply call OnApply of every page; OK and Cancel close the form.
+// on the right and OK / Apply / Cancel below. A page gets OnInit when it is first shown and
+// OnSetActive each time; OK and Apply call OnApply of every page once every page had OnInit;
+// OK and Cancel close the form.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -18,6 +19,7 @@ namespace Control.FirefoxDialog
         private readonly Button btnApply = new Button();
         private readonly Button btnCancel = new Button();
         private readonly List<PropertyPage> pages = new List<PropertyPage>();
+        private readonly List<PropertyPage> loaded = new List<PropertyPage>();
         private ImageList imageList;
 
         public FirefoxDialog()
@@ -72,7 +74,8 @@ namespace Control.FirefoxDialog
             pageList.Items.Add(item);
         }
 
-        /// <summary>Loads every page (OnInit) and shows the first one.</summary>
+        /// <summary>Puts the pages into the page area and shows the first one. A page is loaded
+        /// (OnInit) when it is first shown, or at the latest before OK or Apply.</summary>
         public void Init()
         {
             foreach (PropertyPage page in pages)
@@ -81,7 +84,6 @@ namespace Control.FirefoxDialog
                 page.Dock = DockStyle.Fill;
                 page.AutoScroll = true;
                 pageArea.Controls.Add(page);
-                page.OnInit();
             }
             if (pages.Count > 0)
             {
@@ -90,8 +92,16 @@ namespace Control.FirefoxDialog
             }
         }
 
+        private void Load(PropertyPage page)
+        {
+            if (loaded.Contains(page)) return;
+            loaded.Add(page);
+            page.OnInit();
+        }
+
         private void ShowPage(PropertyPage page)
         {
+            Load(page);
             foreach (PropertyPage p in pages)
             {
                 if (p != page) p.Visible = false;
@@ -111,6 +121,10 @@ namespace Control.FirefoxDialog
 
         private void ApplyAll()
         {
+            foreach (PropertyPage page in pages)
+            {
+                Load(page);
+            }
             foreach (PropertyPage page in pages)
             {
                 page.OnApply();
