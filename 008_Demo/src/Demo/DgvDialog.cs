@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -102,6 +103,9 @@ namespace Demo
                         empty = false;
                     xrow.Add(new XElement(XmlConvert.EncodeLocalName(_columns[i]), value));
                 }
+                // Mono raises no DefaultValuesNeeded: a new row's empty first cell gets the token here.
+                if (!empty && xrow.Elements().First().Value == "")
+                    xrow.Elements().First().Value = _emptyToken;
                 if (!empty)
                     root.Add(xrow);
             }
