@@ -61,7 +61,7 @@ namespace Tests
             return File.Exists(Out(name)) ? File.ReadAllText(Out(name)) : "";
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -83,19 +83,28 @@ namespace Tests
         private void Start(string script, int port, params string[] args)
         {
             Background("python3", "\"" + Path.Combine(Stubs, "servers", script) + "\" " + string.Join(" ", args));
+            if (!Listens(port))
+                throw new Exception(script + " did not start");
+        }
+
+        /// <summary>
+        /// Waits until something listens on 127.0.0.1:port; false after 10 s.
+        /// </summary>
+        internal static bool Listens(int port)
+        {
             for (int i = 0; i < 100; i++)
             {
                 try
                 {
                     using (var c = new TcpClient("127.0.0.1", port))
-                        return;
+                        return true;
                 }
                 catch (SocketException)
                 {
                     Thread.Sleep(100);
                 }
             }
-            throw new Exception(script + " did not start");
+            return false;
         }
 
         /// <summary>

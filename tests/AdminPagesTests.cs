@@ -168,15 +168,6 @@ namespace Tests
             }).ToList();
         }
 
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         string StandInOutput
         {
             get { lock (standInOutput) return standInOutput.ToString(); }
@@ -300,10 +291,10 @@ namespace Tests
         public void Quellen_ConnectionTestAgainstDecoderStandIns()
         {
             var kinds = new[] { "fms32", "fms32pro", "crusader", "monitord", "poc32" };
-            var ports = kinds.ToDictionary(k => k, k => FreePort());
+            var ports = kinds.ToDictionary(k => k, k => ActionStandIns.FreePort());
             foreach (string kind in kinds)
                 StartServer("decoders.py", ports[kind], "--kind", kind);
-            int lardis = FreePort(), tetra = FreePort(), wrongGreeting = FreePort(), nobody = FreePort();
+            int lardis = ActionStandIns.FreePort(), tetra = ActionStandIns.FreePort(), wrongGreeting = ActionStandIns.FreePort(), nobody = ActionStandIns.FreePort();
             StartServer("decoders.py", lardis, "--kind", "lardis");
             StartServer("decoders.py", tetra, "--kind", "tetracontrol", "--user", "leitstelle", "--password", "geheim");
             StartServer("decoders.py", wrongGreeting, "--kind", "monitord", "--greeting", "500 busy");
@@ -430,7 +421,7 @@ namespace Tests
         [Fact]
         public void Web_PortalLoginTestAndSettingsSavedAndReloaded()
         {
-            int port = FreePort();
+            int port = ActionStandIns.FreePort();
             StartServer("portal.py", port, "--account", "wache:geheim");
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
             // The main program's dock layout (DockPanelSuite writes it in UTF-16): the visible lists.
@@ -481,7 +472,7 @@ namespace Tests
         [Fact]
         public void Unwetter_SettingsSavedAndReloaded_InstantTestMailsWarning()
         {
-            int smtp = FreePort(), feed = FreePort();
+            int smtp = ActionStandIns.FreePort(), feed = ActionStandIns.FreePort();
             string mails = Path.Combine(dir, "mails.jsonl");
             string warnings = Path.Combine(dir, "feed");
             Directory.CreateDirectory(warnings);

@@ -14,7 +14,7 @@ namespace Tests
         static readonly string Root = Path.GetFullPath(Environment.GetEnvironmentVariable("RO_ROOT") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
         readonly string dir = Path.Combine(Path.GetTempPath(), "updtest" + Guid.NewGuid().ToString("N"));
         readonly Process server;
-        readonly int port = FreePort();
+        readonly int port = ActionStandIns.FreePort();
         readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
 
         public UpdaterTests()
@@ -35,24 +35,11 @@ namespace Tests
             try { server.Kill(); } catch { }
         }
 
-        static int FreePort()
-        {
-            var l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int p = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return p;
-        }
-
         /// <summary>The update server stand-in answering with the given newest version, once it listens.</summary>
         Process Serve(int p, string version)
         {
             var s = Start("python3", $"\"{Root}/stubs/servers/updateserver.py\" --port {p} --version {version} --dir \"{dir}\"", null);
-            for (int i = 0; i < 100; i++)
-            {
-                try { using (new System.Net.Sockets.TcpClient("127.0.0.1", p)) return s; }
-                catch (System.Net.Sockets.SocketException) { System.Threading.Thread.Sleep(50); }
-            }
+            ActionStandIns.Listens(p);
             return s;
         }
 
@@ -87,7 +74,7 @@ namespace Tests
         public void CheckPrintsNewVersionOrNone()
         {
             Assert.Equal("2.4.0", RunUpdater("-check", port));
-            int other = FreePort();
+            int other = ActionStandIns.FreePort();
             using (var same = Serve(other, "2.3.17"))
             {
                 Assert.Equal("no newer version available", RunUpdater("-check", other));
