@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -140,6 +141,10 @@ namespace Tests
             Assert.Equal(2, blocks.Count);
             var items = blocks[0].Controls.Find("listView1", true)[0] as ListView;
             Assert.Equal(new[] { "101", "102" }, items.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(x => x).ToArray());
+            // The first block is open: one click on its title closes it.
+            Assert.True(blocks[0].IsOpen());
+            typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(blocks[0].Controls.Find("label1", true)[0], new object[] { EventArgs.Empty });
+            Assert.False(blocks[0].IsOpen());
             frm.Close();
         }
     }

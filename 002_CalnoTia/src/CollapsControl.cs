@@ -49,6 +49,7 @@ namespace CalnoTia
 
             panel1.BackgroundImage = Properties.Resources.arrow_up;
             line.Hide();
+            _listviewStatus = true;
         }
 
         /// <summary>
@@ -59,6 +60,7 @@ namespace CalnoTia
             Size = new System.Drawing.Size(Width, 29);
             panel1.BackgroundImage = Properties.Resources.arrow;
             line.Show();
+            _listviewStatus = false;
         }
 
         /// <summary>
@@ -85,7 +87,6 @@ namespace CalnoTia
             {
                 Open();
             }
-            _listviewStatus = !_listviewStatus;
         }
 
         /// <summary>
