@@ -24,6 +24,8 @@ namespace Tests
     sealed class Modals : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
+        /// <summary>What a message box is answered with.</summary>
+        public DialogResult Answer = DialogResult.OK;
         private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> _handlers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly HashSet<Form> _seen = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -66,7 +68,7 @@ namespace Tests
                 {
                     _seen.Add(f);
                     Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                    f.DialogResult = DialogResult.OK;
+                    f.DialogResult = Answer;
                     return;
                 }
                 foreach (var h in _handlers)
@@ -357,8 +359,9 @@ namespace Tests
                 Assert.Equal(new[] { "Wache Nord", "Leer" }, F<CheckedListBox>(page, "clbStandorte").Items.Cast<string>());
                 Assert.Equal("LF 16 (12345678)|12345679", string.Join("|", fms.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
 
-                // Each split mode enables only its own controls.
-                nachOrt.Checked = true;
+                // Each split mode enables only its own controls; a new user folder splits by place.
+                Assert.True(nachOrt.Checked);
+                page.OnSetActive();
                 Assert.True(F<CheckedListBox>(page, "clbStandorte").Enabled);
                 Assert.False(F<NumericUpDown>(page, "nrAnzFahrzeuge").Enabled || tabs.Enabled);
                 perTab.Checked = true;
@@ -373,6 +376,14 @@ namespace Tests
                 tabs.SelectedNode = tabs.Nodes[0].Nodes[0];
                 fms.SelectedNode = fms.Nodes[0];
                 Click(page, "btnShiftRight");
+                // A vehicle moves within its tab and stays selected.
+                tabs.SelectedNode = tabs.Nodes[0].Nodes[0].Nodes[1];
+                Click(page, "btnUp");
+                Assert.Equal("12345679|LF 16 (12345678)", string.Join("|", tabs.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text)));
+                Assert.Equal("12345679", tabs.SelectedNode.Text);
+                Click(page, "btnDown");
+                Assert.Equal("LF 16 (12345678)", tabs.Nodes[0].Nodes[0].Nodes[0].Text);
+                Assert.Equal("12345679", tabs.SelectedNode.Text);
 
                 // The first line of the vehicle button is picked from the list of MiniDgvDlg.
                 modals.On<MiniDgvDlg>(d =>
@@ -409,8 +420,18 @@ namespace Tests
                 Assert.Equal(Color.Gold.ToArgb(), F<Button>(again, "btnBgColor").BackColor.ToArgb());
                 Assert.Equal(20, F<NumericUpDown>(again, "nrSpaceRightLeft").Value);
 
-                // Without tabs no free.xml is left behind.
-                F<TreeView>(again, "tvTabs").Nodes[0].Nodes.Clear();
+                // "<-" and the menu's "Löschen" remove a vehicle after Yes, "-" removes a tab; without
+                // tabs no free.xml is left behind.
+                var tabsAgain = F<TreeView>(again, "tvTabs");
+                modals.Answer = DialogResult.Yes;
+                tabsAgain.SelectedNode = tab.Nodes[0];
+                Click(again, "btnShiftLeft");
+                tabsAgain.SelectedNode = tab.Nodes[0];
+                Click(again, "tsbDel");
+                Assert.Empty(tab.Nodes);
+                tabsAgain.SelectedNode = tab;
+                Click(again, "btnDelTab");
+                Assert.Empty(tabsAgain.Nodes[0].Nodes);
                 again.OnApply();
                 Assert.False(File.Exists(Path.Combine(dir, "free.xml")));
                 page.Dispose();

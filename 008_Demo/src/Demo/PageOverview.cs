@@ -561,7 +561,7 @@ namespace Demo
             if (this.tvTabs.SelectedNode != null)
             {
                 if(this.tvTabs.SelectedNode.Tag != null && this.tvTabs.SelectedNode.Tag.ToString() == "Tab")
-                    this.tvTabs.Nodes.Remove(this.tvTabs.SelectedNode);
+                    this.tvTabs.SelectedNode.Remove();
             }
         }
 
@@ -641,7 +641,7 @@ namespace Demo
                 if(this.tvTabs.SelectedNode.Tag == null || (this.tvTabs.SelectedNode.Tag != null && this.tvTabs.SelectedNode.Tag.ToString() != "Tab") )
                 {
                     if (DialogResult.Yes == MessageBox.Show($"Soll {this.tvTabs.SelectedNode.Text} wirklich gelöscht werden?", "Löschen", MessageBoxButtons.YesNo) )
-                        this.tvTabs.Nodes.Remove(this.tvTabs.SelectedNode);
+                        this.tvTabs.SelectedNode.Remove();
                 }
             }
         }
@@ -669,7 +669,7 @@ namespace Demo
                     return;
 
                 if (DialogResult.Yes == MessageBox.Show($"Soll {this.tvTabs.SelectedNode.Text} wirklich gelöscht werden?", "Löschen", MessageBoxButtons.YesNo))
-                    this.tvTabs.Nodes.Remove(this.tvTabs.SelectedNode);
+                    this.tvTabs.SelectedNode.Remove();
             }
         }
 
@@ -720,17 +720,16 @@ namespace Demo
 
         private void btnUp_Click(object sender, EventArgs e)
         {
-            // Only nodes whose Tag is set and is not "Tab" are moved. Tab nodes get msgMove, and
-            // nodes without a Tag are ignored.
-            if (this.tvTabs.SelectedNode != null && tvTabs.SelectedNode.Tag != null)
+            // Only vehicles, the nodes below the root without a Tag, are moved within their tab.
+            // Tab nodes get msgMove, and the root is ignored.
+            if (this.tvTabs.SelectedNode != null && tvTabs.SelectedNode.Parent != null)
             {
-                if(this.tvTabs.SelectedNode.Tag.ToString() != "Tab")
+                if(this.tvTabs.SelectedNode.Tag == null)
                 {
+                    TreeNode tab = this.tvTabs.SelectedNode.Parent;
                     int newIndex = Extensions.MoveUp(this.tvTabs.SelectedNode);
-                    // The returned index is checked against the root's child count before it is
-                    // used for selection.
-                    if(newIndex < this.tvTabs.Nodes[0].Nodes.Count)
-                        this.tvTabs.SelectedNode = this.tvTabs.Nodes[0].Nodes[newIndex];
+                    // The moved vehicle stays selected at its new index within its tab.
+                    this.tvTabs.SelectedNode = tab.Nodes[newIndex];
                 }
                 else
                 {
@@ -741,13 +740,13 @@ namespace Demo
 
         private void btnDown_Click(object sender, EventArgs e)
         {
-            if (this.tvTabs.SelectedNode != null && tvTabs.SelectedNode.Tag != null)
+            if (this.tvTabs.SelectedNode != null && tvTabs.SelectedNode.Parent != null)
             {
-                if (this.tvTabs.SelectedNode.Tag.ToString() != "Tab")
+                if (this.tvTabs.SelectedNode.Tag == null)
                 {
+                    TreeNode tab = this.tvTabs.SelectedNode.Parent;
                     int newIndex = Extensions.MoveDown(this.tvTabs.SelectedNode);
-                    if (newIndex < this.tvTabs.Nodes[0].Nodes.Count)
-                        this.tvTabs.SelectedNode = this.tvTabs.Nodes[0].Nodes[newIndex];
+                    this.tvTabs.SelectedNode = tab.Nodes[newIndex];
                 }
                 else
                 {
