@@ -136,6 +136,9 @@ namespace Tests
                 db.Store(new FME { Folge = "12345", Bezeichnung = "FF Nord" });
                 db.Commit();
             }
+            // The status texts of the templates, as the admin's start copies them.
+            Directory.CreateDirectory(Path.Combine(dir, "Status"));
+            File.Copy(Path.Combine(_s.Stubs, "..", "008_Demo", "Templates", "Status", "60.xml"), Path.Combine(dir, "Status", "60.xml"));
             var p = NewRulesPage();
             var typ = F<ComboBox>(p, "cbRegelTyp");
             var more = F<CheckBox>(p, "checkMore");
@@ -183,6 +186,11 @@ namespace Tests
             Assert.Contains("Alarm {Folge}", _s.Read("mails"));
             Select(lvActions, 0);
             Call(p, "DeleteAction", Call(p, "GetCurAction"));
+            // A copy of the rule: its action gets settings and an Identifier of its own.
+            Guid mailId = F<List<ZveiRule>>(p, "_zveirules")[0].Actions[0].Identifier;
+            Select(lvBed, 0);
+            Name("Wehr B");
+            Click(p, "btnDublicateRule_Click");
 
             // FMS, extended view: first digit 6, status 3 from the vehicle.
             typ.SelectedIndex = 1;
@@ -192,6 +200,7 @@ namespace Tests
             F<ComboBox>(p, "cbStatus").SelectedIndex = 4;
             Name("RTW");
             Click(p, "btnAddRule_Click");
+            Assert.Equal("bei Status 3 (Einsatzauftrag übernommen) von Fahrzeug", lvBed.Items[0].SubItems[2].Text);
 
             // POCSAG: created, edited, renamed, copied, sorted; the copy is deleted.
             typ.SelectedIndex = 2;
@@ -219,17 +228,22 @@ namespace Tests
             // Restart: everything is read back from data.db4o.
             using (var db = Db4oFactory.OpenFile(Path.Combine(dir, "data.db4o")))
             {
-                var zvei = db.Query<ZveiRule>().Single();
+                var zvei = db.Query<ZveiRule>().Single(r => r.DisplayName == "Wehr A");
                 Assert.Equal(new object[] { "Wehr A", "1234?", "12343" }, new object[] { zvei.DisplayName, zvei.Expression, zvei.ExceptFor.Single() });
                 var mail = (Mail)zvei.Actions.Single().Settings;
                 Assert.Equal(new object[] { "127.0.0.1", "wehr@example.org", "geheim" }, new object[] { mail.SmtpServer, mail.To.Single(), mail.Pass });
+                var copy = db.Query<ZveiRule>().Single(r => r.DisplayName == "Wehr B").Actions.Single();
+                Assert.Equal(mailId, zvei.Actions.Single().Identifier);
+                Assert.NotEqual(mailId, copy.Identifier);
+                Assert.NotSame(mail, copy.Settings);
+                Assert.Equal("wehr@example.org", ((Mail)copy.Settings).To.Single());
                 var fms = db.Query<FmsRule>().Single();
                 Assert.Equal(new object[] { "RTW", "6[0-F][0-F][0-F][0-F][0-F][0-F][0-F]", 0, 3 }, new object[] { fms.DisplayName, fms.Expression, fms.Dir, fms.Status });
                 var poc = db.Query<PocRule>().Single();
                 Assert.Equal(new[] { "Probe", "7654321B" }, new[] { poc.DisplayName, poc.Expression });
             }
             var again = NewRulesPage();
-            Assert.Equal("Wehr A", F<ListView>(again, "lvBed").Items.Cast<ListViewItem>().Single().Text);
+            Assert.Equal(new[] { "Wehr A", "Wehr B" }, F<ListView>(again, "lvBed").Items.Cast<ListViewItem>().Select(i => i.Text));
         }
     
         [Fact]

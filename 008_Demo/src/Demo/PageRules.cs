@@ -414,7 +414,7 @@ namespace Demo
 				{
 					// The first two characters of each file name are passed to XmlToDict along
 					// with the file. Files that fail to parse are skipped.
-					string zivi = file.Substring(file.LastIndexOf("\\")+1,2);
+					string zivi = file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar)+1,2);
 					try
 					{
 						s.AddToDict(Utils.XmlToDict(file, zivi));
@@ -3338,18 +3338,33 @@ namespace Demo
 			}
 		}
 		
+		/// <summary>
+		/// A settings object of its own for an action of the copy, written and read back by the
+		/// XmlSerializer; null stays null.
+		/// </summary>
+		private static object CopySettings(object settings)
+		{
+			if (settings == null)
+				return null;
+			var serializer = new System.Xml.Serialization.XmlSerializer(settings.GetType());
+			var writer = new StringWriter();
+			serializer.Serialize(writer, settings);
+			return serializer.Deserialize(new StringReader(writer.ToString()));
+		}
+
 		private void CopyRule(Rule rule, ZveiRule r, string name)
 		{
 			rule.CopyTo(r);
-			// The copy gets its own action list, so later edits to one rule's actions do not
-			// affect the other.
+			// The copy gets its own action list, with actions and settings of its own, so later
+			// edits to one rule's actions do not affect the other.
 			r.Actions = new List<RuleAction>();
 			
 			foreach(RuleAction a in rule.Actions)
 			{
 				RuleAction so = new RuleAction(Guid.Empty);
 				a.CopyTo(so);
-				a.Identifier = Guid.NewGuid();
+				so.Identifier = Guid.NewGuid();
+				so.Settings = CopySettings(a.Settings);
 				r.Actions.Add(so);
 			}
 			
@@ -3369,7 +3384,8 @@ namespace Demo
 			{
 				RuleAction so = new RuleAction(Guid.Empty);
 				a.CopyTo(so);
-				a.Identifier = Guid.NewGuid();
+				so.Identifier = Guid.NewGuid();
+				so.Settings = CopySettings(a.Settings);
 				r.Actions.Add(so);
 			}
 
@@ -3388,7 +3404,8 @@ namespace Demo
 			{
 				RuleAction so = new RuleAction(Guid.Empty);
 				a.CopyTo(so);
-				a.Identifier = Guid.NewGuid();
+				so.Identifier = Guid.NewGuid();
+				so.Settings = CopySettings(a.Settings);
 				r.Actions.Add(so);
 			}
 			
@@ -3407,7 +3424,8 @@ namespace Demo
 			{
 				RuleAction so = new RuleAction(Guid.Empty);
 				a.CopyTo(so);
-				a.Identifier = Guid.NewGuid();
+				so.Identifier = Guid.NewGuid();
+				so.Settings = CopySettings(a.Settings);
 				r.Actions.Add(so);
 			}
 
