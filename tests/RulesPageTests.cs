@@ -260,16 +260,25 @@ namespace Tests
             F<CheckBox>(page, "checkNoAction").Checked = true;
             F<CheckedComboBox>(page, "checkcbActions").SetItemChecked(1, true);
             Click(page, "btnSave_Click");
+            // A second period that suppresses no single action.
+            F<TextBox>(control, "txtTitle").Text = "Sonntagsprobe";
+            F<CheckedComboBox>(page, "checkcbActions").SetItemChecked(1, false);
+            Click(page, "btnSave_Click");
             page.OnApply();
 
             var again = Shown(new PageProbe());
             again.OnInit();
-            var row = F<ListView>(again, "lvProben").Items.Cast<ListViewItem>().Single();
-            Assert.Equal(new[] { "Samstagsprobe", plan.TextualIntervall }, new[] { row.Text, row.SubItems[1].Text });
-            row.Selected = true;
+            var rows = F<ListView>(again, "lvProben").Items.Cast<ListViewItem>().OrderBy(r => r.Text).ToList();
+            Assert.Equal(new[] { "Samstagsprobe", plan.TextualIntervall, "Sonntagsprobe" }, new[] { rows[0].Text, rows[0].SubItems[1].Text, rows[1].Text });
+            rows[0].Selected = true;
             Click(again, "lvProben_Click");
             Assert.True(F<CheckBox>(again, "checkNoAction").Checked);
             Assert.Equal("Mail schicken", F<CheckedComboBox>(again, "checkcbActions").Text);
+            // Clicked after the first, the second shows none checked.
+            rows[0].Selected = false;
+            rows[1].Selected = true;
+            Click(again, "lvProben_Click");
+            Assert.Equal("", F<CheckedComboBox>(again, "checkcbActions").Text);
         }
 
         /// <summary>Chooses TETRA without the Pro check of cbRegelTyp_SelectedIndexChanged and sets

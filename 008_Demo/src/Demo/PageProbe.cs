@@ -345,15 +345,9 @@ namespace Demo
                 }
                 else
                 {
-                    if (p.DisabledActions.Count > 0)
+                    for (int i = 0; i < checkcbActions.Items.Count; i++)
                     {
-                        for (int i = 0; i < checkcbActions.Items.Count; i++)
-                        {
-                            if (p.DisabledActions.Contains(checkcbActions.GetItemText(checkcbActions.Items[i])))
-                            {
-                                checkcbActions.SetItemChecked(i, true);
-                            }
-                        }
+                        checkcbActions.SetItemChecked(i, p.DisabledActions.Contains(checkcbActions.GetItemText(checkcbActions.Items[i])));
                     }
                 }
             }
