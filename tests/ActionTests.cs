@@ -342,9 +342,12 @@ namespace Tests
         [Fact]
         public void Xmpp_MessageReachesServer_WrongPasswordFails()
         {
-            var x = new Xmpp { From = "alarm", Server = "localhost", Password = "geheim", Message = "Alarm {RIC} {Meldung}", To = new List<string> { "wehr@localhost" } };
+            // Two receivers: one connection after the other, each gets the message.
+            var x = new Xmpp { From = "alarm", Server = "localhost", Password = "geheim", Message = "Alarm {RIC} {Meldung}", To = new List<string> { "wehr@localhost", "leitung@localhost" } };
             Run(Plugin(22, x), true, Cards);
-            Assert.Contains("\"to\": \"wehr@localhost\", \"type\": \"chat\", \"body\": \"Alarm 1234567 Brand Scheune\"", _s.WaitFor(_s.Out("xmpp"), "\"body\""));
+            string messages = _s.WaitFor(_s.Out("xmpp"), "leitung@localhost");
+            Assert.Contains("\"to\": \"wehr@localhost\", \"type\": \"chat\", \"body\": \"Alarm 1234567 Brand Scheune\"", messages);
+            Assert.Contains("\"to\": \"leitung@localhost\", \"type\": \"chat\", \"body\": \"Alarm 1234567 Brand Scheune\"", messages);
 
             x.Password = "falsch";
             Assert.StartsWith("Fehler: ", Run(Plugin(22, x), false));

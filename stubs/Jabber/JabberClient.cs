@@ -30,6 +30,7 @@ namespace jabber.client
         private Stream _stream;
         private XmlReader _reader;
         private volatile bool _closing;
+        private Thread _thread;
 
         private const int Port = 5222;
         private const string Resource = "Jabber.Net";
@@ -55,6 +56,7 @@ namespace jabber.client
         {
             _closing = false;
             Thread t = new Thread(Run);
+            _thread = t;
             t.IsBackground = true;
             t.Name = "JabberClient";
             t.Start();
@@ -70,7 +72,7 @@ namespace jabber.client
             Write(Strip(msg));
         }
 
-        /// <summary>Ends the stream and the connection.</summary>
+        /// <summary>Ends the stream and the connection, and waits until its reader has ended.</summary>
         public void Close()
         {
             _closing = true;
@@ -87,6 +89,9 @@ namespace jabber.client
             _stream = null;
             if (tcp != null)
                 tcp.Close();
+            // The reader of this connection ends before a new Connect() resets _closing.
+            if (_thread != null && _thread != Thread.CurrentThread)
+                _thread.Join();
         }
 
         private string LocalPart
