@@ -7,7 +7,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Reflection.Emit;
+using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Demo;
@@ -35,12 +37,11 @@ namespace Tests
             Directory.CreateDirectory(Dir);
             Stubs = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(source)), "stubs");
 
-            SmtpPort = FreePort();
-            GatewayPort = FreePort();
-            Start("smtp.py", SmtpPort, "--port", SmtpPort.ToString(), "--out", Out("mails"), "--account", "alarm:geheim");
-            Start("gateways.py", GatewayPort, "--port", GatewayPort.ToString(), "--out", Out("gateways"),
+            SmtpPort = Start("smtp.py", 0, "--out", Out("mails"), "--account", "alarm:geheim");
+            GatewayPort = Start("gateways.py", 0, "--out", Out("gateways"),
                 "--sms-account", "wehr:key123", "--hue-user", "hueuser", "--twitter", "csecret:tsecret");
-            Start("xmpp.py", 5222, "--port", "5222", "--domain", "localhost", "--out", Out("xmpp"), "--account", "alarm:geheim");
+            // JabberClient connects to port 5222 of the server named in the settings.
+            Start("xmpp.py", 5222, "--domain", "localhost", "--out", Out("xmpp"), "--account", "alarm:geheim");
 
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + GatewayPort);
             ServicePointManager.ServerCertificateValidationCallback = (s, c, ch, e) => true;
@@ -61,13 +62,17 @@ namespace Tests
             return File.Exists(Out(name)) ? File.ReadAllText(Out(name)) : "";
         }
 
-        internal static int FreePort()
+        /// <summary>
+        /// A port of 127.0.0.1 that nobody listens on: the socket holds it without listening until it
+        /// is disposed, so no stand-in gets it and a connection to it is refused.
+        /// </summary>
+        internal static Socket ClosedPort(out int port)
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
+            var s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false); // Mono sets it: no sharing
+            s.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+            port = ((IPEndPoint)s.LocalEndPoint).Port;
+            return s;
         }
 
         /// <summary>
@@ -75,36 +80,48 @@ namespace Tests
         /// </summary>
         public int Server(string script, params string[] args)
         {
-            int port = FreePort();
-            Start(script, port, new[] { "--port", port.ToString() }.Concat(args).ToArray());
+            return Start(script, 0, args);
+        }
+
+        private int Start(string script, int port, params string[] args)
+        {
+            Process p;
+            port = StandIn(Path.Combine(Stubs, "servers", script), port, string.Join(" ", args), out p);
+            _procs.Add(p);
             return port;
         }
 
-        private void Start(string script, int port, params string[] args)
-        {
-            Background("python3", "\"" + Path.Combine(Stubs, "servers", script) + "\" " + string.Join(" ", args));
-            if (!Listens(port))
-                throw new Exception(script + " did not start");
-        }
-
         /// <summary>
-        /// Waits until something listens on 127.0.0.1:port; false after 10 s.
+        /// Starts the stand-in script (a file of stubs/servers) on port, or with 0 on a free port that
+        /// it takes itself, and gives its port once its own output says "listening on
+        /// 127.0.0.1:PORT": no other process can answer for it. The other lines of its output, and
+        /// its errors, go to output.
         /// </summary>
-        internal static bool Listens(int port)
+        internal static int StandIn(string script, int port, string args, out Process process, Action<string> output = null)
         {
-            for (int i = 0; i < 100; i++)
+            var psi = new ProcessStartInfo("python3", "\"" + script + "\" --port " + port + " " + args);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            var listening = new TaskCompletionSource<int>();
+            process = Process.Start(psi);
+            process.OutputDataReceived += (s, e) =>
             {
-                try
-                {
-                    using (var c = new TcpClient("127.0.0.1", port))
-                        return true;
-                }
-                catch (SocketException)
-                {
-                    Thread.Sleep(100);
-                }
+                Match m = Regex.Match(e.Data ?? "", @"listening on 127\.0\.0\.1:(\d+)$");
+                if (e.Data == null || m.Success && !listening.Task.IsCompleted)
+                    listening.TrySetResult(m.Success ? int.Parse(m.Groups[1].Value) : 0); // 0: it ended first
+                else if (output != null)
+                    output(e.Data);
+            };
+            process.ErrorDataReceived += (s, e) => { if (e.Data != null && output != null) output(e.Data); };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            if (!listening.Task.Wait(60000) || listening.Task.Result == 0)
+            {
+                try { process.Kill(); } catch (InvalidOperationException) { }
+                throw new Exception(Path.GetFileName(script) + " did not start");
             }
-            return false;
+            return listening.Task.Result;
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -178,43 +177,18 @@ namespace Tests
         /// <summary>The stand-ins' output once it holds text (it arrives from their stdout a little later).</summary>
         string StandInOutputWith(string text)
         {
-            for (int i = 0; i < 100 && !StandInOutput.Contains(text); i++) Thread.Sleep(50);
+            for (int i = 0; i < 300 && !StandInOutput.Contains(text); i++) Thread.Sleep(50);
             return StandInOutput;
         }
 
-        /// <summary>Starts stubs/servers/script on port and waits until it listens.</summary>
-        void StartServer(string script, int port, params string[] args)
+        /// <summary>Starts stubs/servers/script on a free port of its own and gives the port once it listens.</summary>
+        int StartServer(string script, params string[] args)
         {
-            var psi = new ProcessStartInfo("python3", "\"" + Path.Combine(repo, "stubs", "servers", script) + "\" --port " + port + " " +
-                string.Join(" ", args.Select(a => "\"" + a + "\"")));
-            psi.UseShellExecute = false;
-            psi.RedirectStandardOutput = true;
-            psi.RedirectStandardError = true;
-            Process p = Process.Start(psi);
-            DataReceivedEventHandler keep = (s, e) => { if (e.Data != null) lock (standInOutput) standInOutput.AppendLine(e.Data); };
-            p.OutputDataReceived += keep;
-            p.ErrorDataReceived += keep;
-            p.BeginOutputReadLine();
-            p.BeginErrorReadLine();
+            Process p;
+            int port = ActionStandIns.StandIn(Path.Combine(repo, "stubs", "servers", script), 0, string.Join(" ", args.Select(a => "\"" + a + "\"")), out p,
+                line => { lock (standInOutput) standInOutput.AppendLine(line); });
             standIns.Add(p);
-            for (int i = 0; i < 100; i++)
-            {
-                Thread.Sleep(100);
-                if (StandInOutput.Contains("listening on 127.0.0.1:" + port))
-                    return;
-                if (script != "decoders.py")
-                {
-                    try
-                    {
-                        using (new TcpClient("127.0.0.1", port))
-                            return;
-                    }
-                    catch (SocketException)
-                    {
-                    }
-                }
-            }
-            throw new Exception(script + " did not start");
+            return port;
         }
 
         static string ProcessName(Process p)
@@ -293,14 +267,13 @@ namespace Tests
         public void Quellen_ConnectionTestAgainstDecoderStandIns()
         {
             var kinds = new[] { "fms32", "fms32pro", "crusader", "monitord", "poc32" };
-            var ports = kinds.ToDictionary(k => k, k => ActionStandIns.FreePort());
-            foreach (string kind in kinds)
-                StartServer("decoders.py", ports[kind], "--kind", kind);
-            int lardis = ActionStandIns.FreePort(), tetra = ActionStandIns.FreePort(), wrongGreeting = ActionStandIns.FreePort(), nobody = ActionStandIns.FreePort();
-            StartServer("decoders.py", lardis, "--kind", "lardis");
-            StartServer("decoders.py", tetra, "--kind", "tetracontrol", "--user", "leitstelle", "--password", "geheim");
-            StartServer("decoders.py", wrongGreeting, "--kind", "monitord", "--greeting", "500 busy");
+            var ports = kinds.ToDictionary(k => k, k => StartServer("decoders.py", "--kind", k));
+            int lardis = StartServer("decoders.py", "--kind", "lardis");
+            int tetra = StartServer("decoders.py", "--kind", "tetracontrol", "--user", "leitstelle", "--password", "geheim");
+            int wrongGreeting = StartServer("decoders.py", "--kind", "monitord", "--greeting", "500 busy");
+            int nobody;
 
+            using (ActionStandIns.ClosedPort(out nobody))
             using (var modals = new Modals())
             {
                 var page = new PageServer();
@@ -442,8 +415,7 @@ namespace Tests
         [Fact]
         public void Web_PortalLoginTestAndSettingsSavedAndReloaded()
         {
-            int port = ActionStandIns.FreePort();
-            StartServer("portal.py", port, "--account", "wache:geheim");
+            int port = StartServer("portal.py", "--account", "wache:geheim");
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port);
             // The main program's dock layout (DockPanelSuite writes it in UTF-16): the visible lists.
             File.WriteAllText(Path.Combine(dir, "DockPanel.config"),
@@ -493,7 +465,6 @@ namespace Tests
         [Fact]
         public void Unwetter_SettingsSavedAndReloaded_InstantTestMailsWarning()
         {
-            int smtp = ActionStandIns.FreePort(), feed = ActionStandIns.FreePort();
             string mails = Path.Combine(dir, "mails.jsonl");
             string warnings = Path.Combine(dir, "feed");
             Directory.CreateDirectory(warnings);
@@ -505,8 +476,8 @@ namespace Tests
                 "<report-timeline-url>http://web.weather-warnings.example/timeline/HH.png</report-timeline-url>" +
                 "<note-grade>4</note-grade><report-created-at>2024-12-14T02:30:00</report-created-at>" +
                 "</weather-warning></weather-warnings>");
-            StartServer("smtp.py", smtp, "--out", mails);
-            StartServer("weatherfeed.py", feed, "--dir", warnings);
+            int smtp = StartServer("smtp.py", "--out", mails);
+            int feed = StartServer("weatherfeed.py", "--dir", warnings);
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + feed);
 
             using (var modals = new Modals())
@@ -555,9 +526,7 @@ namespace Tests
                 Assert.Equal("127.0.0.1", F<GeneralMail>(again, "_mailSettings").SmtpServer);
 
                 Click(again, "btnTest");
-                for (int i = 0; i < 100 && !File.Exists(mails); i++)
-                    Thread.Sleep(100);
-                Thread.Sleep(1000);
+                StandInOutputWith("mail "); // smtp.py tells of each mail once it has written it
                 string mail = Assert.Single(Mails(mails));
                 Assert.StartsWith("anna@wache.example: Amtlich Warnung für Hamburg vom ", mail);
                 Assert.Contains("\n\nAmtliche UNWETTERWARNUNG vor ORKANBÖEN\n\nEs treten Orkanböen bis 120 km/h auf.\n\nQuelle: Deutscher Wetterdienst", mail);

@@ -117,10 +117,10 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(dir, "tmp"));
             Directory.CreateDirectory(updates);
             File.WriteAllText(Path.Combine(updates, "changes.xml"), "<changes />");
-            string serverLog = Path.Combine(dir, "server.log");
-            int port = new Random().Next(20000, 40000);
-            Start("/bin/sh", $"-c 'exec python3 \"{Root}/stubs/servers/updateserver.py\" --port {port} --version 2.3.17 --dir \"{updates}\" > \"{serverLog}\" 2>&1'", new Dictionary<string, string>());
-            Thread.Sleep(700);
+            var serverLog = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            Process server;
+            int port = ActionStandIns.StandIn(Path.Combine(Root, "stubs", "servers", "updateserver.py"), 0, $"--version 2.3.17 --dir \"{updates}\"", out server, serverLog.Enqueue);
+            processes.Add(server);
             var env = new Dictionary<string, string>
             {
                 { "HOME", home }, { "XDG_CONFIG_HOME", Path.Combine(home, ".config") }, { "TMPDIR", Path.Combine(dir, "tmp") },
@@ -128,7 +128,7 @@ namespace Tests
             };
             string admin = $"\"{Path.Combine(app, "RadioOperatorAdmin.exe")}\"";
             string userData = Path.Combine(home, ".config", "RadioOperator");
-            Func<string> posts = () => { try { return string.Join("", File.ReadAllLines(serverLog).Where(l => l.StartsWith("POST"))); } catch (IOException) { return ""; } };
+            Func<string> posts = () => string.Join("", serverLog.Where(l => l.StartsWith("POST")));
 
             // Without arguments the updater asks the server (-quiet: nothing new, it ends), then the
             // templates are copied into the user's folder, sub folders too.
@@ -148,7 +148,7 @@ namespace Tests
             // Once the first has ended, -appdata starts on that folder and skips the updater.
             Process third = Start("mono", admin + $" -appdata \"{second}\"", env);
             Assert.True(WaitFor(() => File.Exists(Path.Combine(second, "generalconfig.xml")), 60));
-            Assert.Single(File.ReadAllLines(serverLog), l => l.StartsWith("POST"));
+            Assert.Single(serverLog, l => l.StartsWith("POST"));
             third.Kill();
         }
 

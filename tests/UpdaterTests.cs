@@ -15,7 +15,7 @@ namespace Tests
         static readonly string Root = Path.GetFullPath(Environment.GetEnvironmentVariable("RO_ROOT") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));
         readonly string dir = Path.Combine(Path.GetTempPath(), "updtest" + Guid.NewGuid().ToString("N"));
         readonly Process server;
-        readonly int port = ActionStandIns.FreePort();
+        readonly int port;
         readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
 
         public UpdaterTests()
@@ -26,7 +26,7 @@ namespace Tests
                 "<changes><version name=\"2.4.0\"><task id=\"101\">Neue Karte</task><bug id=\"102\">Absturz</bug></version>" +
                 "<version name=\"2.3.17\"><bug id=\"90\">Status C</bug></version></changes>");
             File.WriteAllBytes(Path.Combine(dir, "RadioOperator-setup.exe"), new byte[50000]);
-            server = Serve(port, "2.4.0");
+            server = Serve("2.4.0", out port);
             CalnoTia.Program.signature = CalnoTia.Program.download_url = null;
         }
 
@@ -36,11 +36,11 @@ namespace Tests
             try { server.Kill(); } catch { }
         }
 
-        /// <summary>The update server stand-in answering with the given newest version, once it listens.</summary>
-        Process Serve(int p, string version)
+        /// <summary>The update server stand-in answering with the given newest version, once it listens on port.</summary>
+        Process Serve(string version, out int port)
         {
-            var s = Start("python3", $"\"{Root}/stubs/servers/updateserver.py\" --port {p} --version {version} --dir \"{dir}\"", null);
-            ActionStandIns.Listens(p);
+            Process s;
+            port = ActionStandIns.StandIn($"{Root}/stubs/servers/updateserver.py", 0, $"--version {version} --dir \"{dir}\"", out s);
             return s;
         }
 
@@ -75,8 +75,8 @@ namespace Tests
         public void CheckPrintsNewVersionOrNone()
         {
             Assert.Equal("2.4.0", RunUpdater("-check", port));
-            int other = ActionStandIns.FreePort();
-            using (var same = Serve(other, "2.3.17"))
+            int other;
+            using (var same = Serve("2.3.17", out other))
             {
                 Assert.Equal("no newer version available", RunUpdater("-check", other));
                 Assert.Equal("", RunUpdater("-quiet", other)); // -quiet ends without a window when nothing is new

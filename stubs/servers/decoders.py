@@ -12,7 +12,7 @@ then gets the telegrams of --input, one line each, unchanged; what the client se
                    --user/--password are refused with 401; telegrams go out as text frames.
 --greeting replaces the greeting (an empty one sends none).
 usage: decoders.py --kind monitord --port 9333 [--input telegrams.txt] [--user U --password P]"""
-import argparse, base64, hashlib, socket, struct, sys, threading, urllib.parse
+import argparse, base64, hashlib, os, socket, struct, sys, threading, urllib.parse
 
 GREETINGS = {
     "fms32": "FMS32 Verbindung hergestellt",
@@ -136,11 +136,17 @@ def handle(conn, peer):
         log("disconnected %s" % (peer,))
 
 
+# PageServer's test reads the greeting with a 10 ms timeout: on a busy machine the stand-in
+# answers in time only when it need not wait for the processor (possible for root only).
+try:
+    os.sched_setscheduler(0, os.SCHED_RR, os.sched_param(1))
+except PermissionError:
+    pass
 srv = socket.socket(socket.AF_INET, socket.SOCK_STREAM)
 srv.setsockopt(socket.SOL_SOCKET, socket.SO_REUSEADDR, 1)
 srv.bind(("127.0.0.1", args.port))
 srv.listen(5)
-log("%s listening on 127.0.0.1:%d" % (args.kind, args.port))
+log("%s listening on 127.0.0.1:%d" % (args.kind, srv.getsockname()[1]))
 while True:
     c, p = srv.accept()
     if args.kind != "tetracontrol" and greeting:

@@ -161,4 +161,6 @@ class H(BaseHTTPRequestHandler):
 
 
 ThreadingHTTPServer.allow_reuse_address = True
-ThreadingHTTPServer(("127.0.0.1", args.port), H).serve_forever()
+srv = ThreadingHTTPServer(("127.0.0.1", args.port), H)
+print("listening on 127.0.0.1:%d" % srv.server_address[1], flush=True)
+srv.serve_forever()

@@ -104,4 +104,6 @@ class H(BaseHTTPRequestHandler):
     do_PUT = do_POST
 
 
-ThreadingHTTPServer(("127.0.0.1", args.port), H).serve_forever()
+srv = ThreadingHTTPServer(("127.0.0.1", args.port), H)
+print("listening on 127.0.0.1:%d" % srv.server_address[1], flush=True)
+srv.serve_forever()

@@ -39,4 +39,6 @@ class H(socketserver.StreamRequestHandler):
 
 
 socketserver.ThreadingTCPServer.allow_reuse_address = True
-socketserver.ThreadingTCPServer(("127.0.0.1", args.port), H).serve_forever()
+srv = socketserver.ThreadingTCPServer(("127.0.0.1", args.port), H)
+print("listening on 127.0.0.1:%d" % srv.server_address[1], flush=True)
+srv.serve_forever()

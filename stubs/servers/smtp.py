@@ -124,4 +124,6 @@ class S(socketserver.ThreadingTCPServer):
     daemon_threads = True
 
 
-S(("127.0.0.1", args.port), H).serve_forever()
+srv = S(("127.0.0.1", args.port), H)
+print("listening on 127.0.0.1:%d" % srv.server_address[1], flush=True)
+srv.serve_forever()
