@@ -185,18 +185,7 @@ namespace Tests
         /// </summary>
         public bool PerformInProgram(RuleAction a, out string msg, string netns = null)
         {
-            string dir = Path.GetDirectoryName(typeof(ActionStandIns).Assembly.Location);
-            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("perform"), AssemblyBuilderAccess.Save, dir);
-            TypeBuilder tb = ab.DefineDynamicModule("perform.exe", "perform.exe").DefineType("Program");
-            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
-            ILGenerator il = main.GetILGenerator();
-            il.Emit(OpCodes.Ldarg_0);
-            il.Emit(OpCodes.Call, typeof(ActionStandIns).GetMethod("PerformMain"));
-            il.Emit(OpCodes.Ret);
-            tb.CreateType();
-            ab.SetEntryPoint(main);
-            ab.Save("perform.exe");
-            string args = "\"" + Path.Combine(dir, "perform.exe") + "\" " + a.ActionType + " " + a.ActionTypeDetail + " \"" + a.ActionLine + "\"";
+            string args = "\"" + MakeProgram("perform", typeof(ActionStandIns).GetMethod("PerformMain")) + "\" " + a.ActionType + " " + a.ActionTypeDetail + " \"" + a.ActionLine + "\"";
             if (a.Settings != null)
             {
                 string xml = Path.Combine(Dir, "settings.xml");
@@ -209,6 +198,26 @@ namespace Tests
             if (rc > 1)
                 msg += errors;
             return rc == 0;
+        }
+
+        /// <summary>
+        /// Makes name.exe in the test's output folder, whose Main is the static main(string[]) of
+        /// this assembly, and gives its path.
+        /// </summary>
+        internal static string MakeProgram(string name, MethodInfo mainOfTests)
+        {
+            string dir = Path.GetDirectoryName(typeof(ActionStandIns).Assembly.Location);
+            var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(name), AssemblyBuilderAccess.Save, dir);
+            TypeBuilder tb = ab.DefineDynamicModule(name + ".exe", name + ".exe").DefineType("Program");
+            MethodBuilder main = tb.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
+            ILGenerator il = main.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, mainOfTests);
+            il.Emit(OpCodes.Ret);
+            tb.CreateType();
+            ab.SetEntryPoint(main);
+            ab.Save(name + ".exe");
+            return Path.Combine(dir, name + ".exe");
         }
 
         /// <summary>

@@ -78,7 +78,7 @@ namespace Tests
 
         /// <summary>
         /// The program folder as installed: the admin, the updater, the templates and a
-        /// RadioOperator.exe of version 2.3.17 (the updater asks the server with its version).
+        /// RadioOperator.exe (version 2.3.17: the updater asks the server with it).
         /// </summary>
         string Install()
         {
@@ -89,7 +89,6 @@ namespace Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(f, target, true);
             }
-            File.Copy(Path.Combine(app, "RadioOperator Updater.exe"), Path.Combine(app, "RadioOperator.exe"), true);
             return app;
         }
 

@@ -52,14 +52,13 @@ namespace Tests
             return Process.Start(psi);
         }
 
-        /// <summary>The installed program folder: the updater beside a RadioOperator.exe of version 2.3.17.</summary>
+        /// <summary>The installed program folder: the updater beside RadioOperator.exe (version 2.3.17).</summary>
         string Install()
         {
             string app = Path.Combine(dir, "app");
             Directory.CreateDirectory(app);
             foreach (var f in Directory.GetFiles(Path.Combine(Root, "bin")))
                 File.Copy(f, Path.Combine(app, Path.GetFileName(f)), true);
-            File.Copy(Path.Combine(Root, "bin", "RadioOperator Updater.exe"), Path.Combine(app, "RadioOperator.exe"), true);
             return app;
         }
 

@@ -275,6 +275,7 @@ namespace VehicleButton
             _timerSprechwunsch.Enabled = false;
             _Sprechwunsch = false;
             _lastWasSprechwunsch = false;
+            this.Invalidate();
             // The entry is recognised by its position and text, which keeps it from being added
             // twice.
             if (OuterMenu.MenuItems.Count >= 3 && OuterMenu.MenuItems[2].Text == "Sprechwunsch löschen")

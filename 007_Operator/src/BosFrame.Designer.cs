@@ -1160,7 +1160,7 @@ namespace Operator
             dockPaneStripToolWindowGradient3.InactiveTabGradient = tabGradient16;
             dockPaneStripSkin3.ToolWindowGradient = dockPaneStripToolWindowGradient3;
             dockPanelSkin2.DockPaneStripSkin = dockPaneStripSkin3;
-            this.dockPanel.Skin = dockPanelSkin2;
+            this.dockPanel.Theme = new WeifenLuo.WinFormsUI.Docking.VS2005Theme();
             this.dockPanel.TabIndex = 0;
             // 
             // bgw

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using DataAssembly;
-using ClassLibrary;
 using WeifenLuo.WinFormsUI.Docking;
 
 using Helper;

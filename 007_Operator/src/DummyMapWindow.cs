@@ -83,6 +83,25 @@ namespace Operator
                 AddMarkerGps(lat, longi, name, false, false, false, false, true, fug);
         }
 
+        /// <summary>
+        /// Ob der Text eines FMS-Telegramms eine Fahrzeugposition (8 Hex-Zeichen) enthält.
+        /// </summary>
+        public bool HasPosition(string fmsText)
+        {
+            return fmsText != null && r_GPS.IsMatch(fmsText);
+        }
+
+        /// <summary>
+        /// Setzt die Fahrzeugposition aus dem Text eines FMS-Telegramms, mit dem GPS-Raster berechnet.
+        /// </summary>
+        public void AddMarker(string fmsText, string name)
+        {
+            double lat = 0;
+            double lng = 0;
+            if (FahrzeugGPS.CalcPos(r_GPS.Match(fmsText).Value.Trim(), ref lat, ref lng, this._raster))
+                AddMarker(new GpsCoordinate { Latitude = lat, Longitude = lng }, name, CoordinateType.Fahrzeugposition);
+        }
+
         public void AddMarker(GpsMicData.MicGpsReport report, Mic meta)
         {
             string name;
@@ -804,44 +823,4 @@ namespace Operator
             Globals.Config.Commit();
         }
     }
-
-    #region MarkerModel für mehr Markerauswahl        
-    public class MarkerModel
-    {
-        private Image img;
-        private string name;
-
-        public Image Img
-        {
-            get { return this.img; }
-        }
-
-        public string Name
-        {
-            get
-            {
-                return this.name;
-            }
-        }
-
-        /// <summary>
-        /// An empty or null name falls back to the file name without its extension. Image.FromFile
-        /// keeps the file open for as long as the image exists.
-        /// </summary>
-        public MarkerModel(string path, string markername)
-        {
-            this.img = Image.FromFile(path);
-            if (markername != null && markername != String.Empty)
-                this.name = markername;
-            else
-                this.name = Path.GetFileNameWithoutExtension(path);
-        }
-
-        public MarkerModel(Image img, string markername)
-        {
-            this.img = img;
-            this.name = markername;
-        }
-    }
-    #endregion
 }

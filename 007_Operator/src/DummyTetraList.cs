@@ -86,7 +86,7 @@ namespace Operator
           }
           if (Globals.Config.Settings["Lists"]["HideUnkown"].Value != string.Empty)
           {
-            _onlyFromData = Globals.Config.Settings["Lists"]["HideUnkown"].boolValue;
+            _onlyFromData |= Globals.Config.Settings["Lists"]["HideUnkown"].boolValue;
           }
 
           // When new rows are appended at the bottom, the view starts at the last loaded row.
@@ -234,7 +234,8 @@ namespace Operator
     {
       if (!Globals.IsProVersion())
         return;
-      if (!MatchFilter(t))
+      // Unknown senders are left out when the list shows only those from the data.
+      if (!MatchFilter(t) && !(_onlyFromData && fug == null))
       {
         // The subitem order here defines the columns: 0 icon, 1 date, 2 time, 3 type, 4 sender, 5
         // receiver, 6 text, 7 colour, 8 raw sender. The clipboard, map, property window and lookup

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Helper;
 using Operator.Properties;
 using System.Drawing;
-using Printer;
 using System.Web;
 
 namespace Operator

@@ -19,5 +19,11 @@ namespace Operator
 
         [XmlElement("user")]
         public List<string> Users { get; set; }
+
+        [XmlElement("shortdescription")]
+        public string Shortdescription { get; set; }
+
+        [XmlElement("longdescription")]
+        public string Longdescription { get; set; }
     }
 }

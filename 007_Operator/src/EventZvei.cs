@@ -14,12 +14,6 @@ namespace Operator
             Name = "ZVEI";
         }
 
-        [XmlElement("shortdescription")]
-        public string Shortdescription { get; set; }
-
-        [XmlElement("longdescription")]
-        public string Longdescription { get; set; }
-
         /// <summary>
         /// Fills this ALarm from Zvei message
         /// </summary>

@@ -7,5 +7,6 @@ namespace Operator
     {
         Motorola,
         Sepura,
+        Lardis,
     }
 }

@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 """Stand-in for the Alarmtool receiver (Operator.Alarmtool sends each alarm as UTF-8 XML over its
 own TCP connection to Alarmtool/Host:Port, default localhost:5555). Each connection's data is
-appended to --out as one JSON line {"xml"} and printed.
+appended to --out as one JSON line {"xml"} and printed. With --port 0 it takes a free port; it
+prints "listening on 127.0.0.1:PORT" once it listens.
 usage: alarmtool.py --port 5555 --out alarms.jsonl"""
 import argparse, json, socketserver, threading
 
@@ -32,4 +33,6 @@ class S(socketserver.ThreadingTCPServer):
     daemon_threads = True
 
 
-S(("127.0.0.1", args.port), H).serve_forever()
+srv = S(("127.0.0.1", args.port), H)
+print("listening on 127.0.0.1:%d" % srv.server_address[1], flush=True)
+srv.serve_forever()

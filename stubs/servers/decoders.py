@@ -11,6 +11,9 @@ then gets the telegrams of --input, one line each, unchanged; what the client se
   tetracontrol     web socket on ws://HOST:PORT/live.json?user=U&pw=P; other credentials than
                    --user/--password are refused with 401; telegrams go out as text frames.
 --greeting replaces the greeting (an empty one sends none).
+With --password, monitord, crusader and poc32 send the telegrams only after the client's login line
+(monitord "220:USER-HEX:PASSWORD-HEX:0004", answered "100" or "101:003"; crusader and poc32
+"PASS:PASSWORD"); without it every client gets them at once.
 usage: decoders.py --kind monitord --port 9333 [--input telegrams.txt] [--user U --password P]"""
 import argparse, base64, hashlib, os, socket, struct, sys, threading, urllib.parse
 
@@ -44,8 +47,32 @@ def log(msg):
     sys.stdout.flush()
 
 
+def logged_in(conn):
+    """Reads the login line the program sends and says whether it holds --user/--password."""
+    line = b""
+    while not line.endswith(b"\n"):
+        part = conn.recv(1)
+        if not part:
+            raise EOFError
+        line += part
+    line = line.decode("latin-1").strip()
+    log("login %s" % line)
+    if args.kind == "monitord":
+        p = line.split(":")
+        ok = len(p) == 4 and p[0] == "220" and p[3] == "0004" and \
+            bytes.fromhex(p[1]).decode("latin-1") == args.user and bytes.fromhex(p[2]).decode("latin-1") == args.password
+        conn.sendall(b"100\r\n" if ok else b"101:003\r\n")
+        return ok
+    return line == "PASS:" + args.password
+
+
 def serve_tcp(conn, peer):
-    for t in telegrams:
+    if args.password and args.kind in ("monitord", "crusader", "poc32") and not logged_in(conn):
+        log("refused login from %s" % (peer,))
+        telegrams_now = []
+    else:
+        telegrams_now = telegrams
+    for t in telegrams_now:
         conn.sendall((t + "\r\n").encode("latin-1"))
         log("sent %s" % t)
     while True:

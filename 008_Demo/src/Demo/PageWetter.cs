@@ -727,108 +727,11 @@ namespace Demo
         }
 
 
-        private string FormatWeatherWarnings(IEnumerable<WeatherWarning> wlist, WarningStufe warningStufe) {
-            StringBuilder sb = new StringBuilder();
-            foreach (WeatherWarning ww in wlist) {
-                // A receiver gets only warnings whose Grade is one of the flags set in its
-                // WarningStufe. If none match, the text stays empty and nothing is sent to that
-                // receiver.
-                if (FlagsHelper.IsSet(warningStufe, (WarningStufe)ww.Grade)) {
-                    sb.Append(String.Format("Amtlich Warnung für {0} vom {1} um {2} Uhr\n", ww.Region, ww.DateFrom.ToShortDateString(), ww.DateFrom.ToString("HH:mm")));
-                    sb.Append(String.Format("für {0} um {1} Uhr\n\n", ww.DateFor.ToShortDateString(), ww.DateFor.ToString("HH:mm")));
-                    sb.Append(String.Format("{0}\n\n", ww.WarnungTitle));
-                    sb.Append(String.Format("{0}", ww.Warnung));
-                    sb.Append("\n\nQuelle: Deutscher Wetterdienst");
-                }
-            }
-            return sb.ToString();
-        }
-
         /// <summary>
-        /// Sendet Unwetterwarnungen an die Empfänger
+        /// Sendet Unwetterwarnungen an die Empfänger der Tabelle
         /// </summary>
-        /// <param name="wlist"></param>
         private void SendWeatherWarnings(IEnumerable<WeatherWarning> wlist) {
-            foreach (PersonWeather p in GetPersonsFromListView()) {
-                string txt = FormatWeatherWarnings(wlist, p.Grade);
-                if (!string.IsNullOrEmpty(txt)) {
-                    if (p.SendMail) {
-                        // Missing settings are reported once for each receiver that wants this
-                        // channel, not once per test.
-                        if (_mailSettings == null) {
-                            MessageBox.Show("Es müssen erst die Einstellungen für den Mailversand vorgenommen werden");
-                        }
-                        else {
-                            // Each message is sent on its own thread, so a slow mail or SMS
-                            // provider does not block the page. Each action gets a fresh Guid and
-                            // exactly one recipient.
-                            ParameterizedThreadStart starter = new ParameterizedThreadStart(ex);
-                            Thread run = new Thread(starter);
-                            RuleAction action = new RuleAction(Guid.NewGuid());
-                            action.ActionType = 2;
-                            action.ActionTypeDetail = 1;
-                            List<string> mailaddr = new List<string>();
-                            mailaddr.Add(p.Mail);
-                            action.Settings = new Mail() {
-                                From = _mailSettings.From,
-                                Content = txt,
-                                Pass = _mailSettings.Pass,
-                                Port = _mailSettings.Port,
-                                SmtpServer = _mailSettings.SmtpServer,
-                                Ssl = _mailSettings.Ssl,
-                                Subject = "Radio Operator - Unwetterwarnung",
-                                To = mailaddr,
-                                User = _mailSettings.User
-                            };
-                            run.Start(action);
-                        }
-                    }
-                    if (p.SendSMS) {
-                        if (_smsSettings == null) {
-                            MessageBox.Show("Es müssen erst die Einstellungen für den SMS-Versand vorgenommen werden");
-                        }
-                        else {
-                            ParameterizedThreadStart starter = new ParameterizedThreadStart(ex);
-                            Thread run = new Thread(starter);
-                            RuleAction action = new RuleAction(Guid.NewGuid());
-                            action.ActionType = 2;
-                            action.ActionTypeDetail = 0;
-                            List<string> smsnr = new List<string>();
-                            smsnr.Add(p.MobileNr);
-                            action.Settings = new SMS() {
-                                from = _smsSettings.from,
-                                key = _smsSettings.key,
-                                noReload = _smsSettings.noReload,
-                                password = _smsSettings.password,
-                                provider = _smsSettings.provider,
-                                ProxySettings = _smsSettings.ProxySettings,
-                                Sender = string.IsNullOrEmpty(_smsSettings.Sender) ? "Radio Operator" : _smsSettings.Sender,
-                                subprovider = _smsSettings.subprovider,
-                                text = txt,
-                                to = smsnr,
-                                type = _smsSettings.type,
-                                username = _smsSettings.username
-                            };
-                            run.Start(action);
-                        }
-                    }
-                }
-            }
-        }
-
-        /// <summary>
-        /// This runs on the worker thread. Catching here keeps a failed send from ending the
-        /// process, because an unhandled exception on a thread would terminate it. The error is
-        /// shown in a message box instead.
-        /// </summary>
-        void ex(object o) {
-            string s = "";
-            try {
-                ((RuleAction)o).perform(out s);
-            }
-            catch (Exception e) {
-                MessageBox.Show(e.Message);
-            }
+            WeatherService.SendWeatherWarnings(wlist, GetPersonsFromListView(), _mailSettings, _smsSettings, m => MessageBox.Show(m));
         }
     }
 }
