@@ -476,6 +476,15 @@ namespace Tests
             Assert.True(a.perform(true, out msg), msg);
             Assert.True(sw.ElapsedMilliseconds < 1000);
             Assert.Contains("{Datum} {Uhrzeit} {Meldung}", File.ReadAllText(file));
+
+            // Actions of telegrams that come at the same moment all append their line to one file.
+            string both = Path.Combine(_s.Dir, "both.txt");
+            System.Threading.Tasks.Parallel.For(0, 100, n =>
+            {
+                string m;
+                Assert.True(Plugin(17, new FileWriterSettings { FileName = both, Text = "Alarm " + n, Append = true }).perform(true, out m), m);
+            });
+            Assert.Equal(100, File.ReadAllLines(both).Length);
         }
 
         [Fact]

@@ -107,21 +107,26 @@ namespace Tests
         public void LayoutComesBackAfterExitButNotAfterExitWithoutSaving()
         {
             BosFrame f = Start();
-            Content(f, "DummyTetraList").DockHandler.Hide();
+            // Datei > Fenster schließen on the tab the user chose: the list is hidden, not disposed
+            IDockContent zvei = Content(f, "DummyZveiList");
+            zvei.DockHandler.Pane.ActiveContent = zvei;
+            Item(f, "menuItemClose").PerformClick();
+            Assert.True(zvei.DockHandler.IsHidden);
+            Assert.False(Content(f, "DummyTetraList").DockHandler.IsHidden);
             Item(f, "menuItemExit").PerformClick();
             Assert.True(f.IsDisposed);
             Assert.True(File.Exists(Path.Combine(dir, "DockPanel.config")));
 
             f = Start();
-            Assert.True(Content(f, "DummyTetraList").DockHandler.IsHidden);
+            Assert.True(Content(f, "DummyZveiList").DockHandler.IsHidden);
             // shown again, but left without saving the layout
-            Item(f, "toolStripMenuTetraListe").PerformClick();
-            Assert.False(Content(f, "DummyTetraList").DockHandler.IsHidden);
+            Item(f, "toolStripMenuZveiListe").PerformClick();
+            Assert.False(Content(f, "DummyZveiList").DockHandler.IsHidden);
             Item(f, "exitWithoutSavingLayout").PerformClick();
             Assert.True(f.IsDisposed);
 
             f = Start();
-            Assert.True(Content(f, "DummyTetraList").DockHandler.IsHidden);
+            Assert.True(Content(f, "DummyZveiList").DockHandler.IsHidden);
         }
 
         [Fact]
@@ -141,8 +146,11 @@ namespace Tests
         }
 
         [Fact]
-        public void HelpUpdateRunsTheUpdaterAgainstTheUpdateServer()
+        public void HelpUpdateRunsTheUpdaterAgainstTheUpdateServerAndHelpOpensTheHelpPage()
         {
+            string record = Path.Combine(dir, "hosts.log"), path = Environment.GetEnvironmentVariable("PATH"), recorded = Environment.GetEnvironmentVariable("STANDIN_RECORD");
+            Environment.SetEnvironmentVariable("STANDIN_RECORD", record);
+            Environment.SetEnvironmentVariable("PATH", $"{Root}/stubs/hosts:" + path);
             var requests = new StringBuilder();
             Process server;
             int port = ActionStandIns.StandIn($"{Root}/stubs/servers/updateserver.py", 0, $"--version 2.3.17 --dir \"{dir}\"", out server,
@@ -155,9 +163,15 @@ namespace Tests
                 BosFrame f = Start();
                 Item(f, "updateToolStripMenuItem").PerformClick();
                 Assert.True(WaitFor(() => { lock (requests) return requests.ToString().Contains("update.php version=2.3.17&arch=x64"); }));
+                // Hilfe > Hilfe, Ja: the help page goes to the browser through Explorer
+                modals.Answer = DialogResult.Yes;
+                Item(f, "kurzhilfeToolStripMenuItem").PerformClick();
+                Assert.True(WaitFor(() => File.Exists(record) && File.ReadAllText(record).Contains("explorer.exe http://wiki.product-help.example")));
             }
             finally
             {
+                Environment.SetEnvironmentVariable("STANDIN_RECORD", recorded);
+                Environment.SetEnvironmentVariable("PATH", path);
                 Environment.SetEnvironmentVariable("http_proxy", proxy);
                 Process updater = (Process)typeof(BosFrame).GetField("_updater", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frame);
                 if (updater != null && !updater.HasExited)

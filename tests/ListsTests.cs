@@ -260,24 +260,43 @@ namespace Tests
             BosFrame frame = Start();
             WaitFor(() => Rows(F<Form>(frame, "m_TelegrammList")).Count == 2, "telegrams");
 
-            // FMS+: title "Nord", place "Wache Nord".
+            // FMS+: place "Wache Nord", title "Nord" (a comma, which would split the list's persist
+            // string in DockPanel.config, is refused).
+            bool commaRefused = false;
             answers.Enqueue(f =>
             {
-                f.Controls.Find("txtTitle", true)[0].Text = "Nord";
                 ListBox all = (ListBox)f.Controls.Find("lbAll", true)[0];
                 all.SelectedItem = "Wache Nord";
                 ((Button)f.Controls.Find("btnAdd", true)[0]).PerformClick();
+                f.Controls.Find("txtTitle", true)[0].Text = "Nord, Mitte";
+                ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+                commaRefused = f.DialogResult == DialogResult.None;
+                f.Controls.Find("txtTitle", true)[0].Text = "Nord";
                 ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
             });
             Click(frame, "fmsListeToolStripMenuItem1_Click");
+            Assert.True(commaRefused);
             var more = F<List<DummyTelegrammList>>(frame, "m_TelegrammListMore");
             Assert.Equal("Nord", more.Single().Text);
             Assert.Equal(new[] { "61234567|LF 16 Nord|Fahrzeug|Einsatzauftrag übernommen (3)|" }, Rows(more[0]));
+            // The copy is drawn in its own row (its texts do not stay with the main list's entry).
+            ListViewItem copy = ((ListView)Call(more[0], "GetListView")).Items[0];
+            Assert.Equal(copy.Bounds.Y, copy.SubItems[3].Bounds.Y);
 
             // A later telegram of the other place goes only to the main list.
             Call(frame, "ReceiveLine", sourcetype.FMS32, FmsSued.Replace("\t2\t1\t0", "\t4\t1\t0"));
             Assert.Equal(3, Rows(F<Form>(frame, "m_TelegrammList")).Count);
             Assert.Single(Rows(more[0]));
+
+            // With the main list closed (no window yet, as after a start with it closed) the extra
+            // list is still filled on the UI thread only: the receiving thread waits for it.
+            typeof(BosFrame).GetField("m_TelegrammList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frame, new DummyTelegrammList());
+            var receiver = new Thread(() => Call(frame, "ReceiveLine", sourcetype.FMS32, Fms3.Replace("\t3\t1\t0", "\t4\t1\t0")));
+            receiver.Start();
+            Assert.False(receiver.Join(500));
+            Assert.Single(Rows(more[0]));
+            WaitFor(() => !receiver.IsAlive, "the telegram");
+            Assert.Equal(2, Rows(more[0]).Count);
         }
 
         [Fact]
@@ -348,9 +367,17 @@ namespace Tests
             Assert.Empty(Rows(zveiList));
             Assert.Empty(Rows(extra));
             Assert.Single(Rows(pocList));
+            // Alle: every list of the menu, the vehicle overview and the GPS-Mic list too.
+            ListView micList = (ListView)Call(F<Form>(frame, "m_MicList"), "GetListView");
+            micList.Items.Add("GPS-Mic 1");
+            var overview = F<DummyFahrzeugWindow>(frame, "m_FahrzeugWin");
+            var tiles = overview.GetTiles().ToList();
             Press(DialogResult.Yes);
             Click(frame, "alleToolStripMenuItem_Click");
             Assert.Empty(Rows(pocList));
+            Assert.Empty(micList.Items);
+            Assert.NotEmpty(tiles);
+            Assert.Empty(tiles.Intersect(overview.GetTiles()));
         }
 
         [Fact]

@@ -189,12 +189,13 @@ namespace Tests
                 Assert.NotEqual("", tiles[0].StatusTime);
                 Assert.Equal(tiles[0].StatusTime, tiles[0].Label4);
 
-                // Call request of the KTW: its tile blinks until the control centre acknowledges.
+                // Call request of the KTW: its tile blinks until the control centre acknowledges
+                // with status 15 (hexadecimal "F", as the parsers give it).
                 Fms(frame, "66129999", "5", 0);
                 WaitFor(() => F<bool>(tiles[1], "_Sprechwunsch"), "the tile to blink on");
                 WaitFor(() => !F<bool>(tiles[1], "_Sprechwunsch"), "the tile to blink off");
                 WaitFor(() => F<bool>(tiles[1], "_Sprechwunsch"), "the tile to blink on again");
-                Fms(frame, "66129999", "15", 1);
+                Fms(frame, "66129999", "F", 1);
                 Assert.False(F<System.Windows.Forms.Timer>(tiles[1], "_timerSprechwunsch").Enabled);
                 Assert.False(F<bool>(tiles[1], "_Sprechwunsch"));
 
@@ -222,6 +223,7 @@ namespace Tests
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + geocoder);
             Settings(c => c.Settings["Map"]["FahrzeugAuto"].boolValue = true);
             var lf = new FMS { Kennung = "61123457", Bezeichnung = "LF 16" };
+            PointLatLng sammelplatz;
 
             using (Modals modals = new Modals { Answer = DialogResult.Yes })
             {
@@ -268,7 +270,8 @@ namespace Tests
                         ((Button)d.AcceptButton).PerformClick();
                     });
                     Call(map, "MenuMarkerGreen_Klick", map, EventArgs.Empty);
-                    Assert.Equal(control.FromLocalToLatLng(control.Width / 2, control.Height / 2), Overlay(map).Markers.Single(m => m.ToolTipText == "Sammelplatz").Position);
+                    sammelplatz = control.FromLocalToLatLng(control.Width / 2, control.Height / 2);
+                    Assert.Equal(sammelplatz, Overlay(map).Markers.Single(m => m.ToolTipText == "Sammelplatz").Position);
 
                     // Verwalten: the first start's default place is deleted.
                     modals.On<MapDataManager>(d =>
@@ -286,7 +289,8 @@ namespace Tests
                     frame.Close();
                 }
 
-                // After a restart the map offers the places and starts at the last one.
+                // After a restart the map offers the places, starts at the last one and shows the
+                // marker set by hand.
                 using (BosFrame frame = Start())
                 {
                     Click(frame, "menuItemKarte_Click");
@@ -295,6 +299,7 @@ namespace Tests
                     ToolStripDropDownButton goTo = F<ToolStripDropDownButton>(map, "tsbGoTo");
                     Assert.Equal(new[] { "Hauptmarkt 1, Nürnberg", "Marienplatz" }, goTo.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
                     Assert.Equal(new PointLatLng(49.4541, 11.0775), F<GMapControl>(map, "gMapMain").CurrentPosition);
+                    Assert.Equal(sammelplatz, Overlay(map).Markers.Single(m => m.ToolTipText == "Sammelplatz").Position);
                 }
             }
         }

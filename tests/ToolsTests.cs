@@ -15,9 +15,6 @@ using AccessControl;
 using Db4objects.Db4o;
 using Demo;
 using Operator;
-using TetraControl;
-using VehicleButton;
-using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 namespace Tests
@@ -119,6 +116,28 @@ namespace Tests
             return rows;
         }
 
+        /// <summary>The program after its start with the admin's places and radios in data.db4o, once they are loaded.</summary>
+        BosFrame StartWithData(Action<VAkos.Xmlconfig> settings = null)
+        {
+            using (IObjectContainer db = Db4oFactory.OpenFile(Path.Combine(dir, "data.db4o")))
+            {
+                var ort = new Ort { Name = "Wache 1" };
+                ort.FMSs.Add(new Demo.FMS { Kennung = "61234567", Bezeichnung = "HLF Wache 1", Ortsname = "Wache 1" });
+                ort.Tetras.Add(new Demo.Tetra { ID = "2623003", Bezeichnung = "RTW 1", Ortsname = "Wache 1" });
+                db.Store(ort);
+                db.Commit();
+            }
+            Start(settings);
+            Assert.True(WaitFor(() => !F<System.ComponentModel.BackgroundWorker>(frame, "bgwLoader").IsBusy));
+            return frame;
+        }
+
+        /// <summary>A line of a source as the connection hands it to the frame.</summary>
+        void Receive(sourcetype source, string line)
+        {
+            typeof(BosFrame).GetMethod("ReceiveLine", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frame, new object[] { source, line });
+        }
+
         string StandInOutput
         {
             get { lock (standInOutput) return standInOutput.ToString(); }
@@ -167,18 +186,22 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The calls of TetraControl (a Pro source: the admin sets it up only in the Pro version, so
+        /// this starts behind that check) show their speakers, a known radio by its name.
+        /// </summary>
         [Fact]
         public void WerSprichtGerade_ShowsTheSpeakersOfTetraCalls()
         {
-            Start();
+            StartWithData();
             Click(frame, "menuItemToolbox_Click");
             var toolbox = F<DummyToolbox>(frame, "m_Toolbox");
             Assert.False(toolbox.IsHidden);
-            DateTime t = new DateTime(2024, 12, 14, 3, 15, 0, DateTimeKind.Local);
-            toolbox.Add(DataTetra.Parse(new WScall { srcSSI = "2623001", destSSI = "9001", tsStart = t, tsEnd = t.AddSeconds(5) }), null);
-            toolbox.Add(DataTetra.Parse(new WSsds { srcSSI = "2623002", destSSI = "9001", text = "Hallo", ts = t }), null);
-            toolbox.Add(DataTetra.Parse(new WScall { srcSSI = "2623003", destSSI = "9001", tsStart = t.AddMinutes(1), tsEnd = t.AddMinutes(1) }), new Demo.Tetra { Bezeichnung = "RTW 1" });
-            Assert.Equal(new[] { "03:16:00|RTW 1|9001", "03:15:00|2623001|9001" },
+            Receive(sourcetype.TetraControl, "{\"type\":\"radio\",\"tsStart\":\"/Date(1765700000000)/\",\"tsEnd\":\"/Date(1765700005000)/\",\"srcSSI\":\"2623001\",\"destSSI\":\"9001\"}");
+            Receive(sourcetype.TetraControl, "{\"type\":\"sds\",\"ts\":\"/Date(1765700000000)/\",\"srcSSI\":\"2623002\",\"destSSI\":\"9001\",\"text\":\"Hallo\"}");
+            Receive(sourcetype.TetraControl, "{\"type\":\"radio\",\"tsStart\":\"/Date(1765700060000)/\",\"tsEnd\":\"/Date(1765700060000)/\",\"srcSSI\":\"2623003\",\"destSSI\":\"9001\"}");
+            DateTime t = new DateTime(2025, 12, 14, 8, 13, 20, DateTimeKind.Utc).ToLocalTime();
+            Assert.Equal(new[] { t.AddMinutes(1).ToString("HH:mm:ss") + "|RTW 1|9001", t.ToString("HH:mm:ss") + "|2623001|9001" },
                 toolbox.GetListView().Items.Cast<ListViewItem>().Select(i => string.Join("|", Row(i))));
         }
 
@@ -256,7 +279,7 @@ namespace Tests
                 p.WaitForExit();
                 Assert.True(p.ExitCode == 0, output + errors.Result);
             }
-            Assert.Contains("läuft 00:00:01\nbeendet\n", output);
+            Assert.Contains("ohne Ordner None\nläuft 00:00:01\nbeendet\n", output);
             var recorded = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(Path.Combine(target, "radio-recorder.log")));
             Assert.Equal(new[] { "Karte A", "Mikrofon", "70", "0" }, new[] { "device", "line", "v", "duration" }.Select(k => (string)recorded[k]));
             Assert.StartsWith("(Aufnahme)_", (string)recorded["filename"]);
@@ -271,7 +294,16 @@ namespace Tests
             frame.Show();
             using (var modals = new Modals())
             {
-                modals.On<RecordSettingsDialog>(d => ((Button)d.AcceptButton).PerformClick());
+                // A folder that does not exist is refused and the dialog stays for the right one.
+                modals.On<RecordSettingsDialog>(d => d.BeginInvoke(new Action(() =>
+                {
+                    var folder = Find<TextBox>(d, "txtDir");
+                    string right = folder.Text;
+                    folder.Text = Path.Combine(right, "fehlt");
+                    ((Button)d.AcceptButton).PerformClick();
+                    Console.WriteLine("ohne Ordner " + d.DialogResult);
+                    d.BeginInvoke(new Action(() => { folder.Text = right; ((Button)d.AcceptButton).PerformClick(); }));
+                })));
                 Click(frame, "aufnameToolStripMenuItem_Click");
             }
             var label = F<ToolStripStatusLabel>(frame, "tslRecordTimer");
@@ -302,17 +334,13 @@ namespace Tests
                 Table("funkschlüsselToolStripMenuItem_Click").Select(r => string.Join("|", r)));
         }
 
+        /// <summary>The status that FMS telegrams gave the overview's vehicles, also while the overview is not shown.</summary>
         [Fact]
         public void Fahrzeugstatusabfrage_ListsTheStatusOfTheOverviewsVehicles()
         {
-            Start();
-            var overview = new DockContent { Text = "Übersicht" };
-            var button = new ExtendedButton("HLF 1", "", "", "") { KennungUnique = "61234567", Fms = new Demo.FMS { Kennung = "61234567", Bezeichnung = "HLF Wache 1" } };
-            overview.Controls.Add(new Panel { Controls = { button } });
-            overview.Show(F<DockPanel>(frame, "dockPanel"));
-            button.SetStatus("3", 0);
-            button.SetStatus("A", 1);
-            Assert.Equal(new[] { "61234567|HLF Wache 1|3|A" }, Table("fahrzeugstatusabfrageToolStripMenuItem_Click").Select(r => string.Join("|", r.Take(4))));
+            StartWithData();
+            Receive(sourcetype.FMS32, "FMSTlg\t61234567\t6\t1\t6123\t4567\t3\t1\t0\t3\t0\t0\t0\t\t0\t0");
+            Assert.Equal(new[] { "61234567|HLF Wache 1|3|" }, Table("fahrzeugstatusabfrageToolStripMenuItem_Click").Select(r => string.Join("|", r.Take(4))));
         }
 
         [Fact]
@@ -370,6 +398,35 @@ namespace Tests
                 Find<Button>(d, "btnDel").PerformClick();
             }));
             Assert.Equal(new[] { "Meier" }, UserManagementDialog.LoadUsers().Where(u => u.LoginType == GlobEnums.LoginType.ADMIN).Select(u => u.Name));
+        }
+
+        /// <summary>
+        /// Stand an Web senden sends every entry of the FMS, ZVEI and POCSAG lists to the portal once
+        /// more (each went there once when it arrived), with the account of the admin's page Web.
+        /// </summary>
+        [Fact]
+        public void StandAnWebSenden_SendsTheListsEntriesToThePortal()
+        {
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + StartServer("portal.py", "--account", "wache:geheim"));
+            StartWithData(c =>
+            {
+                c.Settings["Web"]["Active"].boolValue = true;
+                c.Settings["Web"]["Generell"].boolValue = true;
+                foreach (string list in new[] { "Fms", "Zvei", "Poc" })
+                    c.Settings["Web"][list].boolValue = true;
+                c.Settings["Web"]["User"].Value = "wache";
+                c.Settings["Web"]["Password"].Value = new Encryption().encryptPassword("geheim");
+                c.Settings["Web"]["Url"].Value = "http://web.alarm-portal.example";
+            });
+            Receive(sourcetype.FMS32, "FMSTlg\t61234567\t6\t1\t6123\t4567\t3\t1\t0\t3\t0\t0\t0\t\t0\t0");
+            Receive(sourcetype.FMS32, "ZVEI\t12345\t0\t0");
+            Receive(sourcetype.FMS32, "POC\t1234567\t1\tBrand Scheune\t0\t0");
+            string[] sent = { "<telegram list=\"Telegrammliste\">", "<field name=\"Folge\">12345</field>", "<field name=\"Meldung\">Brand Scheune</field>" };
+            Func<int, bool> each = n => sent.All(t => StandInOutput.Split(new[] { t }, StringSplitOptions.None).Length - 1 == n);
+            Assert.True(WaitFor(() => each(1)), StandInOutput);
+            Click(frame, "standAnWebSendenToolStripMenuItem_Click");
+            Assert.True(WaitFor(() => each(2)), StandInOutput);
+            Assert.Contains("POST http://web.alarm-portal.example/telegrams.xml user wache: <telegram list=\"Pocsag Liste\">", StandInOutput);
         }
 
         /// <summary>

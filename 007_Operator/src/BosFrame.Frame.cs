@@ -170,22 +170,16 @@ namespace Operator
             }
             else
             {
-                menuItemClose.Enabled = (dockPanel.ActiveDocument != null);
+                menuItemClose.Enabled = (GetActiveDocument() != null);
                 menuItemCloseAll.Enabled = menuItemCloseAllButThisOne.Enabled = (dockPanel.DocumentsCount > 0);
             }
         }
 
         private void menuItemClose_Click(object sender, EventArgs e)
         {
-            if (dockPanel.DocumentStyle == DocumentStyle.SystemMdi)
-            {
-                if (ActiveMdiChild != null)
-                    ActiveMdiChild.Close();
-            }
-            else if (dockPanel.ActiveDocument != null)
-            {
-                dockPanel.ActiveDocument.DockHandler.Close();
-            }
+            IDockContent active = GetActiveDocument();
+            if (active != null)
+                CloseContent(active);
         }
 
         private void menuItemCloseAll_Click(object sender, EventArgs e)
@@ -195,7 +189,7 @@ namespace Operator
 
         private void menuItemCloseAllButThisOne_Click(object sender, EventArgs e)
         {
-            IDockContent active = dockPanel.DocumentStyle == DocumentStyle.SystemMdi ? ActiveMdiChild as IDockContent : dockPanel.ActiveDocument;
+            IDockContent active = GetActiveDocument();
             if (active != null)
                 CloseDocuments(active);
         }
@@ -210,15 +204,38 @@ namespace Operator
                 foreach (Form form in MdiChildren)
                 {
                     if (form != keep)
-                        form.Close();
+                        CloseContent((IDockContent)form);
                 }
                 return;
             }
             foreach (IDockContent document in dockPanel.DocumentsToArray())
             {
                 if (document != keep)
-                    document.DockHandler.Close();
+                    CloseContent(document);
             }
+        }
+
+        /// <summary>
+        /// Das gewählte Dokument. Unter Mono folgt DockPanel.ActiveDocument keinem Klick auf einen
+        /// Reiter (DockPanelSuite verfolgt dort den Fokus nicht), der Dokumentbereich kennt ihn.
+        /// </summary>
+        private IDockContent GetActiveDocument()
+        {
+            if (dockPanel.DocumentStyle == DocumentStyle.SystemMdi)
+                return ActiveMdiChild as IDockContent;
+            return dockPanel.ActiveDocumentPane == null ? null : dockPanel.ActiveDocumentPane.ActiveContent;
+        }
+
+        /// <summary>
+        /// Schließt ein Fenster wie das Kreuz seines Reiters: ein Fenster mit HideOnClose (die
+        /// Listen) wird nur verborgen und bleibt im Layout und über "Fenster" zu öffnen.
+        /// </summary>
+        private static void CloseContent(IDockContent content)
+        {
+            if (content.DockHandler.HideOnClose)
+                content.DockHandler.Hide();
+            else
+                content.DockHandler.Close();
         }
 
         private void minimierenInTrayToolStripMenuItem_Click(object sender, EventArgs e)
@@ -468,7 +485,8 @@ namespace Operator
             DialogResult d = MessageBox.Show("Die Hilfe ist online verfügbar. Soll die Webseite dazu aufgerufen werden?", "Hilfe", MessageBoxButtons.YesNo);
             if (d == DialogResult.Yes)
             {
-                Process.Start("http://wiki.product-help.example");
+                // Explorer gibt die Adresse an den Browser (Mono startet eine Adresse nicht selbst).
+                Process.Start("explorer.exe", "http://wiki.product-help.example");
             }
         }
 

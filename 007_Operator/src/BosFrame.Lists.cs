@@ -314,6 +314,8 @@ namespace Operator
                 {
                     l.ClearItems();
                 }
+                m_FahrzeugWin.ClearItems();
+                m_MicList.ClearItems();
             }
         }
 
@@ -594,6 +596,8 @@ namespace Operator
         /// <summary>
         /// One line of a source: parsed by the parser of its kind and passed on. Lines that no
         /// parser takes (greetings, answers) are left out; a line a parser refuses is skipped.
+        /// The lists are filled on the UI thread through the main window: a closed list has no
+        /// handle and would run the update on the receiving thread.
         /// </summary>
         private void ReceiveLine(sourcetype s, string line)
         {
@@ -644,7 +648,7 @@ namespace Operator
             bool known = fmsdict.TryGetValue(f.Kennung, out fz);
             if (known)
                 f.Name = fz.Bezeichnung;
-            m_TelegrammList.ExecuteThreadSafe(() =>
+            this.ExecuteThreadSafe(() =>
             {
                 m_TelegrammList.Add(f, fz);
                 foreach (var l in m_TelegrammListMore)
@@ -666,7 +670,7 @@ namespace Operator
             bool known = fmedict.TryGetValue(z.Nr, out fme);
             if (known)
                 z.Name = fme.Bezeichnung;
-            m_ZveiList.ExecuteThreadSafe(() =>
+            this.ExecuteThreadSafe(() =>
             {
                 m_ZveiList.Add(z, fme);
                 foreach (var l in m_ZveiListMore)
@@ -687,7 +691,7 @@ namespace Operator
             bool known = dmedict.TryGetValue(p.Ric, out dme);
             if (known)
                 p.Name = dme.Bezeichnung;
-            m_PocsagList.ExecuteThreadSafe(() =>
+            this.ExecuteThreadSafe(() =>
             {
                 m_PocsagList.Add(p, dme);
                 foreach (var l in m_PocsagListMore)
@@ -706,7 +710,7 @@ namespace Operator
                 return;
             Demo.Tetra fug = null;
             bool known = tetradict.TryGetValue(t.Sender, out fug);
-            m_tetraList.ExecuteThreadSafe(() =>
+            this.ExecuteThreadSafe(() =>
             {
                 m_tetraList.Add(t, fug);
                 foreach (var l in m_tetraListMore)

@@ -39,11 +39,14 @@ namespace Operator
             m_MicEinheitenList._mapWin = m_MapWin;
             // Anzeige-Seite des Admins: Gitternetzlinien der GPS-Mic-Liste
             m_MicList.GetListView().GridLines = xconfig.Settings["Gridlines"]["Mic"].boolValue;
-            // letzte Orte der Karte bleiben für den nächsten Start
+            // letzte Orte und von Hand gesetzte Marker der Karte bleiben für den nächsten Start
             FormClosed += delegate
             {
                 if (m_MapWin.IsInitialized())
+                {
                     m_MapWin.RecentLocations.WriteXml(m_MapWin._file);
+                    m_MapWin.SaveMarkers();
+                }
                 if (_gpsMicClient != null)
                     _gpsMicClient.Close();
             };
@@ -74,14 +77,15 @@ namespace Operator
         }
 
         /// <summary>
-        /// Status eines FMS-Telegramms auf die Kacheln, ein Sprechwunsch mit Ton; eine Position im
-        /// Text des Fahrzeugs auf die Karte.
+        /// Status eines FMS-Telegramms auf die Kacheln (dezimal, wie die Kachel ihn liest: "15" der
+        /// Leitstelle ist die Quittung), ein Sprechwunsch mit Ton; eine Position im Text des
+        /// Fahrzeugs auf die Karte.
         /// </summary>
         private void SetVehicleStatus(DataFms f)
         {
             this.ExecuteThreadSafe(() =>
             {
-                bool sprechwunsch = m_FahrzeugWin.SetStatus(f.Kennung, f.Status, f.Richtung);
+                bool sprechwunsch = m_FahrzeugWin.SetStatus(f.Kennung, f.GetStatusNumber().ToString(), f.Richtung);
                 string sound = xconfig.Settings["Sprechwunsch"]["SoundFile"].Value;
                 if (sprechwunsch && xconfig.Settings["Sprechwunsch"]["PlaySound"].boolValue && File.Exists(sound))
                     new SoundPlayer(sound).Play();

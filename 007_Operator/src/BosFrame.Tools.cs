@@ -11,7 +11,6 @@ using Db4objects.Db4o;
 using Demo;
 using Helper;
 using Utilities;
-using VehicleButton;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace Operator
@@ -287,25 +286,10 @@ namespace Operator
         /// </summary>
         private void fahrzeugstatusabfrageToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<string[]> zeilen = dockPanel.Contents.OfType<Control>().SelectMany(FindVehicleButtons)
+            List<string[]> zeilen = m_FahrzeugWin.GetTiles()
                 .GroupBy(b => b.KennungUnique).Select(g => g.First())
                 .Select(b => new string[] { b.KennungUnique, b.Fms != null ? b.Fms.Bezeichnung : b.Label1, b.StatusFromFrz, b.StatusFromLst, b.StatusDateAndTime }).ToList();
             new TabellenDialog("Fahrzeugstatusabfrage", new string[] { "Kennung", "Fahrzeug", "Status", "Leitstelle", "Zeit" }, zeilen).ShowDialog(this);
-        }
-
-        private static IEnumerable<ExtendedButton> FindVehicleButtons(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                if (child is ExtendedButton)
-                {
-                    yield return (ExtendedButton)child;
-                }
-                foreach (ExtendedButton b in FindVehicleButtons(child))
-                {
-                    yield return b;
-                }
-            }
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Helper;
 using log4net;
 using WeifenLuo.WinFormsUI.Docking;
+using ExtensionMethods;
 
 namespace Operator
 {
@@ -157,7 +158,7 @@ namespace Operator
                 string nr = item.SubItems[item.SubItems.Count - 1].Text;
                 if (!MatchFilter(nr))
                 {
-                    listView1.Items.Add((ListViewItem)item.Clone());
+                    listView1.Items.Add(item.CopyItem());
                 }
             }
         }

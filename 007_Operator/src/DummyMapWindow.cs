@@ -27,6 +27,12 @@ namespace Operator
         /// defined in Load, before the file is read.
         /// </summary>
         public readonly string _file = Path.Combine(Globals.GetUserDataPath(), "locations.xml");
+        /// <summary>
+        /// Marker, die über das Kontextmenü gesetzt wurden, mit ihrer Art ("Rot", "Grün", "Gelb"
+        /// oder die Bilddatei); sie werden beim Beenden wie die letzten Orte gespeichert.
+        /// </summary>
+        public readonly string _markerFile = Path.Combine(Globals.GetUserDataPath(), "markers.xml");
+        private readonly Dictionary<GMapMarker, string> _handMarker = new Dictionary<GMapMarker, string>();
         private GpsRaster _raster = new GpsRaster();
         private Regex r_telegramm8 = new Regex("(N|S)([0-9A-F]{8})(E|W)([0-9A-F]{8})");
         private Regex r_telegramm7 = new Regex("(N|S)([0-9A-F]{7})(E|W)([0-9A-F]{7})");
@@ -449,6 +455,63 @@ namespace Operator
                 this.tsbAutoJumpFrz.Checked = Globals.Config.Settings["Map"]["FahrzeugAuto"].boolValue;
 
                 this.SetGpsRaster();
+                this.LoadMarkers();
+            }
+        }
+
+        private void AddHandMarker(GMapMarker marker, string art)
+        {
+            this._handMarker[marker] = art;
+            this.overlay.Markers.Add(marker);
+        }
+
+        /// <summary>
+        /// Schreibt die von Hand gesetzten Marker, die noch auf der Karte sind, nach markers.xml.
+        /// </summary>
+        public void SaveMarkers()
+        {
+            DataTable tbl = new DataTable("Marker");
+            tbl.Columns.Add("Art", typeof(string));
+            tbl.Columns.Add("Name", typeof(string));
+            tbl.Columns.Add("Lat", typeof(double));
+            tbl.Columns.Add("Lng", typeof(double));
+            foreach (KeyValuePair<GMapMarker, string> m in this._handMarker)
+            {
+                if (this.overlay.Markers.Contains(m.Key) && m.Key.Visible)
+                    tbl.Rows.Add(m.Value, m.Key.ToolTipText, m.Key.Position.Lat, m.Key.Position.Lng);
+            }
+            tbl.WriteXml(this._markerFile, XmlWriteMode.WriteSchema);
+        }
+
+        private void LoadMarkers()
+        {
+            if (!File.Exists(this._markerFile))
+                return;
+            try
+            {
+                DataTable tbl = new DataTable();
+                tbl.ReadXml(this._markerFile);
+                foreach (DataRow r in tbl.Rows)
+                {
+                    PointLatLng p = new PointLatLng((double)r["Lat"], (double)r["Lng"]);
+                    string art = (string)r["Art"];
+                    GMapMarker marker;
+                    if (art == "Rot")
+                        marker = new GMapMarkerGoogleRed(p);
+                    else if (art == "Grün")
+                        marker = new GMapMarkerGoogleGreen(p);
+                    else
+                        marker = new GMapMarkerCustom(p, art == "Gelb" ? Operator.Properties.Resources.yellow : Image.FromFile(art));
+                    marker.Size = new System.Drawing.Size(30, 50);
+                    marker.TooltipMode = MarkerTooltipMode.OnMouseOver;
+                    if (r["Name"] != DBNull.Value)
+                        this.SetTooltip(ref marker, (string)r["Name"], p, true, true, true);
+                    this.AddHandMarker(marker, art);
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorFormat("Cannot read markers.xml: {0}", ex.Message);
             }
         }
 
@@ -512,7 +575,7 @@ namespace Operator
                 }
                 // The marker is added even if the name prompt is cancelled. It then has no tooltip
                 // text.
-                this.overlay.Markers.Add(marker);
+                this.AddHandMarker(marker, "Rot");
             }
         }
 
@@ -529,7 +592,7 @@ namespace Operator
                 {
                     this.SetTooltip(ref marker, pd.EnteredText, lastClickPos, true, true, true);
                 }
-                this.overlay.Markers.Add(marker);
+                this.AddHandMarker(marker, "Grün");
             }
         }
 
@@ -565,7 +628,7 @@ namespace Operator
                         {
                             this.SetTooltip(ref marker, pd.EnteredText, lastClickPos, true, true, true);
                         }
-                        this.overlay.Markers.Add(marker);
+                        this.AddHandMarker(marker, m.FileName ?? "Gelb");
                     }
                 }
             }
@@ -602,7 +665,7 @@ namespace Operator
                         {
                             this.SetTooltip(ref marker, pd.EnteredText, lastClickPos, true, true, true);
                         }
-                        this.overlay.Markers.Add(marker);
+                        this.AddHandMarker(marker, m.FileName);
                     }
                 }
             }

@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 using System.Drawing;
 using System.Text;
 using System.Linq;
+using ExtensionMethods;
 
 namespace Operator
 {
@@ -179,7 +180,7 @@ namespace Operator
 				string nr = item.SubItems[item.SubItems.Count - 1].Text;
 			  if (!MatchFilter(nr))
 				{
-					listView1.Items.Add((ListViewItem)item.Clone());
+					listView1.Items.Add(item.CopyItem());
 				}
 			}
 		}

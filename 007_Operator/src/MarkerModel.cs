@@ -18,6 +18,7 @@ namespace Operator
         {
             // GDI+ keeps the file locked while the image is in use.
             Img = Image.FromFile(file);
+            FileName = file;
             // Default tooltip: "fire_truck.png" becomes "fire truck".
             Name = name ?? Path.GetFileNameWithoutExtension(file).Replace("_", " ");
         }
@@ -31,5 +32,10 @@ namespace Operator
         /// Tooltip of the image
         /// </summary>
         public string Name { get; set; }
+
+        /// <summary>
+        /// The file the image was loaded from; null for an image from the resources.
+        /// </summary>
+        public string FileName { get; private set; }
     }
 }

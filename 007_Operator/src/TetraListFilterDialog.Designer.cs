@@ -129,7 +129,7 @@ namespace Operator {
             if (txtTitle.Text.Trim() == string.Empty) {
                 MessageBox.Show("Es muss ein Titel angegeben werden", "Titel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
-            } else if (!Globals.IsValidFileName(txtTitle.Text) && !txtTitle.Text.Contains(",")) {
+            } else if (!Globals.IsValidFileName(txtTitle.Text) || txtTitle.Text.Contains(",")) {
                 MessageBox.Show("Der für das Fenster angebene Titel ist ungültig.\n" +
                     "Der Titel darf keine Sonderzeichen enthalten und darf die Maximallänge 255 Zeichen nicht überschreiten", "Titel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -138,7 +138,7 @@ namespace Operator {
             Filter.Title = txtTitle.Text.Trim();
 
             if (ExistingLists.Contains(Filter.Title)) {
-                MessageBox.Show("Eine Tetraliste mit dem Titel \"" + Filter.Title + "\" exestiert bereits. Es muss ein abweichender Titel angegeben werden.", "Titel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("Eine Liste mit dem Titel \"" + Filter.Title + "\" exestiert bereits. Es muss ein abweichender Titel angegeben werden.", "Titel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -174,7 +174,7 @@ namespace Operator {
                     Filter.FilterTyp = (int)ListFilter.Filtertyp.Regex;
                 }
                 if (lbSel.Items.Count == 0) {
-                    MessageBox.Show("Es muss mindestens eine ISSI angegeben werden.", "ISSIs", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show("Es muss mindestens eine " + rbISSI.Text + " angegeben werden.", rbISSI.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 } else {
                     string ricsfilt = "";

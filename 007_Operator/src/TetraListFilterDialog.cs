@@ -193,7 +193,7 @@ namespace Operator {
             // rbRegex
             // 
             this.rbRegex.AutoSize = true;
-            this.rbRegex.Location = new System.Drawing.Point(135, 47);
+            this.rbRegex.Location = new System.Drawing.Point(150, 47);
             this.rbRegex.Name = "rbRegex";
             this.rbRegex.Size = new System.Drawing.Size(110, 17);
             this.rbRegex.TabIndex = 7;

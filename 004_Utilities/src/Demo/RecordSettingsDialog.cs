@@ -30,7 +30,6 @@ namespace Demo
         private FolderBrowserDialog folderBrowserDialog1;
         private TextBox txtFileNameFormat;
         private Label label6;
-        private bool _veto;
 
         /// <summary>
         /// Fields are filled only when OK passes validation; otherwise they keep the defaults of a
@@ -74,17 +73,14 @@ namespace Demo
         }
         private void btnSave_Click(object sender, EventArgs e)
         {
-            _veto = false;
-            // btnSave carries DialogResult.OK, so the form closes after this handler. A set _veto
-            // makes FormClosing cancel that close and keep the dialog open for correction.
+            // Only valid settings close the form with OK; the dialog stays open for correction.
+            // (A DialogResult on btnSave would close it under Mono before this handler runs.)
             if (cbDevice.SelectedIndex == -1 || cbLine.SelectedIndex == -1)
             {
-                _veto = true;
                 MessageBox.Show("Es muss ein Eingang an der Soundkarte ausgewählt werden.");
             }
             else if (txtDir.Text.Trim() == String.Empty || !Directory.Exists(txtDir.Text.Trim()))
             {
-                _veto = true;
                 MessageBox.Show("Es muss ein gültiges Verzeichnis zum Speichern der Dateien angegeben werden.");
             }
             else
@@ -96,25 +92,13 @@ namespace Demo
                 recsettings.Volume = tbVolume.Value;
                 recsettings.TargetDir = txtDir.Text.Trim();
                 recsettings.FileNameFormat = txtFileNameFormat.Text;
-                 _veto = false;
+                DialogResult = DialogResult.OK;
             }
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            _veto = false;
             Close();
-        }
-
-        private void RecordSettingsDialog_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            if (_veto)
-            {
-                // Reset so the next close attempt, such as the title bar close button, is not
-                // blocked.
-                _veto = false;
-                e.Cancel = true;
-            }
         }
 
         private void btnChooseDir_Click(object sender, EventArgs e)
@@ -223,7 +207,6 @@ namespace Demo
             ((ISupportInitialize)tbVolume).BeginInit();
             this.SuspendLayout();
             // btnSave
-            btnSave.DialogResult = DialogResult.OK;
             btnSave.Location = new Point(100, 226);
             btnSave.Name = "btnSave";
             btnSave.Size = new Size(75, 23);
@@ -373,7 +356,6 @@ namespace Demo
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Aufnahme Einstellungen";
-            this.FormClosing += new FormClosingEventHandler(RecordSettingsDialog_FormClosing);
             ((ISupportInitialize)tbVolume).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

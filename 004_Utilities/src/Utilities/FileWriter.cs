@@ -14,6 +14,9 @@ namespace Utilities
     {
         private readonly ILog logger;
         private Demo.FileWriterSettings _settings;
+        // Aktionen gleichzeitiger Telegramme schreiben nacheinander: die Datei ist beim Schreiben
+        // für andere gesperrt.
+        private static readonly object _schreiben = new object();
 
         public FileWriter(Demo.FileWriterSettings s)
         {
@@ -45,10 +48,13 @@ namespace Utilities
             }
             try
             {
-                if (_settings.Append)
-                    File.AppendAllText(file, text + Environment.NewLine, Encoding.UTF8);
-                else
-                    File.WriteAllText(file, text + Environment.NewLine, Encoding.UTF8);
+                lock (_schreiben)
+                {
+                    if (_settings.Append)
+                        File.AppendAllText(file, text + Environment.NewLine, Encoding.UTF8);
+                    else
+                        File.WriteAllText(file, text + Environment.NewLine, Encoding.UTF8);
+                }
             }
             catch (Exception ex)
             {

@@ -122,6 +122,20 @@ namespace ExtensionMethods
 		    return isFMS;
 	    }
 
+        /// <summary>
+        /// A copy of a list entry for another list. Mono's ListViewItem.Clone leaves the copy's
+        /// sub items with the original entry, so that the copy is drawn in the original's row.
+        /// </summary>
+        public static ListViewItem CopyItem(this ListViewItem item)
+        {
+            ListViewItem copy = new ListViewItem(item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray(), item.ImageIndex);
+            copy.BackColor = item.BackColor;
+            copy.ForeColor = item.ForeColor;
+            copy.Font = item.Font;
+            copy.Tag = item.Tag;
+            return copy;
+        }
+
         public static int CountOccurencesOfChar(this String instance, char c)
         {
             int count = 0;
