@@ -192,9 +192,11 @@ namespace Tests
             Name("Wehr B");
             Click(p, "btnDublicateRule_Click");
 
-            // FMS, extended view: first digit 6, status 3 from the vehicle.
+            // FMS, extended view: first digit 6, status 3 from the vehicle; the reload lock is set
+            // before the rule is created.
             typ.SelectedIndex = 1;
             more.Checked = true;
+            F<NumericUpDown>(p, "nrReload").Value = 30;
             F<ComboBox>(p, "cbZ1").SelectedIndex = 0;
             F<ComboBox>(p, "cbZ1Fill").SelectedIndex = 6;
             F<ComboBox>(p, "cbStatus").SelectedIndex = 4;
@@ -238,7 +240,7 @@ namespace Tests
                 Assert.NotSame(mail, copy.Settings);
                 Assert.Equal("wehr@example.org", ((Mail)copy.Settings).To.Single());
                 var fms = db.Query<FmsRule>().Single();
-                Assert.Equal(new object[] { "RTW", "6[0-F][0-F][0-F][0-F][0-F][0-F][0-F]", 0, 3 }, new object[] { fms.DisplayName, fms.Expression, fms.Dir, fms.Status });
+                Assert.Equal(new object[] { "RTW", "6[0-F][0-F][0-F][0-F][0-F][0-F][0-F]", 0, 3, 30 }, new object[] { fms.DisplayName, fms.Expression, fms.Dir, fms.Status, fms.ReloadSeconds });
                 var poc = db.Query<PocRule>().Single();
                 Assert.Equal(new[] { "Probe", "7654321B" }, new[] { poc.DisplayName, poc.Expression });
             }

@@ -578,8 +578,8 @@ namespace Demo
 		
 		/// <summary>
 		/// Updates the selected rule from the inputs, or creates a new rule of the current type
-		/// when nothing is selected. The reload time is copied first so it applies to the selected
-		/// rule in both cases.
+		/// when nothing is selected. SetRuleProperties sets the reload time on the rule in both
+		/// cases.
 		/// </summary>
 		private void Save()
 		{
@@ -885,6 +885,7 @@ namespace Demo
 			}
 			
 			rule.Expression = Expression;
+			rule.ReloadSeconds = (int) nrReload.Value;
 
 			if (zvei || poc)
 			{
