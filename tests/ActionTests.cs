@@ -309,6 +309,20 @@ namespace Tests
             Assert.NotEqual("", Run(Plugin(1, m), false));
         }
 
+        /// <summary>
+        /// Three SMS actions on one telegram, then three pushes that the gateway refuses: each request
+        /// gets its answer at once, none waits for a connection that an earlier answer still holds.
+        /// </summary>
+        [Fact]
+        public void ThreeRequestsToOneGateway_EachGetsItsAnswer()
+        {
+            var sms = new SMS { username = "wehr", key = "key123", to = new List<string> { "01701234567" }, text = "{Meldung}", type = "direct", Sender = "RO" };
+            Task.WaitAll(Enumerable.Range(0, 3).Select(i => Task.Run(() => Run(Plugin(0, sms), true, Cards))).ToArray());
+            HttpStatusCode code;
+            Task.WaitAll(Enumerable.Range(0, 3).Select(i => Task.Run(() =>
+                Assert.Contains("device not found", Utilities.Http.HttpPost("http://api.supertoasty.com/notify/", "text=Alarm", out code)))).ToArray());
+        }
+
         [Fact]
         public void GatewaysAndPushes_GetTheTextAndAnswerWrongSettings()
         {

@@ -304,6 +304,72 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// An address the geocoder does not know keeps the dialog open with its message; Abbrechen then
+        /// leaves the map where it was and stores no place.
+        /// </summary>
+        [Fact]
+        public void UnknownAddressKeepsTheDialogOpenAndStoresNoPlace()
+        {
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + StandIn("geocoder.py", "--address", "Hauptmarkt 1, Nürnberg=49.4541,11.0775"));
+            using (Modals modals = new Modals())
+            using (BosFrame frame = Start())
+            {
+                Click(frame, "menuItemKarte_Click");
+                DummyMapWindow map = F<DummyMapWindow>(frame, "m_MapWin");
+                WaitFor(map.IsInitialized, "the map");
+                PointLatLng before = F<GMapControl>(map, "gMapMain").CurrentPosition;
+                int places = map.RecentLocations.Rows.Count;
+                bool open = false;
+                modals.On<GoToAdresseInMapDlg>(d => d.BeginInvoke(new Action(() =>
+                {
+                    ((Button)d.AcceptButton).PerformClick();
+                    // once the dialog's loop has run on
+                    d.BeginInvoke(new Action(() =>
+                    {
+                        open = d.Visible;
+                        ((Button)d.CancelButton).PerformClick();
+                    }));
+                })));
+                Call(map, "DummyMapWindow_DragDrop", map, new DragEventArgs(new DataObject("Irgendwo 99"), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal(new[] { "Konnte angegebene Adresse nicht finden." }, modals.Messages);
+                Assert.True(open);
+                Assert.Equal(before, F<GMapControl>(map, "gMapMain").CurrentPosition);
+                Assert.Equal(places, map.RecentLocations.Rows.Count);
+            }
+        }
+
+        /// <summary>
+        /// The units list is written on exit and read at the next start: each unit of data.db4o shows
+        /// once, whether the list is shown before or after the units are added, and the list's timer
+        /// runs on. Pro: behind the check of FillVehicleOverview.
+        /// </summary>
+        [Fact]
+        public void GpsMicUnitsShowOnceAfterARestart()
+        {
+            Settings(c => c.Settings["Lists"]["DontAskForSaving"].boolValue = true);
+            Store(new Mic { Identifier = "4711", Name = "Trupp 1", GroupName = "Angriffstrupp" });
+            for (int start = 0; start < 3; start++)
+            {
+                using (BosFrame frame = Start())
+                {
+                    DummyMicEinheitenList units = F<DummyMicEinheitenList>(frame, "m_MicEinheitenList");
+                    if (start == 2)
+                        Call(frame, "InitGpsMic");
+                    Click(frame, "toolStripMenuItem1_Click");
+                    // shown at the top, auto-hidden: a click on its tab slides it out
+                    F<WeifenLuo.WinFormsUI.Docking.DockPanel>(frame, "dockPanel").ActiveAutoHideContent = units;
+                    WaitFor(() => units.Visible, "the units list");
+                    if (start < 2)
+                        Call(frame, "InitGpsMic");
+                    Assert.Equal(new[] { "4711" }, units.GetListView().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                    Click(units, "timer1_Tick");
+                    frame.Close();
+                    Assert.True(File.Exists(units.GetSerializeFilePath()));
+                }
+            }
+        }
+
         [Fact]
         public void GpsMicReportsShowInListsAndMapPositionIsAskedAndPanicIsReset()
         {

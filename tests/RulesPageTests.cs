@@ -283,6 +283,21 @@ namespace Tests
             Assert.Equal("", F<CheckedComboBox>(again, "checkcbActions").Text);
         }
 
+        /// <summary>A period from 10:30 to 10:30 is refused, whatever seconds the two time pickers hold.</summary>
+        [Fact]
+        public void Probealarm_PeriodUnderAMinuteIsRefused()
+        {
+            // ROAForm adds this page only in the Pro version: the test starts behind that check.
+            var page = Shown(new PageProbe());
+            page.OnInit();
+            var control = F<ProbeDateControl>(page, "probeControl");
+            control.ProbeModel = new ProbeSchedule { ZName = "Probe", ZIntervall = "Tag",
+                ZUhrzeitFrom = new DateTime(1900, 1, 1, 10, 30, 5), ZUhrzeitTo = new DateTime(1900, 1, 1, 10, 30, 40) };
+            control.LoadModel();
+            Click(page, "btnSave_Click");
+            Assert.Empty(F<ListView>(page, "lvProben").Items);
+        }
+
         /// <summary>Chooses TETRA without the Pro check of cbRegelTyp_SelectedIndexChanged and sets
         /// the page up as that handler does behind it.</summary>
         static void ChooseTetra(PageRules p)

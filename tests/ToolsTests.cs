@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -461,6 +462,52 @@ namespace Tests
             Assert.True(ping.Enabled);
             Assert.Equal(60000, ping.Interval);
             Assert.Equal("wache:geheim", F<string>(frame, "_webUser") + ":" + F<string>(frame, "_webPassword"));
+        }
+
+        /// <summary>
+        /// The ping reaches the portal over https (the stand-in's test CA is trusted as a run trusts it)
+        /// with the account of the page Web: the right password is answered OK, a wrong one Unauthorized.
+        /// </summary>
+        [Fact]
+        public void PingToWeb_ReachesThePortalOverHttps()
+        {
+            string caFile = Path.Combine(dir, "ca.pem");
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + StartServer("portal.py", "--account", "wache:geheim", "--ca", caFile));
+            var ca = new X509Certificate2(caFile);
+            var validation = ServicePointManager.ServerCertificateValidationCallback;
+            ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, errors) =>
+            {
+                var trust = new X509Chain();
+                trust.ChainPolicy.ExtraStore.Add(ca);
+                trust.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+                trust.ChainPolicy.VerificationFlags = X509VerificationFlags.AllowUnknownCertificateAuthority;
+                return trust.Build(new X509Certificate2(cert)) && trust.ChainElements[trust.ChainElements.Count - 1].Certificate.Thumbprint == ca.Thumbprint;
+            };
+            var log = (log4net.Repository.Hierarchy.Logger)log4net.LogManager.GetLogger(typeof(BosFrame)).Logger;
+            var memory = new log4net.Appender.MemoryAppender();
+            try
+            {
+                Start(c =>
+                {
+                    c.Settings["Web"]["Active"].boolValue = true;
+                    c.Settings["Web"]["User"].Value = "wache";
+                    c.Settings["Web"]["Password"].Value = new Encryption().encryptPassword("geheim");
+                });
+                log.Level = log4net.Core.Level.Debug;
+                log.AddAppender(memory);
+                Click(frame, "PingToWebTimer_Tick");
+                typeof(BosFrame).GetField("_webPassword", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frame, "falsch");
+                Click(frame, "PingToWebTimer_Tick");
+                Assert.Equal(new[] { "PingToWeb: StatusCode is OK", "PingToWeb: StatusCode is Unauthorized" },
+                    memory.GetEvents().Select(e => e.RenderedMessage).Where(m => m.StartsWith("PingToWeb")));
+                Assert.Contains("GET https://web.alertping.example/session/ping/1.xml?interval=60 user wache", StandInOutput);
+            }
+            finally
+            {
+                log.RemoveAppender(memory);
+                log.Level = null;
+                ServicePointManager.ServerCertificateValidationCallback = validation;
+            }
         }
     }
 }

@@ -79,13 +79,15 @@ namespace Operator
         {
             AdujustColWidth();
             string serializeFile = GetSerializeFilePath();
-            if (File.Exists(serializeFile))
+            // Stehen die Einheiten aus data.db4o schon in der Liste, ersetzen sie die gespeicherte.
+            if (File.Exists(serializeFile) && listView1.Items.Count == 0)
             {
                 logger.InfoFormat("Loading MicEinheiten list {0}", serializeFile);
                 InventoryManager.XMLSerialization list = new InventoryManager.XMLSerialization(listView1);
                 list.FillList(serializeFile);
                 foreach (ListViewItem item in listView1.Items)
                 {
+                    item.Tag = new Mic { Identifier = item.SubItems[1].Text, Name = item.SubItems[2].Text };
                     item.ImageIndex = 0;
                     // A row from the saved file only gets its colour back when it holds at least
                     // eight subitems and the last one is non-empty; the colour sits in the
@@ -174,6 +176,15 @@ namespace Operator
         /// </summary>
         public void Add(Mic m)
         {
+            // Die Zeile der Einheit aus der gespeicherten Liste weicht der aus data.db4o.
+            foreach (ListViewItem old in listView1.Items)
+            {
+                if ((old.Tag as Mic).Identifier == m.Identifier)
+                {
+                    listView1.Items.Remove(old);
+                    break;
+                }
+            }
             ListViewItem listItem = new ListViewItem("");
             listItem.Tag = m;
             listItem.SubItems.Add(m.Identifier);

@@ -49,11 +49,9 @@ namespace Operator
             this.btnCancel.TabIndex = 1;
             this.btnCancel.Text = "Abbre&chen";
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(236, 38);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
@@ -81,7 +79,6 @@ namespace Operator
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Gehe zu...";
             this.Load += new System.EventHandler(this.GoToAdresseInMapDlg_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GoToAdresseInMapDlg_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
 

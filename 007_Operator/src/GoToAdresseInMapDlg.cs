@@ -43,9 +43,6 @@ namespace Operator
                                 Application.ProductName,
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning);
-                // FormClosing reads this flag; because btnOK has DialogResult.OK, clicking it
-                // would otherwise close the dialog right after the warning.
-                _veto = true;
                 return;
             }
             Adresse = txtAdresse.Text;
@@ -75,12 +72,12 @@ namespace Operator
                 {
                     Coordinate.Latitude = lat;
                 }
-                // Allows the OK-triggered close to proceed.
-                _veto = false;
+                // OK closes the dialog itself only once an address was found (a DialogResult on
+                // btnOK would close it under Mono before this handler runs).
+                DialogResult = DialogResult.OK;
                 return;
             }
             MessageBox.Show("Konnte angegebene Adresse nicht finden.", Application.ProductName,MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            _veto = true;
         }
 
         private string GeoCode(string adresse)
@@ -112,21 +109,6 @@ namespace Operator
                 MessageBox.Show(ex.Message);
             }
             return "";
-        }
-
-        private void GoToAdresseInMapDlg_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            if (_veto)
-            {
-                e.Cancel = true;
-            }
-        }
-
-        private bool _veto = false;
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            // Clears a veto left by an earlier failed OK so Cancel can always close.
-            _veto = false;
         }
     }
 }

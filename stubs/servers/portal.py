@@ -8,26 +8,62 @@ expired or locked account): none or wrong ones get 401, a locked account 403.
   GET    /login.xml                       -> 200 and the user
   DELETE /vehicle_lists/destroy_all.xml   -> 200, the user's stored lists are dropped
   POST/PUT any path                       -> 200, the body is stored under the user and path
+  GET    /session/ping/...                -> 200, the ping is recorded
   GET    other paths                      -> what was stored there, else 404
 Every request is printed with its user and body.
-usage: portal.py --port 8090 --account user:secret [--account old:pw:locked]"""
-import argparse, base64, sys, threading, urllib.parse
+CONNECT HOST:443 (an https address through the proxy) is answered by the stand-in itself: it ends
+the TLS with a certificate for HOST signed by a test CA that it makes at its start with openssl
+and writes to --ca (no key is kept); the requests inside are served as above. A run trusts that CA
+in its own HOME, e.g. `HOME=DIR cert-sync --user CA`.
+usage: portal.py --port 8090 --account user:secret [--account old:pw:locked] [--ca FILE]"""
+import argparse, base64, os, ssl, subprocess, sys, tempfile, threading, urllib.parse
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
 a = argparse.ArgumentParser()
 a.add_argument("--port", type=int, default=8090)
 a.add_argument("--account", action="append", default=[])
+a.add_argument("--ca", default="")
 args = a.parse_args()
+keys = tempfile.mkdtemp(prefix="portal-ca")
+ca = args.ca or os.path.join(keys, "ca.pem")
 
+
+def openssl(*argv):
+    subprocess.run(("openssl",) + argv, check=True, capture_output=True, cwd=keys)
+
+
+openssl("req", "-x509", "-newkey", "rsa:2048", "-nodes", "-keyout", "ca.key", "-out", os.path.abspath(ca),
+        "-days", "2", "-subj", "/CN=Portal stand-in test CA", "-addext", "basicConstraints=critical,CA:TRUE",
+        "-addext", "keyUsage=critical,keyCertSign,cRLSign")
+contexts = {}
+
+
+def context(host):
+    """A TLS context with a certificate for host, signed by the test CA."""
+    with lock:
+        if host not in contexts:
+            with open(os.path.join(keys, host + ".ext"), "w") as f:
+                f.write("subjectAltName=DNS:%s\nextendedKeyUsage=serverAuth\n" % host)
+            openssl("req", "-newkey", "rsa:2048", "-nodes", "-keyout", host + ".key", "-out", host + ".csr", "-subj", "/CN=" + host)
+            openssl("x509", "-req", "-in", host + ".csr", "-CA", os.path.abspath(ca), "-CAkey", "ca.key", "-set_serial",
+                    str(int.from_bytes(os.urandom(8), "big")), "-days", "2", "-extfile", host + ".ext", "-out", host + ".pem")
+            c = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+            c.load_cert_chain(os.path.join(keys, host + ".pem"), os.path.join(keys, host + ".key"))
+            contexts[host] = c
+        return contexts[host]
+
+
+store = {}
+lock = threading.Lock()
 accounts = {}
 for acc in args.account:
     parts = acc.split(":")
     accounts[parts[0]] = (parts[1], len(parts) > 2 and parts[2] == "locked")
-store = {}
-lock = threading.Lock()
 
 
 class H(BaseHTTPRequestHandler):
+    site = ""
+
     def reply(self, code, body=b"", extra=None):
         self.send_response(code)
         for k, v in (extra or {}).items():
@@ -57,7 +93,7 @@ class H(BaseHTTPRequestHandler):
         return None
 
     def log(self, msg):
-        sys.stdout.write("%s %s %s\n" % (self.command, self.path, msg))
+        sys.stdout.write("%s %s%s %s\n" % (self.command, self.site, self.path, msg))
         sys.stdout.flush()
 
     def body(self):
@@ -71,6 +107,8 @@ class H(BaseHTTPRequestHandler):
         self.log("user %s" % user)
         if path == "/login.xml":
             return self.reply(200, ("<user><login>%s</login></user>" % user).encode("utf-8"))
+        if path.startswith("/session/ping/"):
+            return self.reply(200, b"<ok/>")
         with lock:
             data = store.get((user, path))
         self.reply(200, data) if data is not None else self.reply(404, b"<error>not found</error>")
@@ -102,6 +140,20 @@ class H(BaseHTTPRequestHandler):
         self.reply(200, b"<ok/>")
 
     do_PUT = do_POST
+
+    def do_CONNECT(self):
+        host, _, port = self.path.rpartition(":")
+        if port != "443":
+            self.log("not https")
+            return self.send_error(501)
+        self.send_response(200, "Connection established")
+        self.end_headers()
+        self.close_connection = True
+        try:
+            tls = context(host).wrap_socket(self.connection, server_side=True)
+        except (ssl.SSLError, OSError) as e:
+            return self.log("TLS failed: %s" % e)
+        type("Tunnel", (H,), {"site": "https://" + host})(tls, self.client_address, self.server)
 
 
 srv = ThreadingHTTPServer(("127.0.0.1", args.port), H)

@@ -67,18 +67,20 @@ namespace Utilities
 
             try
             {
-                var response = req.GetResponse();
-                if (response == null)
+                using (var response = req.GetResponse())
                 {
-                    code = HttpStatusCode.NotFound;
-                }
-                else
-                {
-                    code = ((HttpWebResponse)response).StatusCode;
-                }
+                    if (response == null)
+                    {
+                        code = HttpStatusCode.NotFound;
+                    }
+                    else
+                    {
+                        code = ((HttpWebResponse)response).StatusCode;
+                    }
 
-                var sr = new StreamReader(response.GetResponseStream());
-                return sr.ReadToEnd().Trim();
+                    using (var sr = new StreamReader(response.GetResponseStream()))
+                        return sr.ReadToEnd().Trim();
+                }
             }
             catch (WebException ex)
             {
@@ -88,8 +90,9 @@ namespace Utilities
                 {
                     code = ((HttpWebResponse)ex.Response).StatusCode;
 
-                    var sr = new StreamReader(ex.Response.GetResponseStream());
-                    return sr.ReadToEnd().Trim();
+                    using (ex.Response)
+                    using (var sr = new StreamReader(ex.Response.GetResponseStream()))
+                        return sr.ReadToEnd().Trim();
                 }
             }
             return null;
@@ -108,12 +111,15 @@ namespace Utilities
             {
                 resp = req.GetResponse();
             }
-            catch
+            catch (Exception ex)
             {
+                if (ex is WebException && ((WebException)ex).Response != null)
+                    ((WebException)ex).Response.Close();
                 return "invalid";
             }
-            var sr = new System.IO.StreamReader(resp.GetResponseStream());
-            return sr.ReadToEnd().Trim();
+            using (resp)
+            using (var sr = new System.IO.StreamReader(resp.GetResponseStream()))
+                return sr.ReadToEnd().Trim();
         }
     }
 }

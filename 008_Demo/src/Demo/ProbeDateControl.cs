@@ -288,9 +288,9 @@ namespace Demo
                     if (dt.ZMonat == 0) dt.ZMonat += 1;
                 }
 
-                // Only exact equality is rejected. An end time earlier than the start time still
-                // passes.
-                if (dt.ZUhrzeitTo - dt.ZUhrzeitFrom == TimeSpan.Zero)
+                // Only equal times, to the minute as the plan shows them, are rejected. An end
+                // time earlier than the start time still passes.
+                if (dt.ZUhrzeitToAsString == dt.ZUhrzeitFromAsString)
                 {
                     MessageBox.Show("Der Zeitraum muss mindestens eine Minute betragen");
                     return null;
