@@ -495,10 +495,12 @@ namespace Tests
                 });
                 log.Level = log4net.Core.Level.Debug;
                 log.AddAppender(memory);
-                Click(frame, "PingToWebTimer_Tick");
+                // every minute: each ping gets its answer, also after the first two
+                for (int i = 0; i < 3; i++)
+                    Click(frame, "PingToWebTimer_Tick");
                 typeof(BosFrame).GetField("_webPassword", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frame, "falsch");
                 Click(frame, "PingToWebTimer_Tick");
-                Assert.Equal(new[] { "PingToWeb: StatusCode is OK", "PingToWeb: StatusCode is Unauthorized" },
+                Assert.Equal(Enumerable.Repeat("PingToWeb: StatusCode is OK", 3).Concat(new[] { "PingToWeb: StatusCode is Unauthorized" }),
                     memory.GetEvents().Select(e => e.RenderedMessage).Where(m => m.StartsWith("PingToWeb")));
                 Assert.Contains("GET https://web.alertping.example/session/ping/1.xml?interval=60 user wache", StandInOutput);
             }

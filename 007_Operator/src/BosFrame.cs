@@ -328,6 +328,8 @@ namespace Operator
 
             logger.DebugFormat("PingToWeb: StatusCode is {0}",
                 Enum.GetName(typeof(HttpStatusCode), response.StatusCode));
+            // frees the connection for the next ping
+            response.Close();
         }
 
         #region Extras

@@ -25,14 +25,14 @@ a.add_argument("--account", action="append", default=[])
 a.add_argument("--ca", default="")
 args = a.parse_args()
 keys = tempfile.mkdtemp(prefix="portal-ca")
-ca = args.ca or os.path.join(keys, "ca.pem")
+ca = os.path.abspath(args.ca or os.path.join(keys, "ca.pem"))
 
 
 def openssl(*argv):
     subprocess.run(("openssl",) + argv, check=True, capture_output=True, cwd=keys)
 
 
-openssl("req", "-x509", "-newkey", "rsa:2048", "-nodes", "-keyout", "ca.key", "-out", os.path.abspath(ca),
+openssl("req", "-x509", "-newkey", "rsa:2048", "-nodes", "-keyout", "ca.key", "-out", ca,
         "-days", "2", "-subj", "/CN=Portal stand-in test CA", "-addext", "basicConstraints=critical,CA:TRUE",
         "-addext", "keyUsage=critical,keyCertSign,cRLSign")
 contexts = {}
@@ -45,7 +45,7 @@ def context(host):
             with open(os.path.join(keys, host + ".ext"), "w") as f:
                 f.write("subjectAltName=DNS:%s\nextendedKeyUsage=serverAuth\n" % host)
             openssl("req", "-newkey", "rsa:2048", "-nodes", "-keyout", host + ".key", "-out", host + ".csr", "-subj", "/CN=" + host)
-            openssl("x509", "-req", "-in", host + ".csr", "-CA", os.path.abspath(ca), "-CAkey", "ca.key", "-set_serial",
+            openssl("x509", "-req", "-in", host + ".csr", "-CA", ca, "-CAkey", "ca.key", "-set_serial",
                     str(int.from_bytes(os.urandom(8), "big")), "-days", "2", "-extfile", host + ".ext", "-out", host + ".pem")
             c = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
             c.load_cert_chain(os.path.join(keys, host + ".pem"), os.path.join(keys, host + ".key"))
