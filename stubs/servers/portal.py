@@ -33,7 +33,7 @@ def openssl(*argv):
 
 
 openssl("req", "-x509", "-newkey", "rsa:2048", "-nodes", "-keyout", "ca.key", "-out", ca,
-        "-days", "2", "-subj", "/CN=Portal stand-in test CA", "-addext", "basicConstraints=critical,CA:TRUE",
+        "-days", "2", "-subj", "/CN=Portal stand-in test CA " + os.urandom(4).hex(), "-addext", "basicConstraints=critical,CA:TRUE",
         "-addext", "keyUsage=critical,keyCertSign,cRLSign")
 contexts = {}
 
