@@ -583,11 +583,6 @@ namespace Demo
 		/// </summary>
 		private void Save()
 		{
-			if(GetCurRule() != null)
-			{
-				GetCurRule().ReloadSeconds = (int) nrReload.Value;
-			}
-			
 			// Zveieregeln
 			if(cbRegelTyp.SelectedIndex == 0)
 			{
