@@ -2,6 +2,7 @@ using log4net;
 using log4net.Config;
 using System.Collections.Generic;
 using System.Net;
+using System.Web;
 
 namespace Utilities {
     
@@ -48,11 +49,10 @@ namespace Utilities {
                 // **########################################################################
                 // Klartexbeginn im Nachrichtenrumpf '{RIC}' wildCards
                 // **########################################################################
+                string message = _message;
                 if (wildCards != null && wildCards.Count > 0) {
                     foreach(var pair in wildCards) {
-                        // _message is overwritten, so placeholders are replaced on the first pass
-                        // only; later calls reuse the filled text.
-                        _message = _message.Replace(pair.Key, pair.Value);
+                        message = message.Replace(pair.Key, pair.Value);
                     }
                 }
 
@@ -61,8 +61,8 @@ namespace Utilities {
                 // **########################################################################
                 httpPostData = string.Format("number={0}&service=1&class=4&language=de&action=SendMessage&message={1}&remLentext={2}",
                     receiver,
-                    _message.Replace(" ", "+"),
-                    (80 - _message.Length).ToString()
+                    HttpUtility.UrlEncode(message),
+                    (80 - message.Length).ToString()
                     );
 
 

@@ -34,6 +34,7 @@ namespace Utilities
             foreach (var key in _toasty.Keys)
             {
                 var url = "http://api.supertoasty.com/notify/" + key;
+                string title = _toasty.Title, text = _toasty.Text;
 
                 if (wildCards != null && wildCards.Count > 0)
                 {
@@ -46,19 +47,19 @@ namespace Utilities
                     // is replaced again.
                     foreach (var pair in wildCards)
                     {
-                        _toasty.Text = _toasty.Text.Replace(pair.Key, pair.Value);
+                        text = text.Replace(pair.Key, pair.Value);
                     }
 
                     foreach (var pair in wildCards)
                     {
-                        _toasty.Title = _toasty.Title.Replace(pair.Key, pair.Value);
+                        title = title.Replace(pair.Key, pair.Value);
                     }
                 }
 
                 var parameters = new NameValueCollection();
-                parameters["title"] = _toasty.Title;
+                parameters["title"] = title;
                 parameters["sender"] = _toasty.Sender;
-                parameters["text"] = _toasty.Text;
+                parameters["text"] = text;
 
                 // A failed upload ends the loop with false, and keys already posted keep their
                 // notification.

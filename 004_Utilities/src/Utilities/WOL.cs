@@ -31,23 +31,24 @@ namespace Utilities {
             // Throws if the string has fewer than six colon-separated parts or a part is not hex;
             // SendMagicPaket then never sends.
             byte[] newMacAddress = ConvertStringToByte(_mac);
-            UdpClient client = new UdpClient();
-            // Port 0 is passed as the destination; the packet goes to the limited broadcast
-            // address, so it only reaches the local segment.
-            client.Connect(IPAddress.Broadcast, 0);
-            byte[] bytes = new byte[102];
+            using (UdpClient client = new UdpClient()) {
+                // Port 9 (discard) is the destination; the packet goes to the limited broadcast
+                // address, so it only reaches the local segment.
+                client.Connect(IPAddress.Broadcast, 9);
+                byte[] bytes = new byte[102];
 
-            // Make 16 flood messages (6x0xff + MAC)
-            byte[] FF = new byte[] { 0xff, 0xff, 0xff, 0xff, 0xff, 0xff };
-            FF.CopyTo(bytes, 0);
+                // Make 16 flood messages (6x0xff + MAC)
+                byte[] FF = new byte[] { 0xff, 0xff, 0xff, 0xff, 0xff, 0xff };
+                FF.CopyTo(bytes, 0);
 
-            // Bytes 6..101 hold the MAC sixteen times, each copy at offset i*6, so the last copy
-            // ends exactly at 102.
-            for(int i = 1; i <= 16; i++) {
-                newMacAddress.CopyTo(bytes, i * 6);
-            } // for
+                // Bytes 6..101 hold the MAC sixteen times, each copy at offset i*6, so the last copy
+                // ends exactly at 102.
+                for(int i = 1; i <= 16; i++) {
+                    newMacAddress.CopyTo(bytes, i * 6);
+                } // for
 
-            client.Send(bytes, bytes.Length);
+                client.Send(bytes, bytes.Length);
+            }
 
             return true;
         } // SendMagicPaket()

@@ -13,8 +13,9 @@ namespace Utilities
         private readonly log4net.ILog logger;
 
         private List<string> _revievers = new List<string>();
-        static string _to;
-        static string _message;
+        string _template;
+        string _to;
+        string _message;
 
 
         private JabberClient j;
@@ -32,7 +33,7 @@ namespace Utilities
             j.OnInvalidCertificate += new System.Net.Security.RemoteCertificateValidationCallback(j_OnInvalidCertificate);
             j.OnError += new ExceptionHandler(j_OnError);
             j.OnAuthenticate += new ObjectHandler(j_OnAuthenticate);
-            _message = x.Message;
+            _template = x.Message;
             _revievers = x.To;
         }
 
@@ -43,6 +44,7 @@ namespace Utilities
 
             foreach (var reciever in _revievers)
             {
+                _message = _template;
                 if (wildCards != null && wildCards.Count > 0)
                 {
                     foreach (var pair in wildCards)
@@ -51,7 +53,7 @@ namespace Utilities
                     }
                 }
 
-                 // j_OnAuthenticate reads the static _to and _message, so both must be set before
+                 // j_OnAuthenticate reads _to and _message, so both must be set before
                  // Connect.
                  _to = reciever;
 
@@ -80,19 +82,19 @@ namespace Utilities
         }
 
 
-        static void j_OnAuthenticate(object sender)
+        void j_OnAuthenticate(object sender)
         {
             JabberClient jc = (JabberClient)sender;
             jc.Message(_to, _message);
             done.Set();
         }
 
-        static ManualResetEvent done = new ManualResetEvent(false);
-        static string _error = "";
+        ManualResetEvent done = new ManualResetEvent(false);
+        string _error = "";
 
  
 
-        static void j_OnError(object sender, Exception ex)
+        void j_OnError(object sender, Exception ex)
         {
             _error = "Fehler: " + ex.ToString();
             done.Set();
