@@ -338,6 +338,9 @@ namespace Tests
             Run(Plugin(20, cr), true, Cards);
             Assert.Contains("\"number\": \"7654321\", \"service\": \"1\"", _s.Read("gateways"));
             Assert.Contains("\"message\": \"Alarm 1234567\"", _s.Read("gateways"));
+            cr.Message = "Übung {RIC} & Zugführer: Stufe=2";
+            Run(Plugin(20, cr), true, Cards);
+            Assert.Contains("\"message\": \"Übung 1234567 & Zugführer: Stufe=2\"", _s.Read("gateways"));
             cr = new Cityruf { Message = "Alarm", To = new List<string> { "12" } };
             Assert.Contains("Fehler: Die Rufnummer ist ung", Run(Plugin(20, cr), false));
 
@@ -364,6 +367,9 @@ namespace Tests
             Run(Plugin(23, toasty), true, Cards);
             Assert.Contains("http://api.supertoasty.com/notify/device1", _s.Read("gateways"));
             Assert.Contains("\"title\": \"Alarm 1234567\"", _s.Read("gateways"));
+            // The rule's settings keep their placeholders for the next telegram.
+            Run(Plugin(23, toasty), true, new Dictionary<string, string> { { "{RIC}", "7654321" }, { "{Meldung}", "Probe" } });
+            Assert.Contains("\"title\": \"Alarm 7654321\"", _s.Read("gateways"));
             Run(Plugin(23, new Toasty { Keys = new List<string> { "" }, Title = "t", Text = "x", Sender = "RO" }), false);
 
             // Hue
@@ -388,6 +394,17 @@ namespace Tests
             string messages = _s.WaitFor(_s.Out("xmpp"), "leitung@localhost");
             Assert.Contains("\"to\": \"wehr@localhost\", \"type\": \"chat\", \"body\": \"Alarm 1234567 Brand Scheune\"", messages);
             Assert.Contains("\"to\": \"leitung@localhost\", \"type\": \"chat\", \"body\": \"Alarm 1234567 Brand Scheune\"", messages);
+
+            // Two clients with their own settings, the first sending twice: each message is the
+            // first client's text with that call's wildcards.
+            var first = new Utilities.XmppClient(new Xmpp { From = "alarm", Server = "localhost", Password = "geheim", Message = "Erster {RIC}", To = new List<string> { "wehr@localhost" } });
+            new Utilities.XmppClient(new Xmpp { From = "alarm", Server = "localhost", Password = "geheim", Message = "Zweiter {RIC}", To = new List<string> { "wehr@localhost" } });
+            string resp;
+            Assert.True(first.Send(Cards, out resp), resp);
+            Assert.True(first.Send(new Dictionary<string, string> { { "{RIC}", "7654321" } }, out resp), resp);
+            messages = _s.WaitFor(_s.Out("xmpp"), "Erster 7654321");
+            Assert.Contains("\"body\": \"Erster 1234567\"", messages);
+            Assert.Contains("\"body\": \"Erster 7654321\"", messages);
 
             x.Password = "falsch";
             Assert.StartsWith("Fehler: ", Run(Plugin(22, x), false));
@@ -457,7 +474,7 @@ namespace Tests
                 _s.WaitFor(_s.Out("wol"), "");
                 string msg;
                 Assert.True(_s.PerformInProgram(Plugin(12, null, "00:1A:2b:3c:4d:5e"), out msg, ns), msg);
-                Assert.Equal("{\"mac\": \"00:1a:2b:3c:4d:5e\", \"dst\": \"255.255.255.255\", \"port\": 0}\n", _s.WaitFor(_s.Out("wol"), "\n"));
+                Assert.Equal("{\"mac\": \"00:1a:2b:3c:4d:5e\", \"dst\": \"255.255.255.255\", \"port\": 9}\n", _s.WaitFor(_s.Out("wol"), "\n"));
             }
             finally
             {
