@@ -160,6 +160,8 @@ namespace Tests
                 // Fields are stored, not properties: ZIntervallwertAsString would turn 0 into 1.
                 Assert.Equal(0, psi.Schedule.ZIntervallwert);
                 Assert.Equal(schedule, psi.Schedule);
+                Assert.Equal(schedule.GetHashCode(), psi.Schedule.GetHashCode());
+                Assert.NotEqual(schedule, new ProbeSchedule { ZName = "Samstag", ZIntervall = "Woche", ZIntervallwert = 0, ZWochentage = new List<int> { 6, 7 } });
                 psi.Ignorances.NoStatics = true;
                 container.Store(psi);
                 container.Commit();

@@ -123,18 +123,21 @@ namespace Demo
 				}
 			}
         /// <summary>
-        /// Compares every field except ZWochentage, so schedules differing only in weekdays count
-        /// as equal; GetHashCode is not overridden.
+        /// Compares every field, ZWochentage by its days in order.
         /// </summary>
         public override bool Equals(object obj) {
             ProbeSchedule item = obj as ProbeSchedule;
 			if (item==null) return false;
             if (ZID == item.ZID && ZIntervall == item.ZIntervall && ZIntervallwert == item.ZIntervallwert &&
 			    ZUhrzeitFrom == item.ZUhrzeitFrom && ZUhrzeitTo == item.ZUhrzeitTo && ZName==item.ZName
-				 && ZMonat==item.ZMonat && ZTag==item.ZTag) {
+				 && ZMonat==item.ZMonat && ZTag==item.ZTag
+				 && (ZWochentage==item.ZWochentage || ZWochentage!=null && item.ZWochentage!=null && ZWochentage.SequenceEqual(item.ZWochentage))) {
 			    return true;
 			    }
             return false;
+		    }
+        public override int GetHashCode() {
+            return ZID ^ ZTag ^ (ZName==null ? 0 : ZName.GetHashCode());
 		    }
 	    }
     }
