@@ -373,6 +373,22 @@ namespace Tests
             var rec = new RecordSettingsDialog(new Rec { DeviceName = "Karte A", Line = "Mikrofon", TargetDir = dir, Samplerate = 32000, Bitrate = 32, Volume = 50 });
             Ok(rec);
             Assert.Equal(new object[] { "Karte A", "Mikrofon", dir, 50 }, new object[] { rec.recsettings.DeviceName, rec.recsettings.Line, rec.recsettings.TargetDir, rec.recsettings.Volume });
+            // A samplerate and bitrate that the lists do not offer are not saved as 0: OK asks for them.
+            rec = new RecordSettingsDialog(new Rec { DeviceName = "Karte A", Line = "Mikrofon", TargetDir = dir, Samplerate = 22050, Bitrate = 64, Volume = 50 });
+            Answer(f => Fill(f));
+            Press(DialogResult.OK);
+            Assert.Equal(DialogResult.Cancel, rec.ShowDialog());
+            // Without the recorder the dialog opens with one empty card and input.
+            string recorder = Path.Combine(Globals.GetAppDir(), "radio-recorder.exe");
+            File.Move(recorder, recorder + ".weg");
+            try
+            {
+                Assert.Equal(new object[] { "" }, F<ComboBox>(new RecordSettingsDialog(), "cbLine").Items.Cast<object>());
+            }
+            finally
+            {
+                File.Move(recorder + ".weg", recorder);
+            }
 
             var expression = new ExpressionDialog("\"Brand\" AND (\"B3\" XOR \"B4\")");
             Answer(f => { f.Controls["txtSample"].Text = "Brand B3 B4"; f.Controls.OfType<Button>().Single(b => b.Text == "&Testen").PerformClick(); f.DialogResult = DialogResult.OK; });

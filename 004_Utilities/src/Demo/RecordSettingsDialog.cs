@@ -83,6 +83,10 @@ namespace Demo
             {
                 MessageBox.Show("Es muss ein gültiges Verzeichnis zum Speichern der Dateien angegeben werden.");
             }
+            else if (cbSamplerate.SelectedIndex == -1 || cbBitrate.SelectedIndex == -1)
+            {
+                MessageBox.Show("Es müssen Samplerate und Bitrate ausgewählt werden.");
+            }
             else
             {
                 recsettings.DeviceName = cbDevice.SelectedItem.ToString();
@@ -124,6 +128,10 @@ namespace Demo
         private string[] GetLinesFromSoundcard(string dev)
         {
             string cmd = Path.Combine(Operator.Globals.GetAppDir(), "radio-recorder.exe");
+            if (!File.Exists(cmd))
+            {
+                return new string[] {""};
+            }
             // Quotes inside the name are escaped with a backslash: Mic "A" becomes -device="Mic
             // \"A\"".
             string str = ExecuteWithOutput(cmd, String.Format("-device=\"{0}\"", (dev ?? "").Replace("\"", "\\\"")));
@@ -172,6 +180,7 @@ namespace Demo
             //wird. Diese wird aber erst nach ende des Ausführenden Prozesses freigegeben
             String res = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
+            p.Close();
             return res;
         }
 
