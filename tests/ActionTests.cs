@@ -550,7 +550,7 @@ namespace Tests
             Assert.True(_s.PerformInProgram(new RuleAction(Guid.NewGuid()) { ActionType = 3, Settings = rec }, out msg), msg);
             string log = _s.WaitFor(Path.Combine(_s.Dir, "radio-recorder.log"), "\n");
             Assert.Equal("{\"device\": \"Line\", \"line\": \"Mikrofon\", \"dir\": \"" + _s.Dir + "\", \"sr\": \"22050\", \"br\": \"64\", \"v\": \"80\", "
-                + "\"filename\": \"1234567_14-12-2024_03-15-00\", \"duration\": \"2\"}\n", log);
+                + "\"filename\": \"1234567_14-12-2024_03-15-00.mp3\", \"duration\": \"2\"}\n", log);
             Assert.Equal(16000, new FileInfo(Path.Combine(_s.Dir, "1234567_14-12-2024_03-15-00.mp3")).Length);
         }
 

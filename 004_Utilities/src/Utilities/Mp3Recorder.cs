@@ -68,7 +68,7 @@ namespace Utilities {
                 // Millisekunden anhängen
                 fileName += "-" + DateTime.Now.Millisecond + ".mp3";
             } else {
-                fileName = fileName.Replace("{NoTimestamp}", string.Empty);
+                fileName = fileName.Replace("{NoTimestamp}", string.Empty) + ".mp3";
             }
             // Identification placeholders left unreplaced by the rule are dropped, so a missing
             // value leaves no literal braces in the name.

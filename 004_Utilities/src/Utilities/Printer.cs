@@ -126,7 +126,9 @@ namespace Utilities
             MemoryStream memoryStream = new MemoryStream(byteBuffer);
             memoryStream.Position = 0;
 
-            bmpReturn = (Bitmap)Bitmap.FromStream(memoryStream);
+            // A copy: the image read from the stream needs the stream as long as it lives.
+            using (Image image = Bitmap.FromStream(memoryStream))
+                bmpReturn = new Bitmap(image);
 
             memoryStream.Close();
             memoryStream = null;
@@ -164,9 +166,9 @@ namespace Utilities
             int count = 0;
             string text = null;
 
-            // The line count is based on the full page height even though text starts at y=100.
-            // For example, a font height of 20 on a 1100-high page gives 55 lines.
-            linesPerPage = e.PageBounds.Height/font.GetHeight(e.Graphics);
+            // The line count is based on the page height below y=100, where the text starts, in
+            // whole lines. For example, a font height of 20 on a 1100-high page gives 50 lines.
+            linesPerPage = (int)((e.PageBounds.Height - 100)/font.GetHeight(e.Graphics));
             text = _sr.ReadLine();
 
             // The loop stops one line short of linesPerPage. The line already read when it stops

@@ -46,7 +46,7 @@ namespace Utilities {
             // Wandle einen string in einen Prozess um.
             ProcessStartInfo p = new ProcessStartInfo();
             
-            p.CreateNoWindow = false;
+            p.CreateNoWindow = _hidden;
             p.UseShellExecute = false;
             p.FileName = pathWithWildcards;
             // Everything before the first space is the program, so a program path containing
