@@ -103,6 +103,25 @@ namespace Tests
         }
 
         [Fact]
+        public void Daten_CsvImportReadsTheChosenColumns()
+        {
+            // An empty first field, as many CSV files have; a blank line and a line without the
+            // name's column are left out.
+            string file = Write("zvei.csv", ";Folge;Name", ";12345;FF Nord", "", ";23456");
+            var csv = new Importer.CSVImporter(file, new[] { ';' });
+            Assert.True(csv.ReadIn());
+            // The import dialog offers these names; the one chosen gives the column of every line.
+            string[] fields = csv.GetFieldlist();
+            int folge = Array.IndexOf(fields, "Folge"), name = Array.IndexOf(fields, "Name");
+            Assert.Equal(new[] { "12345 FF Nord" }, csv.GetFMEs(folge, name).Select(f => f.Folge + " " + f.Bezeichnung));
+            Assert.Equal(new[] { "12345 FF Nord" }, csv.GetDMEs(folge, name).Select(d => d.RIC + " " + d.Bezeichnung));
+            // The colour column, read by GetDMEs in the Pro version only: a colour name gives white.
+            var color = typeof(Importer.CSVImporter).GetMethod("GetColorById", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.Equal(System.Drawing.Color.Red, color.Invoke(csv, new object[] { "01" }));
+            Assert.Equal(System.Drawing.Color.White, color.Invoke(csv, new object[] { "rot" }));
+        }
+
+        [Fact]
         public void Daten_FailedImportAddsNoPlace()
         {
             // A vehicle line with one word makes the BosControl importer fail.

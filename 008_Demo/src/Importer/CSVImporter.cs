@@ -65,9 +65,9 @@ namespace Importer
         /// <returns>Spaltennamen</returns>
         public string[] GetFieldlist()
         {
-            // RemoveEmptyEntries drops empty header fields, so header positions can differ from
-            // the positions Split gives for data lines, which keep empty fields.
-            string[] fields = _firstline.Split(_seperator, StringSplitOptions.RemoveEmptyEntries); //viele CSV-Dateien haben leidier ein leeres "Dummyfeld" am Anfang!
+            // Empty header fields are kept, so header positions match the positions Split gives
+            // for data lines, which keep empty fields.
+            string[] fields = _firstline.Split(_seperator, StringSplitOptions.None); //viele CSV-Dateien haben leidier ein leeres "Dummyfeld" am Anfang!
             for (int i = 0; i < fields.Length; i++)
                 fields[i] = fields[i].Trim().Replace("\"", "").Replace("*", "");
             //leere Felder werden durch # ersetzt
@@ -76,8 +76,8 @@ namespace Importer
             foreach (string f1 in fields)
             {
                 append = f1;
-                // After RemoveEmptyEntries a field can still be blank, for example a field of only
-                // spaces, quotes or asterisks, which becomes empty after cleaning.
+                // A field can be empty, or blank after cleaning, for example a field of only
+                // spaces, quotes or asterisks.
                 if (append.Trim() == string.Empty)
                     append = "#";
                 l1.Add(append);
@@ -99,9 +99,10 @@ namespace Importer
             FME f1;
             foreach (string l in _lines)
             {
-                // No bounds check here: a line with fewer fields than FolgeIndex or BezIndex, such
-                // as a blank line, throws IndexOutOfRangeException.
+                // A line with fewer fields than FolgeIndex or BezIndex, such as a blank line, is
+                // skipped.
                 t1 = l.Split(_seperator);
+                if (t1.Length <= Math.Max(FolgeIndex, BezIndex)) continue;
                 f1 = new FME();
                 f1.Folge = t1[FolgeIndex].Trim().Replace("\"", "").Replace("*", "");
                 f1.Bezeichnung = t1[BezIndex].Trim().Replace("\"", "").Replace("*", "");
@@ -124,6 +125,8 @@ namespace Importer
             foreach (string l in _lines)
             {
                 t1 = l.Split(_seperator);
+                // A line with fewer fields than RicIndex or BezIndex, such as a blank line, is skipped.
+                if (t1.Length <= Math.Max(RicIndex, BezIndex)) continue;
                 d1 = new DME();
                 d1.RIC = t1[RicIndex].Trim().Replace("\"", "").Replace("*", "");
                 d1.Bezeichnung = t1[BezIndex].Trim().Replace("\"", "").Replace("*", "");
@@ -166,9 +169,9 @@ namespace Importer
             if (colorcode.Length == 2 && colorcode[0] == '0')
                 colorcode = colorcode[1].ToString();
 
-            // A value that is not a number and not a '#' colour makes int.Parse throw, which ends
-            // the whole import.
-            int code = int.Parse(colorcode);
+            // A value that is not a number and not a '#' colour gives code 0, so white.
+            int code;
+            int.TryParse(colorcode, out code);
             switch (code)
             {
                 //0 gibt keine Färbung
