@@ -203,6 +203,17 @@ namespace Tests
             Name("RTW");
             Click(p, "btnAddRule_Click");
             Assert.Equal("bei Status 3 (Einsatzauftrag übernommen) von Fahrzeug", lvBed.Items[0].SubItems[2].Text);
+            // A program action of the rule, its line changed afterwards.
+            Select(lvBed, 0);
+            Call(p, "EditRule");
+            F<ComboBox>(p, "cbActionWhat").SelectedIndex = 1;
+            F<TextBox>(p, "txtCustomAction").Text = "alarm.sh";
+            Select(lvActions, -1);
+            Click(p, "btnAddAction_Click");
+            Select(lvActions, 0);
+            Click(p, "lvActions_Click");
+            F<TextBox>(p, "txtCustomAction").Text = "einsatz.sh";
+            Click(p, "btnAddAction_Click");
 
             // POCSAG: created, edited, renamed, copied, sorted; the copy is deleted.
             typ.SelectedIndex = 2;
@@ -241,6 +252,7 @@ namespace Tests
                 Assert.Equal("wehr@example.org", ((Mail)copy.Settings).To.Single());
                 var fms = db.Query<FmsRule>().Single();
                 Assert.Equal(new object[] { "RTW", "6[0-F][0-F][0-F][0-F][0-F][0-F][0-F]", 0, 3, 30 }, new object[] { fms.DisplayName, fms.Expression, fms.Dir, fms.Status, fms.ReloadSeconds });
+                Assert.Equal("einsatz.sh", fms.Actions.Single().ActionLine);
                 var poc = db.Query<PocRule>().Single();
                 Assert.Equal(new[] { "Probe", "7654321B" }, new[] { poc.DisplayName, poc.Expression });
             }

@@ -2367,9 +2367,8 @@ namespace Demo
 				}
 			}
 
-			// A line already set above, or present from an earlier save of this action, is not
-			// overwritten here.
-			if(string.IsNullOrEmpty(ra.ActionLine) && gesaved == false)
+			// A line already set above, for parameters or a recording, is not overwritten here.
+			if(cbActionWhat.SelectedIndex != 3 && gesaved == false)
 			{
 				ra.ActionLine = aline;
 			}
@@ -3207,13 +3206,13 @@ namespace Demo
 		
 		/// <summary>
 		/// Converts a cbStatus index into the number passed to GetStatusText. For direction 0 the
-		/// index is shifted by one; other directions pass it unchanged.
+		/// index is shifted down by one, as Save stores it; other directions pass it unchanged.
 		/// </summary>
 		private int IndexToStatus(int index, bool frz)
 		{
 			if(frz == false) return index;
 			
-			return index+1;
+			return index-1;
 		}
 		
 		private void cbZ1Fill_SelectedIndexChanged(object sender, EventArgs e)
