@@ -195,6 +195,16 @@ namespace Tests
         }
 
         [Fact]
+        public void AllgemeinOpensWithoutConfig()
+        {
+            // As on the other pages, no setting is read while no config is loaded.
+            Globals.SetConfig(null);
+            var page = new PageMain();
+            page.OnInit();
+            Assert.Equal("", Find<TextBox>(page, "txtProwlProviderKey").Text);
+        }
+
+        [Fact]
         public void TableWrittenByDgvDialogIsReadByXmlToDict()
         {
             string file = Path.Combine(dir, "Status", "61.xml");

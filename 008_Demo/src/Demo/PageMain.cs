@@ -2043,6 +2043,8 @@ namespace Demo
                     checkNoUpdateOnStartup.Checked = true;
                 else
                     checkNoUpdateOnStartup.Checked = false;
+                if (info != null)
+                    info.Close();
                 #endregion
 
                 SetGpsRaster();
@@ -2060,9 +2062,11 @@ namespace Demo
                 lbExpressAlarmTextRics.Items.AddRange(File.ReadAllLines(Path.Combine(Globals.GetUserDataPath(), "textrics.xml")));
             }
 
-            // Read outside the null check on xconfig.
-            var prowlKey = xconfig.Settings["Prowl"]["ProviderKey"].Value;
-            txtProwlProviderKey.Text = prowlKey;
+            if (xconfig != null)
+            {
+                var prowlKey = xconfig.Settings["Prowl"]["ProviderKey"].Value;
+                txtProwlProviderKey.Text = prowlKey;
+            }
 
             cbOrga.SelectedIndex = 0;
             cbDirection.SelectedIndex = 0;
@@ -2123,8 +2127,9 @@ namespace Demo
                 xconfig.Settings["Collect"]["POC"]["FilterRegex"].Value = txtPocCollectFilter.Text;
 
                 // cbLand always has a selection after OnInit, unless the stored favourite was not
-                // found in the list.
-                xconfig.Settings["Bundesland"]["Favorite"].Value = cbLand.SelectedItem.ToString();
+                // found in the list; then the stored favourite stays.
+                if (cbLand.SelectedItem != null)
+                    xconfig.Settings["Bundesland"]["Favorite"].Value = cbLand.SelectedItem.ToString();
                 xconfig.Settings["Map"]["Auto"].boolValue = checkMapAuto.Checked;
                 xconfig.Settings["Map"]["FahrzeugAuto"].boolValue = checkMapFahrzeugAuto.Checked;
                 xconfig.Settings["Lists"]["DontAskForSaving"].boolValue = checkDontAskForSaving.Checked;
@@ -2173,6 +2178,8 @@ namespace Demo
                     if (info != null)
                         info.SetValue("NoUpdateOnStart", checkNoUpdateOnStartup.Checked);
                 }
+                if (info != null)
+                    info.Close();
 
                 xconfig.Settings["LARDIS"]["DoNotShowHistory"].boolValue = checkDoNotShowHistory.Checked;
                 xconfig.Settings["Tetra"]["SprechwunschZero"].boolValue = checkStatusZero.Checked;
