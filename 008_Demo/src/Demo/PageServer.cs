@@ -635,8 +635,7 @@ namespace Demo
 		{
 			//create our match pattern
 			if (addr == "localhost") return true;
-			string pattern = @"^([1-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])(\.
-                            ([0-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])){3}$";
+			string pattern = @"^([1-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])(\.([0-9]|[1-9][0-9]|1[0-9][0-9]|2[0-4][0-9]|25[0-5])){3}$";
 			//create our Regular Expression object
 			Regex check = new Regex(pattern);
 			//boolean variable to hold the status
@@ -761,7 +760,7 @@ namespace Demo
 			}
 			else
 			{
-				TcpClient tcpclnt;
+				TcpClient tcpclnt = null;
 				try
 				{
 					tcpclnt = new TcpClient();
@@ -812,6 +811,12 @@ namespace Demo
 				{
 					MessageBox.Show(e.Message);
 					return false;
+				}
+				finally
+				{
+					// Also after a refused connection, the LARDIS entry or a silent peer.
+					if (tcpclnt != null)
+						tcpclnt.Close();
 				}
 			}
 		}
