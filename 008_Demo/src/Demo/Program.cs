@@ -87,6 +87,7 @@ namespace Demo
 							p.WaitForExit();
 						}
 					}
+					if (registry != null) { registry.Close(); }
 				}
 			}
 
@@ -101,6 +102,7 @@ namespace Demo
 				if (registry == null) { copyTemplateUpdate = true; }
 				else if (registry.GetValue("TemplateUpdate") != null && registry.GetValue("TemplateUpdate", "").ToString() == Operator.Globals.GetVersion()) { copyTemplateUpdate = false; }
 				else { copyTemplateUpdate = true; }
+				if (registry != null) { registry.Close(); }
 
 				if (copyTemplateUpdate)
 				{
@@ -111,11 +113,11 @@ namespace Demo
 
 					foreach (FileInfo fileInfo in files)
 					{
-						// Only the last folder name is kept, e.g. Templates\Forms\a.xml maps to
-						// Forms\a.xml; deeper nesting is flattened to its last level.
-						string subfolder = fileInfo.DirectoryName.Substring(fileInfo.DirectoryName.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "\\";
+						// The folders below Templates are kept, as CopyAll keeps them, e.g.
+						// Templates\Forms\Sub\a.xml maps to Forms\Sub\a.xml.
+						string subfolder = fileInfo.DirectoryName.Substring(dirInfoSource.FullName.Length).TrimStart(Path.DirectorySeparatorChar) + "\\";
 						// Files directly in Templates go to the root of the user data path.
-						if (subfolder == @"Templates\") { subfolder = ""; }
+						if (subfolder == @"\") { subfolder = ""; }
 						string targetFullname = Path.Combine(Operator.Globals.GetUserDataPath(), subfolder + fileInfo.Name);
 
 						//Prüfen ob eine Datei aktualisiert werden kann: Sie muss existieren und sie muss neuer sein
