@@ -563,6 +563,8 @@ namespace Tests
             Assert.Equal("49,45, 11,07", pos.Coordinate.ToString());
             Assert.Null(DataAssembly.SourceConnection.ParseTetraControl("{\"type\":\"radio\",\"tsStart\":\"/Date(1765700000000)/\",\"tsEnd\":\"/Date(1765600000000)/\",\"srcSSI\":\"1\"}"));
             Assert.Null(DataAssembly.SourceConnection.ParseTetraControl("{\"type\":\"devupd\"}"));
+            // LARDIS: a History line without the fields of a status entry is none.
+            Assert.Null(DataTetra.Parse(sourcetype.Lardis, "History:2001234,3"));
 
             Assert.Equal(49.45, GpsCoordinate.Parse("49,45, 11,07").Latitude);
             Assert.Null(GpsCoordinate.Parse("49.45; 11.07"));

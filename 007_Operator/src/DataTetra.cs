@@ -160,7 +160,7 @@ namespace Operator {
                 string resultLine_type = lineParts[0];
                 string[] resultLine_params = lineParts[1].Split(',');
                 // Only the parameters checked by the length test are guaranteed; the Mail text and
-                // the History fields beyond index 1 are read without further checks.
+                // the History fields beyond index 1 are checked where they are read.
                 if (resultLine_params.Length >= 2) {
                     switch (resultLine_type) {
                         case "RadioStatus":
@@ -201,6 +201,8 @@ namespace Operator {
                             }
                             break;
                         case "History":
+                            if (resultLine_params.Length < 8)
+                                return null;
                             string hexTime = resultLine_params[2];
                             DateTime hTime = HexDataToDateTime(hexTime);
                             DateTime nowTime = DateTime.Now;
