@@ -348,7 +348,7 @@ namespace Tests
         public void GpsMicUnitsShowOnceAfterARestart()
         {
             Settings(c => c.Settings["Lists"]["DontAskForSaving"].boolValue = true);
-            Store(new Mic { Identifier = "4711", Name = "Trupp 1", GroupName = "Angriffstrupp" });
+            Store(new Mic { Identifier = "4711", Name = "Trupp 1", GroupName = "Angriffstrupp", BgColor = Color.Gold });
             for (int start = 0; start < 3; start++)
             {
                 using (BosFrame frame = Start())
@@ -360,6 +360,9 @@ namespace Tests
                     // shown at the top, auto-hidden: a click on its tab slides it out
                     F<WeifenLuo.WinFormsUI.Docking.DockPanel>(frame, "dockPanel").ActiveAutoHideContent = units;
                     WaitFor(() => units.Visible, "the units list");
+                    // the saved row keeps the unit's colour
+                    if (start == 1)
+                        Assert.Equal(Color.Gold.ToArgb(), units.GetListView().Items[0].BackColor.ToArgb());
                     if (start < 2)
                         Call(frame, "InitGpsMic");
                     Assert.Equal(new[] { "4711" }, units.GetListView().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
@@ -405,6 +408,7 @@ namespace Tests
                 File.AppendAllText(reports, "4711 Report 49.45 11.07\n");
                 WaitFor(() => micList.Items.Count == 1 && map.IsInitialized() && Marker(map, "Trupp 1") != null, "the report");
                 Assert.Equal(new PointLatLng(49.45, 11.07), Marker(map, "Trupp 1").Position);
+                Assert.Single(Overlay(map).Markers, m => "Trupp 1".Equals(m.Tag));
                 Assert.Equal("Positionsbericht", unitList.Items[0].SubItems[4].Text);
 
                 // Ask the position: the base answers with the unit's last position.
@@ -415,6 +419,18 @@ namespace Tests
                 Assert.Contains("GETPOS UID=4711", File.ReadAllText(commands));
                 Assert.Equal("Standortabfrage", micList.Items[0].SubItems[8].Text);
 
+                // Spalten...: ToGroup, hidden at first, is shown; In Zwischenablage: a line per entry.
+                DummyMicList micWindow = F<DummyMicList>(frame, "m_MicList");
+                modals.On<ColHider>(d =>
+                {
+                    d.Controls.OfType<CheckedListBox>().Single().SetItemChecked(10, true);
+                    d.DialogResult = DialogResult.OK;
+                });
+                Click(micWindow, "spaltenToolStripMenuItem_Click_1");
+                Assert.NotEqual(0, micList.Columns[10].Width);
+                Click(micWindow, "inZwischenablageToolStripMenuItem_Click");
+                Assert.Equal(2, Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Length);
+
                 // Panic: the unit turns red, then is reset through the base station.
                 File.AppendAllText(reports, "4711 Panic 49.46 11.08\n");
                 WaitFor(() => unitList.Items[0].BackColor == Color.Red, "the panic");
@@ -423,6 +439,11 @@ namespace Tests
                 WaitFor(() => unitList.Items[0].BackColor != Color.Red, "the panic reset");
                 Assert.Contains("RSTPANIC UID=4711", File.ReadAllText(commands));
                 Assert.Equal("Panik zurückgesetzt", micList.Items[0].SubItems[8].Text);
+
+                // A row added as plain text is no drag source.
+                micWindow.Add("Meldung");
+                Rectangle row = micList.Items[0].Bounds;
+                Call(micWindow, "listView1_MouseMove", micList, new MouseEventArgs(MouseButtons.Left, 0, row.X + row.Width / 2, row.Y + row.Height / 2, 0));
             }
         }
     }

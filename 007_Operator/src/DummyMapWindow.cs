@@ -133,7 +133,7 @@ namespace Operator
                 if (report.Method == GpsMicSerial.E.MethodType.AutoReportOFF)
                     SetMicIcon(name, false);
                 else if (report.Method == GpsMicSerial.E.MethodType.AutoReportON)
-                    SetMicIcon(name, true);
+                    SetMicIcon(name, false);
             }
         }
 
@@ -249,10 +249,6 @@ namespace Operator
                         foreach (GMapMarker m in deleteList)
                             this.overlay.Markers.Remove(m);
                     }
-                    // The marker is added here, and it is added again further down while the
-                    // overlay exists. A custom marker therefore ends up in the overlay twice, so
-                    // removing one copy still leaves the other drawn.
-                    this.overlay.Markers.Add(marker);
                 }
             }
             else
@@ -318,9 +314,9 @@ namespace Operator
         }
 
         /// <summary>
-        /// Despite the parameter name, the flag is passed through as the panic state, so an
-        /// AutoReportON report redraws the microphone with the panic icon. Only the last marker
-        /// carrying the name is used.
+        /// The flag is passed through as the panic state; AutoReportON and AutoReportOFF reports
+        /// both redraw the microphone with the normal icon. Only the last marker carrying the name
+        /// is used.
         /// </summary>
         private void SetMicIcon(string name, bool panic)
         {

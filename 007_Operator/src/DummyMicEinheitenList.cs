@@ -90,9 +90,9 @@ namespace Operator
                     item.Tag = new Mic { Identifier = item.SubItems[1].Text, Name = item.SubItems[2].Text };
                     item.ImageIndex = 0;
                     // A row from the saved file only gets its colour back when it holds at least
-                    // eight subitems and the last one is non-empty; the colour sits in the
+                    // seven subitems and the last one is non-empty; the colour sits in the
                     // second-to-last subitem.
-                    if (item.SubItems.Count >= 8 && item.SubItems[item.SubItems.Count - 1].Text != "")
+                    if (item.SubItems.Count >= 7 && item.SubItems[item.SubItems.Count - 1].Text != "")
                     {
                         string hex = item.SubItems[item.SubItems.Count - 2].Text;
                         Color c = Helper.Utils.HexToColor(hex);

@@ -50,7 +50,7 @@ namespace Operator
             _visibleColumns = new bool[listView1.Columns.Count - 2];
 
             //first col width: only in resource designer visible
-            _ColumnWidthDefault = new int[] { 21, 70, 70, 70, 90, 90, 30, 60, 60, 60, 0, 0, 60 };
+            _ColumnWidthDefault = new int[] { 21, 70, 70, 70, 90, 90, 30, 60, 60, 60, 60, 60 };
 
         }
 
@@ -535,14 +535,14 @@ namespace Operator
             {
                 foreach (ListViewItem item in listView1.SelectedItems)
                 {
-                    items.Append(ListViewItemToString(item));
+                    items.AppendLine(ListViewItemToString(item));
                 }
             }
             else
             {
                 foreach (ListViewItem item in listView1.Items)
                 {
-                    items.Append(ListViewItemToString(item));
+                    items.AppendLine(ListViewItemToString(item));
                 }
             }
 
@@ -561,8 +561,8 @@ namespace Operator
 
             var sb = new System.Text.StringBuilder();
             // Starts at 1 to skip the icon column and stops before the last two of the first 12
-            // columns. Visibility is taken from the actual widths, not from the mask. No line
-            // break is added, so copied entries run together.
+            // columns. Visibility is taken from the actual widths, not from the mask. The caller
+            // ends each entry with a line break.
             for (int i = 1; i < _visibleColumns.Length; i++)
             {
                 if (listView1.Columns[i].Width > 0)
@@ -589,11 +589,10 @@ namespace Operator
 
             if (item != null)
             {
-                // Index 6 is the direction column ("from->to"), and this text is the drag payload,
-                // despite the variable name.
-                if (item.SubItems[6].Text != "")
+                // Index 3 is the UID column, the drag payload; a row added as plain text has none.
+                if (item.SubItems.Count > 3 && item.SubItems[3].Text != "")
                 {
-                    string uid = item.SubItems[6].Text;
+                    string uid = item.SubItems[3].Text;
                     listView1.DoDragDrop(uid, DragDropEffects.Move);
                 }               
             }
