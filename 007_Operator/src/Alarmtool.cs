@@ -88,6 +88,7 @@ namespace Operator
                 catch (System.Exception ex) {
                     logger.ErrorFormat("Exception in SendXml #1: {0}", ex.Message);
                     logger.DebugFormat("StackTrace: {0}", ex.StackTrace);
+                    return;
                 }
 
                 // Disposing the socket closes the connection after the single send.

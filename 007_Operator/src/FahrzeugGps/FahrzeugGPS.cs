@@ -105,7 +105,7 @@ namespace FahrzeugGps
 
         private static bool OnlyHexInString(string test)
         {
-            return Regex.IsMatch(test, @"\A\b[0-9a-fA-F]+\b\Z");
+            return Regex.IsMatch(test, @"\A\b[0-9a-fA-F]+\b\z");
         }
 
         private static Int64 ToInt64(string binary)
