@@ -405,6 +405,14 @@ namespace Tests
                 tabsAgain.SelectedNode = tab;
                 Click(again, "btnDelTab");
                 Assert.Empty(tabsAgain.Nodes[0].Nodes);
+                // The root is neither removed by "<-" nor renamed by F2; F2 without a selection does nothing.
+                tabsAgain.SelectedNode = tabsAgain.Nodes[0];
+                Click(again, "btnShiftLeft");
+                modals.Input("Wache");
+                Call(again, "tvTabs_KeyDown", tabsAgain, new KeyEventArgs(Keys.F2));
+                Assert.Equal("Tabs", Assert.Single(tabsAgain.Nodes.Cast<TreeNode>()).Text);
+                tabsAgain.SelectedNode = null;
+                Call(again, "tvTabs_KeyDown", tabsAgain, new KeyEventArgs(Keys.F2));
                 again.OnApply();
                 Assert.False(File.Exists(Path.Combine(dir, "free.xml")));
                 page.Dispose();

@@ -636,9 +636,9 @@ namespace Demo
         {
             if (this.tvTabs.SelectedNode != null)
             {
-                // Only non-tab nodes, that is vehicles, are removed here. Tabs are removed through
-                // btnDelTab or DelTab.
-                if(this.tvTabs.SelectedNode.Tag == null || (this.tvTabs.SelectedNode.Tag != null && this.tvTabs.SelectedNode.Tag.ToString() != "Tab") )
+                // Only non-tab nodes below the root, that is vehicles, are removed here. Tabs are
+                // removed through btnDelTab or DelTab.
+                if(this.tvTabs.SelectedNode.Parent != null && (this.tvTabs.SelectedNode.Tag == null || (this.tvTabs.SelectedNode.Tag != null && this.tvTabs.SelectedNode.Tag.ToString() != "Tab")) )
                 {
                     if (DialogResult.Yes == MessageBox.Show($"Soll {this.tvTabs.SelectedNode.Text} wirklich gelöscht werden?", "Löschen", MessageBoxButtons.YesNo) )
                         this.tvTabs.SelectedNode.Remove();
@@ -650,7 +650,7 @@ namespace Demo
         {
             if(e.KeyCode == Keys.Delete)
                 DelTab();
-            else if(e.KeyCode == Keys.F2)
+            else if(e.KeyCode == Keys.F2 && this.tvTabs.SelectedNode != null && this.tvTabs.SelectedNode.Text != "Tabs")
                 RenameTab();
         }
 
@@ -688,8 +688,8 @@ namespace Demo
 
         private void RenameTab()
         {
-            // Expects a selected node; the menu handler checks this, and the F2 key path relies on
-            // tvTabs having a selection.
+            // Expects a selected node other than the root; the menu handler and the F2 key path
+            // check this.
             string oldName = this.tvTabs.SelectedNode.Text;
 
             InputBoxResult res;
