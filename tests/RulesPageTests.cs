@@ -262,8 +262,10 @@ namespace Tests
             F<CheckBox>(page, "checkNoAction").Checked = true;
             F<CheckedComboBox>(page, "checkcbActions").SetItemChecked(1, true);
             Click(page, "btnSave_Click");
-            // A second period that suppresses no single action.
+            // A second period, on Sunday, that suppresses no single action.
             F<TextBox>(control, "txtTitle").Text = "Sonntagsprobe";
+            F<CheckBox>(control, "checkSaturday").Checked = false;
+            F<CheckBox>(control, "checkSunday").Checked = true;
             F<CheckedComboBox>(page, "checkcbActions").SetItemChecked(1, false);
             Click(page, "btnSave_Click");
             page.OnApply();
@@ -276,11 +278,12 @@ namespace Tests
             Click(again, "lvProben_Click");
             Assert.True(F<CheckBox>(again, "checkNoAction").Checked);
             Assert.Equal("Mail schicken", F<CheckedComboBox>(again, "checkcbActions").Text);
-            // Clicked after the first, the second shows none checked.
+            // Clicked after the first, the second shows none checked and only its own weekday.
             rows[0].Selected = false;
             rows[1].Selected = true;
             Click(again, "lvProben_Click");
             Assert.Equal("", F<CheckedComboBox>(again, "checkcbActions").Text);
+            Assert.Equal(new List<int> { 7 }, F<ProbeDateControl>(again, "probeControl").GetPlan().ZWochentage);
         }
 
         /// <summary>A period from 10:30 to 10:30 is refused, whatever seconds the two time pickers hold.</summary>
@@ -296,6 +299,21 @@ namespace Tests
             control.LoadModel();
             Click(page, "btnSave_Click");
             Assert.Empty(F<ListView>(page, "lvProben").Items);
+        }
+
+        /// <summary>A yearly period on 29 February loads and is kept in any year.</summary>
+        [Fact]
+        public void Probealarm_YearlyPeriodOnLeapDayLoads()
+        {
+            // ROAForm adds this page only in the Pro version: the test starts behind that check.
+            var page = Shown(new PageProbe());
+            page.OnInit();
+            var control = F<ProbeDateControl>(page, "probeControl");
+            control.ProbeModel = new ProbeSchedule { ZName = "Schalttag", ZIntervall = "Jahr", ZMonat = 2, ZTag = 29,
+                ZUhrzeitFrom = new DateTime(1900, 1, 1, 10, 0, 0), ZUhrzeitTo = new DateTime(1900, 1, 1, 11, 0, 0) };
+            control.LoadModel();
+            var plan = control.GetPlan();
+            Assert.Equal(new[] { 2, 29 }, new[] { (int)plan.ZMonat, (int)plan.ZTag });
         }
 
         /// <summary>Chooses TETRA without the Pro check of cbRegelTyp_SelectedIndexChanged and sets

@@ -61,6 +61,9 @@ namespace Demo
                 {
                     btnWeekly.Checked = true;
                     txtRepeat.Text = ProbeModel.ZIntervallwert.ToString();
+                    // The weekdays of a plan loaded before are cleared first.
+                    for (int i = 1; i < _weekcheckboxes.Length; i++)
+                        _weekcheckboxes[i].Checked = false;
                     if (ProbeModel.ZWochentage != null)
                     {
                         foreach (int i in ProbeModel.ZWochentage)
@@ -183,9 +186,9 @@ namespace Demo
 
         private void cbMonth_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Sets the yearly day limit from the chosen month in the current year, e.g. February
-            // gives 28 or 29 depending on DateTime.Now.Year.
-            int count = DateTime.DaysInMonth(DateTime.Now.Year, this.cbMonth.SelectedIndex + 1);
+            // Sets the yearly day limit from the chosen month in a leap year, so February gives 29
+            // in every year and a plan for 29 February loads.
+            int count = DateTime.DaysInMonth(2000, this.cbMonth.SelectedIndex + 1);
             nrDayOfMonth2.Maximum = count;
         }
         #endregion
@@ -194,8 +197,8 @@ namespace Demo
 
         /// <summary>
         /// Builds a new plan from the controls. It returns null after showing a message when the
-        /// name is empty, the repeat count is missing, the weekly count is not positive, no weekday
-        /// is ticked, or start and end time are equal.
+        /// name is empty, the repeat count is missing or not positive, no weekday is ticked, or
+        /// start and end time are equal.
         /// </summary>
         public ProbeSchedule GetPlan()
         {
@@ -263,9 +266,14 @@ namespace Demo
                 {
                     dt.ZIntervall = "Monat";
                     x = 1;
-                    // TryParse leaves 0 on failure, and the monthly branch does no further check,
-                    // so non-numeric text is stored as interval 0.
+                    // TryParse leaves 0 on failure, so non-numeric text is refused as in the weekly
+                    // branch.
                     int.TryParse(txtRepeat.Text, out x);
+                    if (x <= 0)
+                    {
+                        MessageBox.Show("Monate muss ein positiver Wert sein");
+                        return null;
+                    }
                     dt.ZIntervallwert = x;
                     if (rbFirstOfMonth.Checked)
                         dt.ZTag = (short)1;
@@ -281,6 +289,11 @@ namespace Demo
                     dt.ZIntervall = "Jahr";
                     x = 1;
                     int.TryParse(txtRepeat.Text, out x);
+                    if (x <= 0)
+                    {
+                        MessageBox.Show("Jahre muss ein positiver Wert sein");
+                        return null;
+                    }
                     dt.ZIntervallwert = x;
                     dt.ZMonat = (short)(cbMonth.SelectedIndex + 1);
                     dt.ZTag = (short)nrDayOfMonth2.Value;
