@@ -300,6 +300,49 @@ namespace Tests
         }
 
         [Fact]
+        public void FilterDialog_EditingAPlaceFilterListsThePlaceOnceAndKeepsItsIds()
+        {
+            var filter = new ListFilter { ListTyp = ListFilter.Tetra, FilterTyp = (int)ListFilter.Filtertyp.Ort, Title = "Nord", MatchAll = true, RegexFilter = new System.Text.RegularExpressions.Regex("^2001234$|^2001235$") };
+            using (var dlg = new TetraListFilterDialog(filter))
+            {
+                // Wache Nord has two radios.
+                dlg.SetOrte(new List<string> { "Wache Nord", "Wache Süd" });
+                dlg.SetData(new List<Demo.Tetra> { new Demo.Tetra { ID = "2001234", Ortsname = "Wache Nord" }, new Demo.Tetra { ID = "2001235", Ortsname = "Wache Nord" } });
+                dlg.Show();
+                Assert.Equal(new[] { "Wache Nord" }, ((ListBox)dlg.Controls.Find("lbSel", true)[0]).Items.Cast<string>());
+                ((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick();
+                Assert.Equal("^2001234$|^2001235$", filter.RegexFilter.ToString());
+            }
+        }
+
+        [Fact]
+        public void TetraList_SavedRowsComeBackInTheirColoursAndAreCopiedOneALine()
+        {
+            // Two rows as Add makes them (behind the Pro check): ..., text, colour, raw sender.
+            var saved = new DummyTetraList();
+            string today = DateTime.Now.ToShortDateString();
+            saved.GetListView().Items.Add(new ListViewItem(new[] { "", today, "10:15:00", "Status", "HLF Nord (2001234)", "1", "Status 3 frei", "#FF0000", "2001234" }));
+            saved.GetListView().Items.Add(new ListViewItem(new[] { "", today, "10:16:00", "SDS", "2001999", "4711", "Hallo", "White", "2001999" }));
+            new InventoryManager.XMLSerialization(saved.GetListView()).SaveList(saved.GetSerializeFilePath(), 14);
+
+            BosFrame frame = Start();
+            Click(frame, "toolStripMenuTetraListe_Click");
+            var list = F<DummyTetraList>(frame, "m_tetraList");
+            ListView lv = list.GetListView();
+            WaitFor(() => lv.Items.Count == 2, "saved rows");
+            ListViewItem nord = lv.Items.Cast<ListViewItem>().Single(i => i.SubItems[8].Text == "2001234");
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), nord.BackColor.ToArgb());
+
+            // In Zwischenablage: one line for each selected row.
+            foreach (ListViewItem i in lv.Items)
+                i.Selected = true;
+            Press(DialogResult.OK);
+            Call(list, "inZwischenablageToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { today + ",10:15:00,Status,HLF Nord (2001234),1,Status 3 frei", today + ",10:16:00,SDS,2001999,4711,Hallo" },
+                Clipboard.GetText().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).OrderBy(l => l));
+        }
+
+        [Fact]
         public void Lists_KeptAfterExitAndStartWithTheirExtraLists()
         {
             int port = StandIn("fms32", new[] { Fms3, "ZVEI\t12345\t0\t0", "POC\t1234567\t1\tBrand Scheune\t0\t0" });

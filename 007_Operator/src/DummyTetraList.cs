@@ -62,11 +62,12 @@ namespace Operator
             foreach (ListViewItem item in listView1.Items)
             {
               item.ImageIndex = 0;
-              // The last subitem is read as the stored row colour in hex. Rows with fewer than
-              // eight subitems or an empty value keep the default colours.
-              if (item.SubItems.Count >= 8 && item.SubItems[item.SubItems.Count-1].Text != "")
+              // The second-to-last subitem is read as the stored row colour in hex (the last is the
+              // raw sender). Rows with fewer than nine subitems or an empty value keep the default
+              // colours.
+              if (item.SubItems.Count >= 9 && item.SubItems[item.SubItems.Count-2].Text != "")
               {
-                string hex = item.SubItems[item.SubItems.Count-1].Text;
+                string hex = item.SubItems[item.SubItems.Count-2].Text;
                 Color col = Utils.HexToColor(hex);
                 item.BackColor = col;
                 item.ForeColor = Utils.GetReadableForeColor(col);
@@ -508,14 +509,14 @@ namespace Operator
           {
             foreach (ListViewItem item in listView1.SelectedItems)
             {
-              sb.Append(ListViewItemToString(item));
+              sb.AppendLine(ListViewItemToString(item));
             }
           }
           else
           {
             foreach (ListViewItem item in listView1.Items)
             {
-              sb.Append(ListViewItemToString(item));
+              sb.AppendLine(ListViewItemToString(item));
             }
           }
           // An empty result leaves the clipboard untouched and shows no message.

@@ -65,7 +65,10 @@ namespace Operator {
                 if (Filter.FilterTyp == (int)ListFilter.Filtertyp.Ort) {
                     rbOrt.Checked = true;
                     foreach (string ric in rics) {
-                        lbSel.Items.Add(GetOrtFromRic(ric));
+                        // A place with several devices is listed once.
+                        if (!lbSel.Items.Contains(GetOrtFromRic(ric))) {
+                            lbSel.Items.Add(GetOrtFromRic(ric));
+                        }
                     }
                     foreach (object it in new ArrayList(lbSel.Items)) {
                         lbAll.Items.Remove(it);
@@ -155,6 +158,10 @@ namespace Operator {
                                 rics.Add("^" + temp.ID + "$");
                             }
                         }
+                    }
+                    if (rics.Count == 0) {
+                        MessageBox.Show("Die ausgewählten Standorte haben keine Einträge.", "Standort", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
                     }
                     string filter = string.Empty;
                     for (int i = 0; i < rics.Count; i++) {
