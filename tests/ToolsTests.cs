@@ -435,6 +435,17 @@ namespace Tests
         /// on); the ping to the portal runs with the account of that page.
         /// </summary>
         [Fact]
+        public void WebBrowser_AdresseTakesAnAddressWithoutScheme()
+        {
+            Start();
+            Click(frame, "tsWebBrowser_Click");
+            // Adresse... in the window's menu: the address as a user types it
+            modals.On(f => f.Text == "Name", f => { f.Controls.OfType<TextBox>().Single().Text = "www.example.de"; ((Button)f.AcceptButton).PerformClick(); });
+            Click(F<DummyWebBrowser>(frame, "m_WebBrowser"), "adresseToolStripMenuItem_Click");
+            Assert.Equal("www.example.de", Globals.Config.Settings["WebBrowser"]["lastUrl"].Value);
+        }
+
+        [Fact]
         public void Web_WebseiteAufrufenOpensThePortal_PingRunsEveryMinute()
         {
             int portal = StartServer("portal.py", "--account", "wache:geheim");

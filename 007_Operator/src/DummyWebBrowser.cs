@@ -56,8 +56,8 @@ namespace Operator
         }
 
         /// <summary>
-        /// null asks the user for an address, pre-filled with a default. new Uri throws on text
-        /// that is not an absolute URI.
+        /// null asks the user for an address, pre-filled with a default. The text goes to the
+        /// browser as it is, which also takes an address without a scheme.
         /// </summary>
         public void SetUrl(string input)
         {
@@ -68,15 +68,19 @@ namespace Operator
                 ShowInputDialog(ref input) &&
                 !string.IsNullOrEmpty(input))
                 {
-                    webBrowser1.Navigate(new Uri(input));
+                    webBrowser1.Navigate(input);
+                }
+                else
+                {
+                    return;
                 }
             }
             else
             {
-                webBrowser1.Navigate(new Uri(input));
+                webBrowser1.Navigate(input);
             }
-            // Stored even when the dialog was cancelled or left empty, so the entered or default
-            // text is saved either way.
+            // Stored only for an address that was opened: a cancelled or empty dialog keeps the
+            // last one.
             Globals.Config.Settings["WebBrowser"]["lastUrl"].Value = input;
         }
 
