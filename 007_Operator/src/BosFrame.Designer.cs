@@ -408,7 +408,7 @@ namespace Operator
             // 
             this.toolStripMenuTetraListe.Image = global::Operator.Properties.Resources.application_add;
             this.toolStripMenuTetraListe.Name = "toolStripMenuTetraListe";
-            this.toolStripMenuTetraListe.ShortcutKeys = System.Windows.Forms.Keys.F4;
+            this.toolStripMenuTetraListe.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F4 | System.Windows.Forms.Keys.Shift)));
             this.toolStripMenuTetraListe.Size = new System.Drawing.Size(214, 22);
             this.toolStripMenuTetraListe.Text = "&Tetra Liste";
             this.toolStripMenuTetraListe.Click += new System.EventHandler(this.toolStripMenuTetraListe_Click);

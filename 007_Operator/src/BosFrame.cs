@@ -104,6 +104,9 @@ namespace Operator
             }
         }
 
+        // lines of the second port not yet passed on
+        private string _serialLine2 = "";
+
         /// <summary>
         /// reads data from usb serial interface
         /// </summary>
@@ -120,22 +123,23 @@ namespace Operator
                 // arrives.
                 string Line = port.ReadLine();
                 logger.DebugFormat("Serial port line: {0}", Line);
-                // Both ports feed this one handler, so lines from either receiver go into the same
-                // shared buffer.
-                _serialLine = _serialLine + Line + "|";
-                int x = _serialLine.CountOccurencesOfChar('|');
+                // Both ports feed this one handler; each port has a buffer of its own, so lines
+                // of the two receivers arriving at the same time are not mixed into one message.
+                ref string serialLine = ref (port == _serialPort2 ? ref _serialLine2 : ref _serialLine);
+                serialLine = serialLine + Line + "|";
+                int x = serialLine.CountOccurencesOfChar('|');
                 logger.DebugFormat("Test Number: {0}", x);
                 // One message is made of four ReadLine results. Each read appends one '|', so the
                 // fourth read triggers output and resets the buffer.
-                if (_serialLine.CountOccurencesOfChar('|') >= 4)
+                if (serialLine.CountOccurencesOfChar('|') >= 4)
                 {
-                    logger.DebugFormat("SerialLine {0}", _serialLine);
+                    logger.DebugFormat("SerialLine {0}", serialLine);
                     // Removes the last two characters of the buffer, which are the final '|' and
                     // the one character before it. For example, a 20-character buffer is passed on
                     // as 18 characters.
-                    _serialLine = _serialLine.Substring(0, _serialLine.Length - 2);
-                    SerialOutput(_serialLine);
-                    _serialLine = "";
+                    serialLine = serialLine.Substring(0, serialLine.Length - 2);
+                    SerialOutput(serialLine);
+                    serialLine = "";
                 }
             }
             catch (System.TimeoutException tex)
@@ -273,7 +277,10 @@ namespace Operator
                 // Placeholder entry, so the menu is never empty.
                 list.Items.Add("Keine verborgenen Fenster");
             }
+            ToolStripDropDown old = this.tsbHiddenWindows.DropDown;
             this.tsbHiddenWindows.DropDown = list;
+            // The replaced drop-down is freed, so repeated openings leave no windows behind.
+            old.Dispose();
         }
 
         private void tsi_Click(object sender, EventArgs e)
