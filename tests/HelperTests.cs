@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using Helper;
 using Operator;
 using VAkos;
@@ -81,6 +82,25 @@ namespace Tests
             Assert.Equal("ELW 1", Laender.GetFahrzeugTypByKennung("69120471", true, ""));
             Assert.Equal("01-11-05", NrwConverter.ConvertTyp("69120471", true, "-"));
             Assert.Equal("01-11-01", NrwConverter.ConvertTyp("69120411", true, "-"));
+
+            // An empty line in nrw.dat fails the load: each conversion then returns its input, as
+            // without the file, and none converts with half the types (23 is in a fixed range).
+            string nrw = Path.Combine(Path.GetDirectoryName(typeof(NrwConverter).Assembly.Location), "nrw.dat");
+            string good = File.ReadAllText(nrw);
+            FieldInfo maps = typeof(NrwConverter).GetField("_fahrzeug1", BindingFlags.NonPublic | BindingFlags.Static);
+            try
+            {
+                File.WriteAllText(nrw, "\r\n" + good);
+                maps.SetValue(null, null);
+                Assert.Equal("69120423", NrwConverter.ConvertTyp("69120423", true, "-"));
+                Assert.Equal("69120423", NrwConverter.ConvertTyp("69120423", true, "-"));
+            }
+            finally
+            {
+                File.WriteAllText(nrw, good);
+                maps.SetValue(null, null);
+            }
+            Assert.Equal("01-21-03", NrwConverter.ConvertTyp("69120423", true, "-"));
         }
 
         [Fact]

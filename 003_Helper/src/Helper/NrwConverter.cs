@@ -73,6 +73,7 @@ namespace Helper
             {
                 logger.ErrorFormat("NRW Converter Init failure: '{0}'", ex.Message);
                 logger.DebugFormat("StackTrace: '{0}'", ex.StackTrace);
+                _fahrzeug1 = _fahrzeug2 = null;
                 return false;
             }
 
@@ -147,8 +148,8 @@ namespace Helper
 
         public static string ConvertTyp(string fmsKomplett, bool nullen, string seperator, bool onlyTyp)
         {
-            string organisation = fmsKomplett.Substring(2, 2); // org (3.+4. Stelle)
-            string fahrzeug = fmsKomplett.Substring(4, 4);  // fahrzeug (5.+6.+7.+8. Stelle)
+            string organisation = fmsKomplett.Length < 8 ? string.Empty : fmsKomplett.Substring(2, 2); // org (3.+4. Stelle)
+            string fahrzeug = fmsKomplett.Length < 8 ? string.Empty : fmsKomplett.Substring(4, 4);  // fahrzeug (5.+6.+7.+8. Stelle)
 
             ILog logger = LogManager.GetLogger(typeof(NrwConverter));
 
