@@ -109,7 +109,7 @@ namespace Tests
             try
             {
                 Assert.Equal(_dir, Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
-                return new ExtendedButton("RTW 1", "Rettungswache Nord", "", "", "2", Color.White);
+                return new ExtendedButton("RTW 1", "Rettungswache Nord", "", "");
             }
             finally
             {
@@ -130,9 +130,13 @@ namespace Tests
             tile.Size = new Size(220, 60);
             tile.Init("RTW 1", "Rettungswache Nord", "Nordstadt", "");
             Helper.StatusColor.SetFrzColors(3, "#FFA500");
-            // A picture of the vehicle for the details dialog.
+            // A picture of the vehicle for the details dialog: red on the left, blue on the right.
             Directory.CreateDirectory(Path.Combine(_dir, "RadioOperator", "images", "fms"));
-            new Bitmap(8, 8).Save(Path.Combine(_dir, "RadioOperator", "images", "fms", "66123456.png"));
+            using (Bitmap pic = new Bitmap(8, 8))
+            {
+                using (Graphics g = Graphics.FromImage(pic)) { g.Clear(Color.Blue); g.FillRectangle(Brushes.Red, 0, 0, 4, 8); }
+                pic.Save(Path.Combine(_dir, "RadioOperator", "images", "fms", "66123456.png"));
+            }
 
             using (Form form = new Form { ClientSize = new Size(240, 80) })
             {
@@ -140,6 +144,8 @@ namespace Tests
                 form.Show();
                 Application.DoEvents();
                 Assert.Equal(ColorTranslator.FromHtml("#FFFFC0").ToArgb(), tile.BackColor.ToArgb());
+                // Before its first status the lamp is empty and reads as status 2.
+                Assert.Equal(2, tile.GetFrzStatus());
 
                 // FMS status 3 from the vehicle lights the vehicle lamp in its colour.
                 tile.SetStatus("3", 0);
@@ -191,6 +197,13 @@ namespace Tests
                     Assert.Equal(new[] { "Ortskenner", "12" }, Row(lv, 4));
                     Assert.Equal(new[] { "Info", "Standort Wache 1" }, Row(lv, 6));
                     Assert.True(d.Controls.OfType<Button>().Single(b => b.Name == "btnBild").Enabled);
+                    // The picture fills its dialog, also once the dialog is made narrower.
+                    WhileShown<ImgDialog>(() => d.Controls.OfType<Button>().Single(b => b.Name == "btnBild").PerformClick(), img =>
+                    {
+                        Assert.True(WaitFor(() => ScreenArgb(img, 200, 100) == Color.Blue.ToArgb()), "picture not shown");
+                        img.ClientSize = new Size(img.ClientSize.Width / 2, img.ClientSize.Height);
+                        Assert.True(WaitFor(() => ScreenArgb(img, img.ClientSize.Width * 3 / 4, 100) == Color.Blue.ToArgb()), "picture not redrawn");
+                    });
                 });
 
                 // A status picked by hand in the lamp's menu.
@@ -215,6 +228,15 @@ namespace Tests
                 w.Write(22050); w.Write(22050 * 4); w.Write((short)4); w.Write((short)16);
                 w.Write("data".ToCharArray()); w.Write(frames * 4);
                 for (int i = 0; i < frames; i++) { w.Write(left); w.Write(right); }
+            }
+        }
+
+        private static int ScreenArgb(Form c, int x, int y)
+        {
+            using (Bitmap b = new Bitmap(1, 1))
+            {
+                using (Graphics g = Graphics.FromImage(b)) { g.CopyFromScreen(c.PointToScreen(new Point(x, y)), Point.Empty, new Size(1, 1)); }
+                return b.GetPixel(0, 0).ToArgb();
             }
         }
 

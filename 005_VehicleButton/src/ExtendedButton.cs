@@ -615,14 +615,15 @@ namespace VehicleButton
         }
 
         /// <summary>
-        /// Reads the vehicle lamp text as a decimal number, unlike Status, which is read as
-        /// hexadecimal.
+        /// Reads the vehicle lamp text as a decimal number (a hex letter as its value), unlike
+        /// Status, which is read as hexadecimal; an empty lamp reads as 2.
         /// </summary>
         public int GetFrzStatus()
         {
-            if (innerButton != null)
+            int status;
+            if (innerButton != null && (int.TryParse(innerButton.Text, out status) || int.TryParse(innerButton.Text, System.Globalization.NumberStyles.HexNumber, null, out status)))
             {
-                return Convert.ToInt32(innerButton.Text);
+                return status;
             }
             return 2;
         }

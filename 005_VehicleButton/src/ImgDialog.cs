@@ -45,8 +45,8 @@ namespace VehicleButton
             InitializeComponent();
 
             // Opaque skips painting the background, so OnPaint must cover the whole client area,
-            // and it does.
-            this.SetStyle(ControlStyles.Opaque, true);
+            // and it does; ResizeRedraw repaints all of it at the new size on every resize.
+            this.SetStyle(ControlStyles.Opaque | ControlStyles.ResizeRedraw, true);
             this._img = img;
             this.Text = title;
         }
