@@ -71,7 +71,7 @@ namespace User.Windows.Forms {
 		public BorderStyle BorderStyle { get { return borderStyle; } set { borderStyle = value; Redraw(); } }
 
 		/// <summary>
-		/// Invalidate on the control's own thread, as Value comes from a worker thread.
+		/// Invalidate on the control's own thread, whichever thread sets Value.
 		/// </summary>
 		private void Redraw() {
 			if (!IsHandleCreated || IsDisposed)

@@ -128,6 +128,7 @@ namespace User.DirectX.DirectSound {
 		#region UI
 		protected override void OnResize(System.EventArgs e) 
 		{
+			base.OnResize(e);
 			// The horizontal layout keeps the designer positions. Only the other orientation is
 			// re-laid out here.
 			if (progressBar1.Orientation == Orientation.Horizontal)
@@ -443,23 +444,27 @@ namespace User.DirectX.DirectSound {
 				if (VolumeChanged != null)
 					VolumeChanged(new VolumeChangedEventArgs(progressBar1.Value, progressBar2.Value, left, right));
 				do {
-					if (progressBar1.Value != left) {
-						// When the remaining gap is no larger than one step, snap to the target so
-						// the loop ends without overshooting. currLeft stays a double so
-						// fractional steps are not lost to rounding.
-						if (leftStep < Math.Abs(left - progressBar1.Value)) {
-							currLeft += frameDeltaLeft;
-							progressBar1.Value = (int)Math.Round(currLeft);
-						} else 
-							progressBar1.Value = left;
-					}
-					if (progressBar2.Value != right) {
-						if (rightStep < Math.Abs(right - progressBar2.Value)) {
-							currRight += frameDeltaRight;
-							progressBar2.Value = (int)Math.Round(currRight);
-						} else
-							progressBar2.Value = right;
-					}
+					// The bars are set on the control's own thread, once it has a window.
+					MethodInvoker setBars = delegate {
+						if (progressBar1.Value != left) {
+							// When the remaining gap is no larger than one step, snap to the target so
+							// the loop ends without overshooting. currLeft stays a double so
+							// fractional steps are not lost to rounding.
+							if (leftStep < Math.Abs(left - progressBar1.Value)) {
+								currLeft += frameDeltaLeft;
+								progressBar1.Value = (int)Math.Round(currLeft);
+							} else 
+								progressBar1.Value = left;
+						}
+						if (progressBar2.Value != right) {
+							if (rightStep < Math.Abs(right - progressBar2.Value)) {
+								currRight += frameDeltaRight;
+								progressBar2.Value = (int)Math.Round(currRight);
+							} else
+								progressBar2.Value = right;
+						}
+					};
+					if (InvokeRequired) Invoke(setBars); else setBars();
 					Thread.Sleep(currFrameDelay);
 				} while (progressBar1.Value != left || progressBar2.Value != right);
 
