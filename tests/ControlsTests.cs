@@ -125,7 +125,7 @@ namespace Tests
                 c.Settings["Sprechwunsch"]["DelAfterAnotherStatus"].boolValue = true;
                 c.Settings["Fahrzeug"]["BgColor"].Value = "#FFFFC0";
             });
-            tile.Fms = new Demo.FMS { Kennung = "66123456", Bezeichnung = "RTW 1", Typ = "Rotkreuz Nord 83/1", Ortsname = "Nordstadt", Kennwort = "RTW", Info = "Standort Wache 1" };
+            tile.Fms = new Demo.FMS { Kennung = "66123456", Bezeichnung = "RTW 1", Typ = "RTW", Ortsname = "Nordstadt", Kennwort = "Rotkreuz Nord 83/1", Info = "Standort Wache 1" };
             tile.KennungUnique = "66123456";
             tile.Size = new Size(220, 60);
             tile.Init("RTW 1", "Rettungswache Nord", "Nordstadt", "");

@@ -147,9 +147,9 @@ namespace Tests
         [Fact]
         public void FmsStatusChangesTilesInTheAdminsTabsAndACallRequestBlinksAndClears()
         {
-            var rtw = new FMS { Kennung = "66123456", Bezeichnung = "RTW 1", Info = "Wache 1", Typ = "Rotkreuz 83/1", Ortsname = "Nord" };
-            var lf = new FMS { Kennung = "61123457", Bezeichnung = "LF 16", Info = "Wache 2", Typ = "Florian 40/1", Ortsname = "Nord" };
-            var ktw = new FMS { Kennung = "66129999", Bezeichnung = "KTW", Info = "Wache 3", Typ = "Rotkreuz 85/1", Ortsname = "Süd" };
+            var rtw = new FMS { Kennung = "66123456", Bezeichnung = "RTW 1", Info = "Wache 1", Kennwort = "Rotkreuz 83/1", Ortsname = "Nord" };
+            var lf = new FMS { Kennung = "61123457", Bezeichnung = "LF 16", Info = "Wache 2", Kennwort = "Florian 40/1", Ortsname = "Nord" };
+            var ktw = new FMS { Kennung = "66129999", Bezeichnung = "KTW", Info = "Wache 3", Kennwort = "Rotkreuz 85/1", Ortsname = "Süd" };
             // The admin's Übersicht: free tabs, stored in free.xml as its tree.
             Settings(c =>
             {

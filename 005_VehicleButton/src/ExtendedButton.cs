@@ -214,10 +214,10 @@ namespace VehicleButton
             List<string> data = new List<string>();
             data.Add(Fms.Kennung);
             data.Add(Fms.Bezeichnung);
-            data.Add(Fms.Typ);
+            data.Add(Fms.Kennwort);
             data.Add(Fms.Ortsname);
             data.Add(Fms.GetOrtsKenner());
-            data.Add(Fms.Kennwort);
+            data.Add(Fms.Typ);
             data.Add(Fms.Info);
             if (Fms.KennungTyp == 1)
             {

@@ -152,7 +152,7 @@ namespace Operator
 
         /// <summary>
         /// Wert einer Auswahl der Seite Übersicht; ein freier Text bleibt wie er ist. Rufname und
-        /// Typ wie in den Fahrzeugdetails (Funkrufname = Typ, Fahrzeugtyp = Kennwort); die
+        /// Typ wie in den Fahrzeugdetails (Funkrufname = Kennwort, Fahrzeugtyp = Typ); die
         /// Statusuhrzeit steht bis zum ersten Status auf 0 Uhr.
         /// </summary>
         private static string GetLabel(FMS fms, string wahl)
@@ -161,11 +161,11 @@ namespace Operator
             {
                 case "Bezeichnung": return fms.Bezeichnung;
                 case "Info": return fms.Info;
-                case "Typ": return fms.Kennwort;
+                case "Typ": return fms.Typ;
                 case "Kennung": return fms.Kennung;
                 case "OPTA": return fms.Opta;
                 case "weitere ISSIs": return fms.ISSIs == null ? "" : string.Join(",", fms.ISSIs.Select(t => t.ID));
-                case "Rufname": return fms.Typ;
+                case "Rufname": return fms.Kennwort;
                 case "Standort": return fms.Ortsname;
                 case "Statusuhrzeit": return "00:00:00";
                 case "Statusuhrzeit und -datum": return "01.01.00 00:00:00";
