@@ -129,6 +129,68 @@ namespace Tests
         }
 
         [Fact]
+        public void DownloadOfUnknownLengthShowsItsProgress()
+        {
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+            CalnoTia.Program.cur_version = "2.3.17";
+            CalnoTia.Program.new_version = CalnoTia.Program.GetNewVersion("2.3.17");
+            CalnoTia.Program.quiet = true;
+            // A server that sends no Content-Length: half of the setup, the rest once the test has looked.
+            var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var rest = new System.Threading.ManualResetEventSlim();
+            var serving = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var c = listener.AcceptTcpClient())
+                {
+                    var s = c.GetStream();
+                    var r = new StreamReader(s);
+                    while (r.ReadLine() != "") { }
+                    byte[] head = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: application/octet-stream\r\n\r\n");
+                    s.Write(head, 0, head.Length);
+                    s.Write(new byte[25000], 0, 25000);
+                    rest.Wait(60000);
+                    s.Write(new byte[25000], 0, 25000);
+                }
+            });
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+
+            string message = null;
+            var frm = new CalnoTia.MainFrm();
+            frm.Show();
+            Application.DoEvents();
+            var status = frm.Controls.Find("label_status", true)[0];
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f != frm) { message = f.Text; f.Close(); } // the message box of the check
+            };
+            timer.Start();
+            ((Button)frm.Controls.Find("button_download", true)[0]).PerformClick();
+            var until = DateTime.Now.AddSeconds(20);
+            while (!status.Text.EndsWith("%)") && DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            string shown = status.Text;
+            rest.Set();
+            until = DateTime.Now.AddSeconds(20);
+            while (message == null && DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            timer.Stop();
+            listener.Stop();
+            Assert.Equal("Lade Update herunter... (0%)", shown);
+            Assert.NotNull(message);
+            Assert.True(serving.Wait(10000));
+        }
+
+        [Fact]
+        public void ArchitectureOfA32BitUpdaterOn64BitWindowsIsX64()
+        {
+            Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", "x86"); // as Windows sets them for a 32-bit process
+            Environment.SetEnvironmentVariable("PROCESSOR_ARCHITEW6432", "AMD64");
+            try { Assert.Equal("x64", CalnoTia.Program.GetOSArchitecture()); }
+            finally { Environment.SetEnvironmentVariable("PROCESSOR_ARCHITEW6432", null); Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", "AMD64"); }
+        }
+
+        [Fact]
         public void ChangelogShowsVersionsWithTasksAndBugs()
         {
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
@@ -140,6 +202,11 @@ namespace Tests
             Assert.Equal(2, blocks.Count);
             var items = blocks[0].Controls.Find("listView1", true)[0] as ListView;
             Assert.Equal(new[] { "101", "102" }, items.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(x => x).ToArray());
+            // A double-click on a selected row right of its last column opens nothing.
+            items.Items[0].Selected = true;
+            var row = items.Items[0].Bounds;
+            typeof(System.Windows.Forms.Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(items, new object[] {
+                new MouseEventArgs(MouseButtons.Left, 2, items.Columns.Cast<ColumnHeader>().Sum(c => c.Width) + 1, row.Y + row.Height / 2, 0) });
             // The first block is open: one click on its title closes it.
             Assert.True(blocks[0].IsOpen());
             typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(blocks[0].Controls.Find("label1", true)[0], new object[] { EventArgs.Empty });

@@ -153,6 +153,7 @@ namespace CalnoTia
             if (listView1.SelectedItems.Count > 0 && listView1.SelectedItems[0] != null)
             {
                 var info = listView1.HitTest(e.Location);
+                if (info.SubItem == null) return;
                 int nClickedColumn = info.Item.SubItems.IndexOf(info.SubItem);
 
                 string text = info.Item.SubItems[nClickedColumn].Text;

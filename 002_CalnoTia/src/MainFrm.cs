@@ -175,7 +175,7 @@ namespace CalnoTia
             // calculate percentage and update progress bar
             Double bytesIn = Double.Parse(e.BytesReceived.ToString());
             Double totalBytes = Double.Parse(e.TotalBytesToReceive.ToString());
-            Double percentage = Math.Round((bytesIn / totalBytes * 100));
+            Double percentage = totalBytes > 0 ? Math.Round((bytesIn / totalBytes * 100)) : 0;
             progressBar1.Value = (int)percentage;
             label_status.Text = string.Format("Lade Update herunter... ({0}%)", percentage);
         }

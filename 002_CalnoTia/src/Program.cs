@@ -183,7 +183,7 @@ namespace CalnoTia
             if (paW != null && paW != "" && paW.Contains("64"))
                 ret = "x64";
 
-            if (pa.Contains("86"))
+            if (ret == "" && pa.Contains("86"))
                 ret = "x86";
             if (pa.Contains("64"))
                 ret = "x64";
