@@ -51,10 +51,9 @@ namespace CalnoTia
                 try
                 {
                     WebClient webClient = new WebClient();
-                    webClient.DownloadFileAsync(new System.Uri("http://updates.example/download/changes.xml"), fullfileName);
+                    webClient.DownloadFile(new System.Uri("http://updates.example/download/changes.xml"), fullfileName);
                     while(webClient.IsBusy)
                     {
-                        Application.DoEvents(); // Mono finishes the download through the message loop
                     }
                 }
                 catch

@@ -44,9 +44,9 @@ namespace CalnoTia
                     return null;
                 }
 
-                System.IO.StreamReader sr = new System.IO.StreamReader(webResponse.GetResponseStream());
-
-                return sr.ReadToEnd().Trim();
+                using (webResponse)
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(webResponse.GetResponseStream()))
+                    return sr.ReadToEnd().Trim();
             }
             catch (WebException ex2)
             {
