@@ -164,7 +164,7 @@ namespace Tests
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f != frm) { message = f.Text; f.Close(); } // the message box of the check
+                    if (f.GetType().Name == "MessageBoxForm") { message = f.Text; f.Close(); } // the message box of the check
             };
             timer.Start();
             ((Button)frm.Controls.Find("button_download", true)[0]).PerformClick();
@@ -205,13 +205,14 @@ namespace Tests
             // A double-click on a selected row right of its last column opens nothing.
             items.Items[0].Selected = true;
             var row = items.Items[0].Bounds;
-            typeof(System.Windows.Forms.Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(items, new object[] {
-                new MouseEventArgs(MouseButtons.Left, 2, items.Columns.Cast<ColumnHeader>().Sum(c => c.Width) + 1, row.Y + row.Height / 2, 0) });
+            var doubleClick = Record.Exception(() => typeof(System.Windows.Forms.Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(items, new object[] {
+                new MouseEventArgs(MouseButtons.Left, 2, items.Columns.Cast<ColumnHeader>().Sum(c => c.Width) + 1, row.Y + row.Height / 2, 0) }));
             // The first block is open: one click on its title closes it.
             Assert.True(blocks[0].IsOpen());
             typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(blocks[0].Controls.Find("label1", true)[0], new object[] { EventArgs.Empty });
             Assert.False(blocks[0].IsOpen());
             frm.Close();
+            Assert.Null(doubleClick);
         }
     }
 }
