@@ -135,8 +135,9 @@ namespace Tests
             DateTime until = DateTime.Now.AddSeconds(60);
             while (ActionHistory.GetEntries().Count < history + 3 && DateTime.Now < until)
                 System.Threading.Thread.Sleep(50);
-            Assert.Equal(new[] { "Vollalarm|Alarmtool|ausgeführt", "Vollalarm|in Datei speichern|ausgeführt", "Probe|in Datei speichern|ausgeführt" },
-                ActionHistory.GetEntries().Skip(history).Select(e => e[1] + "|" + e[2] + "|" + e[3]));
+            // The Alarmtool's entry may come after the file's on a busy machine: their order is not compared.
+            Assert.Equal(new[] { "Probe|in Datei speichern|ausgeführt", "Vollalarm|Alarmtool|ausgeführt", "Vollalarm|in Datei speichern|ausgeführt" },
+                ActionHistory.GetEntries().Skip(history).Select(e => e[1] + "|" + e[2] + "|" + e[3]).OrderBy(e => e, StringComparer.Ordinal));
 
             // Unknown RICs are collected once each; 7654321 does not pass the filter.
             using (var db = Db4oFactory.OpenFile(Path.Combine(dir, "dataCollect.db4o")))

@@ -184,10 +184,11 @@ namespace Tests
         [Fact]
         public void ArchitectureOfA32BitUpdaterOn64BitWindowsIsX64()
         {
+            string pa = Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE"), paW = Environment.GetEnvironmentVariable("PROCESSOR_ARCHITEW6432");
             Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", "x86"); // as Windows sets them for a 32-bit process
             Environment.SetEnvironmentVariable("PROCESSOR_ARCHITEW6432", "AMD64");
             try { Assert.Equal("x64", CalnoTia.Program.GetOSArchitecture()); }
-            finally { Environment.SetEnvironmentVariable("PROCESSOR_ARCHITEW6432", null); Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", "AMD64"); }
+            finally { Environment.SetEnvironmentVariable("PROCESSOR_ARCHITEW6432", paW); Environment.SetEnvironmentVariable("PROCESSOR_ARCHITECTURE", pa); }
         }
 
         [Fact]
