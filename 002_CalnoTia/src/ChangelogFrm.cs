@@ -52,9 +52,6 @@ namespace CalnoTia
                 {
                     WebClient webClient = new WebClient();
                     webClient.DownloadFile(new System.Uri("http://updates.example/download/changes.xml"), fullfileName);
-                    while(webClient.IsBusy)
-                    {
-                    }
                 }
                 catch
                 {
