@@ -111,7 +111,7 @@ namespace Tests
         {
             repo = Path.GetDirectoryName(Path.GetDirectoryName(source));
             Directory.CreateDirectory(dir);
-            foreach (string template in Directory.GetFiles(Path.Combine(repo, "008_Demo", "Templates")))
+            foreach (string template in Directory.GetFiles(Path.Combine(repo, "Demo", "Templates")))
                 File.Copy(template, Path.Combine(dir, Path.GetFileName(template)));
             configFile = Path.Combine(dir, "generalconfig.xml");
             Globals.SetUserDataPath(dir);

@@ -31,7 +31,7 @@ namespace Tests
         /// <summary>The user's folder as after the admin's first start: the templates copied.</summary>
         void CopyTemplates()
         {
-            string templates = Path.Combine(Root, "008_Demo", "Templates");
+            string templates = Path.Combine(Root, "Demo", "Templates");
             foreach (string f in Directory.GetFiles(templates, "*", SearchOption.AllDirectories))
             {
                 string target = Path.Combine(dir, f.Substring(templates.Length + 1));

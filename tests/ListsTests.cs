@@ -43,7 +43,7 @@ namespace Tests
         {
             repo = Path.GetDirectoryName(Path.GetDirectoryName(source));
             Directory.CreateDirectory(Path.Combine(dir, "Status"));
-            File.Copy(Path.Combine(repo, "008_Demo", "Templates", "Status", "60.xml"), Path.Combine(dir, "Status", "60.xml"));
+            File.Copy(Path.Combine(repo, "Demo", "Templates", "Status", "60.xml"), Path.Combine(dir, "Status", "60.xml"));
             Globals.SetUserDataPath(dir);
             // Daten page: two places with a vehicle each, a ZVEI code, a RIC and a TETRA radio.
             using (IObjectContainer db = Db4oFactory.OpenFile(Path.Combine(dir, "data.db4o")))
@@ -523,7 +523,7 @@ namespace Tests
             // source "Monitor" at that port. The decoder stand-in serves DECODER_TELEGRAMS.
             int port;
             ActionStandIns.ClosedPort(out port).Dispose();
-            File.WriteAllText(Path.Combine(dir, "decoder.xml"), File.ReadAllText(Path.Combine(repo, "008_Demo", "Templates", "decoder.xml")).Replace("<port>9333</port>", "<port>" + port + "</port>"));
+            File.WriteAllText(Path.Combine(dir, "decoder.xml"), File.ReadAllText(Path.Combine(repo, "Demo", "Templates", "decoder.xml")).Replace("<port>9333</port>", "<port>" + port + "</port>"));
             string telegrams = Path.Combine(dir, "decoder-telegrams.txt");
             File.WriteAllLines(telegrams, new[] { "300:5F5E1000:0:12345:0:" });
             Environment.SetEnvironmentVariable("DECODER_TELEGRAMS", telegrams);

@@ -138,7 +138,7 @@ namespace Tests
             }
             // The status texts of the templates, as the admin's start copies them.
             Directory.CreateDirectory(Path.Combine(dir, "Status"));
-            File.Copy(Path.Combine(_s.Stubs, "..", "008_Demo", "Templates", "Status", "60.xml"), Path.Combine(dir, "Status", "60.xml"));
+            File.Copy(Path.Combine(_s.Stubs, "..", "Demo", "Templates", "Status", "60.xml"), Path.Combine(dir, "Status", "60.xml"));
             var p = NewRulesPage();
             var typ = F<ComboBox>(p, "cbRegelTyp");
             var more = F<CheckBox>(p, "checkMore");

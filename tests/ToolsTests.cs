@@ -329,7 +329,7 @@ namespace Tests
             table("80.xml", "<Row><Nummer>1</Nummer><Klartext>Einsatzbereit über Funk</Klartext></Row><Row><Nummer>3</Nummer><Klartext>Einsatz übernommen</Klartext></Row>");
             table("81.xml", "<Row><Nummer>3</Nummer><Klartext>Einsatzauftrag</Klartext></Row>");
             // a status table of another organisation (the admin's, as Status texts are loaded once a process)
-            File.Copy(Path.Combine(repo, "008_Demo", "Templates", "Status", "60.xml"), Path.Combine(dir, "Status", "60.xml"));
+            File.Copy(Path.Combine(repo, "Demo", "Templates", "Status", "60.xml"), Path.Combine(dir, "Status", "60.xml"));
             Start();
             Assert.Equal(new[] { "1|Einsatzbereit über Funk|", "3|Einsatz übernommen|Einsatzauftrag" },
                 Table("funkschlüsselToolStripMenuItem_Click").Select(r => string.Join("|", r)));
