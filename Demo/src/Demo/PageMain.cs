@@ -2064,8 +2064,7 @@ namespace Demo
 
             if (xconfig != null)
             {
-                var prowlKey = xconfig.Settings["Prowl"]["ProviderKey"].Value;
-                txtProwlProviderKey.Text = prowlKey;
+                txtProwlProviderKey.Text = xconfig.Settings["Prowl"]["ProviderKey"].Value;
             }
 
             cbOrga.SelectedIndex = 0;
@@ -2585,8 +2584,7 @@ namespace Demo
             {
                 Directory.CreateDirectory(fileDir);
             }
-            string filepath = Path.Combine(fileDir, file);
-            return filepath;
+            return Path.Combine(fileDir, file);
         }
 
         private Dictionary<string, string> ShowManageContactsDialog(string title, string file, 
