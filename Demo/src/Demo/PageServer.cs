@@ -198,8 +198,8 @@ namespace Demo
 					// Stored settings are matched by Description ("Anschluss #n"), not by Guid,
 					// because a new Guid is made on every start. Settings therefore follow the
 					// port position.
-					IObjectSet result2 = db.QueryByExample(typeof(Soundcard));
-					foreach( Soundcard item in result2 )
+					IObjectSet storedCards = db.QueryByExample(typeof(Soundcard));
+					foreach( Soundcard item in storedCards )
 					{
 						foreach( Soundcard realSoundcard in this._soundcards )
 						{
@@ -257,13 +257,13 @@ namespace Demo
 			//// Einstellungen für die Soundkarten
 			string databaseName = Path.Combine(Operator.Globals.GetUserDataPath(), Demo.Properties.Settings.Default.DBPath );
 			IObjectContainer db = Db4oFactory.OpenFile(databaseName);
-			IObjectSet result2;
+			IObjectSet storedCards;
 			try
 			{
 				// Every stored card is deleted and the current list is stored again, so the
 				// database mirrors _soundcards exactly after the commit.
-				result2 = db.QueryByExample(typeof (Soundcard));
-				foreach( Soundcard item in result2 )
+				storedCards = db.QueryByExample(typeof (Soundcard));
+				foreach( Soundcard item in storedCards )
 				{
 					db.Delete(item);
 				}
@@ -282,21 +282,21 @@ namespace Demo
 
 			//// Configdatei
 			bool allSoundcardsOff = true;
-			string dataDir = Path.Combine( Operator.Globals.GetUserDataPath(), "decoder.xml");
+			string decoderPath = Path.Combine( Operator.Globals.GetUserDataPath(), "decoder.xml");
 			// On first use, the template is copied into the user data folder. If neither file
 			// exists, the whole config step is skipped.
-			if( !File.Exists(dataDir) )
+			if( !File.Exists(decoderPath) )
 			{
-				string templateDir = Operator.Globals.GetAppDir() + @"\Templates\decoder.xml";
-				if( File.Exists( templateDir ) )
+				string templatePath = Operator.Globals.GetAppDir() + @"\Templates\decoder.xml";
+				if( File.Exists( templatePath ) )
 				{
-					File.Copy(templateDir, dataDir);
+					File.Copy(templatePath, decoderPath);
 				}
 			}
 
-			if( File.Exists( dataDir ) )
+			if( File.Exists( decoderPath ) )
 			{
-				string fileContent = File.ReadAllText(dataDir);
+				string fileContent = File.ReadAllText(decoderPath);
 				// Collapses every run of consecutive soundcard blocks, including trailing
 				// whitespace, into one placeholder, so a rewrite replaces the old blocks instead
 				// of adding to them. Singleline lets the dot cross newlines, and the lazy match
@@ -448,7 +448,7 @@ namespace Demo
 				// unchanged. The Contains check above then finds it again on the next apply.
 				if( !allSoundcardsOff )
 					fileContent = fileContent.Replace("{SOUNDCARDS}", sbReplaceString.ToString() );
-				File.WriteAllText( dataDir, fileContent );
+				File.WriteAllText( decoderPath, fileContent );
 			}
 
 			List<Config.Connection> conlist = new List<Config.Connection>();
@@ -642,16 +642,16 @@ namespace Demo
 			return check.IsMatch(addr, 0);
 		}
 
-		private void SaveToListView(string type, string ip, string p, string pass, string user)
+		private void SaveToListView(string type, string ip, string port, string pass, string user)
 		{
-			this.SaveToListView(type, ip, p, pass, user, true);
+			this.SaveToListView(type, ip, port, pass, user, true);
 		}
 
 		/// <summary>
 		/// With a selected row, that row is overwritten and keeps its Checked state. Otherwise a
 		/// new row is appended with the given active flag. The form is cleared in both cases.
 		/// </summary>
-		private void SaveToListView(string type, string ip, string p, string pass, string user, bool active)
+		private void SaveToListView(string type, string ip, string port, string pass, string user, bool active)
 		{
 			ListViewItem item;
 			if (listView1.SelectedItems.Count > 0 && listView1.SelectedItems[0] != null)
@@ -660,14 +660,14 @@ namespace Demo
 				item = listView1.SelectedItems[0];
 				item.SubItems[0].Text = type;
 				item.SubItems[1].Text = ip;
-				item.SubItems[2].Text = p;
+				item.SubItems[2].Text = port;
 				item.SubItems[3].Text = pass;
 				item.SubItems[4].Text = user;
 			}
 			else
 			{
 				// new
-				item = new ListViewItem(new string[] { type, ip, p, pass, user });
+				item = new ListViewItem(new string[] { type, ip, port, pass, user });
 				item.Checked = active;
 				listView1.Items.Add(item);
 			}
@@ -721,14 +721,14 @@ namespace Demo
 		{
 			if (Validate())
 			{
-				string it = this.txtIP.Text;
-				string p = this.txtPort.Text;
-				string user_ = this.txtUser.Text;
-				string pass_ = this.txtPass.Text;
+				string ip = this.txtIP.Text;
+				string port = this.txtPort.Text;
+				string user = this.txtUser.Text;
+				string pass = this.txtPass.Text;
 				string program = Convert.ToString(this.cbPrograms.SelectedItem);
-				if( !CheckForProgramAnswering( it, p, program, user_, pass_) )
+				if( !CheckForProgramAnswering( ip, port, program, user, pass) )
 				{
-					System.Windows.Forms.MessageBox.Show(program + " scheint nicht zu laufen. Ist " + program + " gestartet und läuft unter " + it + ":" + p + "?", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					System.Windows.Forms.MessageBox.Show(program + " scheint nicht zu laufen. Ist " + program + " gestartet und läuft unter " + ip + ":" + port + "?", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
 				System.Windows.Forms.MessageBox.Show("Test war erfolgreich!", "Erfolgreich", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -982,23 +982,23 @@ namespace Demo
 			}
 		}
 
-		private void EnableSoundcard(bool c)
+		private void EnableSoundcard(bool enabled)
 		{
-			this.lbSoundcards.Enabled = c;
+			this.lbSoundcards.Enabled = enabled;
 
-			this.checkZveiLeft.Enabled = c;
-			this.checkFmsLeft.Enabled = c;
-			this.checkPocLeft.Enabled = c;
-			this.checkFmsCrcLeft.Enabled = c;
-			this.checkPocCrcLeft.Enabled = c;
-			this.cbBaudLeft.Enabled = c;
+			this.checkZveiLeft.Enabled = enabled;
+			this.checkFmsLeft.Enabled = enabled;
+			this.checkPocLeft.Enabled = enabled;
+			this.checkFmsCrcLeft.Enabled = enabled;
+			this.checkPocCrcLeft.Enabled = enabled;
+			this.cbBaudLeft.Enabled = enabled;
 
-			this.checkZveiRight.Enabled = c;
-			this.checkFmsRight.Enabled = c;
-			this.checkPocRight.Enabled = c;
-			this.checkFmsCrcRight.Enabled = c;
-			this.checkPocCrcRight.Enabled = c;
-			this.cbBaudRight.Enabled = c;
+			this.checkZveiRight.Enabled = enabled;
+			this.checkFmsRight.Enabled = enabled;
+			this.checkPocRight.Enabled = enabled;
+			this.checkFmsCrcRight.Enabled = enabled;
+			this.checkPocCrcRight.Enabled = enabled;
+			this.cbBaudRight.Enabled = enabled;
 		}
 
 		private void btnSaveDecoder_Click(object sender, System.EventArgs e)
