@@ -414,10 +414,10 @@ namespace Demo
 				{
 					// The first two characters of each file name are passed to XmlToDict along
 					// with the file. Files that fail to parse are skipped.
-					string zivi = file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar)+1,2);
+					string prefix = file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar)+1,2);
 					try
 					{
-						s.AddToDict(Utils.XmlToDict(file, zivi));
+						s.AddToDict(Utils.XmlToDict(file, prefix));
 					}
 					catch{}
 				}
