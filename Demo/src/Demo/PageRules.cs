@@ -863,15 +863,14 @@ namespace Demo
 						// In name mode (cbWhat above 0) the RIC and sub-address are joined with
 						// '-'. In number mode they are concatenated. FillRule splits them back the
 						// same way.
-						string tmpsub = txtSubRic.Text.ToUpper();
+						string sub = txtSubRic.Text.ToUpper();
 						string op = String.Empty;
 						if(cbWhat.SelectedIndex > 0)
 							op = "-";
-						string sub = tmpsub;
 						Expression = txtBed.Text + op + sub;
 					}
 
-					rule.ExpressionBase = (string)cbWhat.GetItemText(cbWhat.SelectedItem);
+					rule.ExpressionBase = cbWhat.GetItemText(cbWhat.SelectedItem);
 				}
 			}
 			else
