@@ -2318,8 +2318,8 @@ namespace Demo
 			}
 			if (cbActionWhat.SelectedIndex == 2)
 			{
-				// Index 12 is ConfigType.WakeOnLan, whose argument must be a MAC address.
-				if (cbActionWhat2.SelectedIndex == 12)
+				// The argument of WakeOnLan must be a MAC address.
+				if (cbActionWhat2.SelectedIndex == (int)ConfigType.WakeOnLan)
 				{
 					string line = txtCustomAction.Text.Trim();
 					if (line == "")
