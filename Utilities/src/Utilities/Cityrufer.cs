@@ -16,7 +16,7 @@ namespace Utilities {
         private readonly ILog logger;
 
         private string _message;
-		List<string> _revievers = new List<string>();
+		List<string> _receivers = new List<string>();
 		
         // ****************************************************
         // *C'tor*
@@ -30,7 +30,7 @@ namespace Utilities {
 			}
             _message = c.Message;
             // Shares the settings' list; changes to c.To show up here.
-            _revievers = c.To;
+            _receivers = c.To;
 		} // Cityrufer()
     
 
@@ -45,7 +45,7 @@ namespace Utilities {
             HttpStatusCode httpResult = HttpStatusCode.Unused;
 
             resp = "";
-            foreach(var receiver in _revievers) {
+            foreach(var receiver in _receivers) {
                 // **########################################################################
                 // Klartexbeginn im Nachrichtenrumpf '{RIC}' wildCards
                 // **########################################################################

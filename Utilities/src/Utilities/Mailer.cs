@@ -26,7 +26,7 @@ namespace Utilities {
 
 		SmtpClient _smtpClient;
 		MailMessage _message;
-		List<string> _revievers = new List<string>();
+		List<string> _receivers = new List<string>();
 
 		public Mailer(Demo.Mail m) {
 			logger = LogManager.GetLogger(typeof (Mailer));
@@ -55,7 +55,7 @@ namespace Utilities {
 
 				// Throws if To is null; the catch only logs, leaving the Mailer with no SMTP
 				// client.
-				_revievers.AddRange(m.To);
+				_receivers.AddRange(m.To);
 
 				_message.Subject = m.Subject;
 				_message.Body = m.Content;
@@ -93,7 +93,7 @@ namespace Utilities {
         public bool Send(Dictionary<string, string> wildCards, out string resp) {
 		    resp = "";
 
-            foreach(var receiver in _revievers) {
+            foreach(var receiver in _receivers) {
 			    // One message per receiver, so addresses do not see each other.
 			    _message.To.Clear();
 			    _message.To.Add(receiver.CutBraces());

@@ -12,7 +12,7 @@ namespace Utilities
     {
         private readonly log4net.ILog logger;
 
-        private List<string> _revievers = new List<string>();
+        private List<string> _receivers = new List<string>();
         string _template;
         string _to;
         string _message;
@@ -34,7 +34,7 @@ namespace Utilities
             j.OnError += new ExceptionHandler(j_OnError);
             j.OnAuthenticate += new ObjectHandler(j_OnAuthenticate);
             _template = x.Message;
-            _revievers = x.To;
+            _receivers = x.To;
         }
 
         public bool Send(Dictionary<string, string> wildCards, out string resp)
@@ -42,7 +42,7 @@ namespace Utilities
             _error = "";
             resp = "";
 
-            foreach (var reciever in _revievers)
+            foreach (var receiver in _receivers)
             {
                 _message = _template;
                 if (wildCards != null && wildCards.Count > 0)
@@ -55,7 +55,7 @@ namespace Utilities
 
                  // j_OnAuthenticate reads _to and _message, so both must be set before
                  // Connect.
-                 _to = reciever;
+                 _to = receiver;
 
                 // Reset first so that a signal left from the previous recipient cannot release
                 // WaitOne early. The wait has no timeout and ends only when authentication or an
