@@ -84,7 +84,7 @@ namespace Operator
                             // Each message is sent on its own thread, so a slow mail or SMS
                             // provider does not block the caller. Each action gets a fresh Guid and
                             // exactly one recipient.
-                            ParameterizedThreadStart starter = new ParameterizedThreadStart(o => ex(o, meldung));
+                            ParameterizedThreadStart starter = new ParameterizedThreadStart(o => PerformAction(o, meldung));
                             Thread run = new Thread(starter);
                             RuleAction action = new RuleAction(Guid.NewGuid());
                             action.ActionType = 2;
@@ -110,7 +110,7 @@ namespace Operator
                             meldung("Es müssen erst die Einstellungen für den SMS-Versand vorgenommen werden");
                         }
                         else {
-                            ParameterizedThreadStart starter = new ParameterizedThreadStart(o => ex(o, meldung));
+                            ParameterizedThreadStart starter = new ParameterizedThreadStart(o => PerformAction(o, meldung));
                             Thread run = new Thread(starter);
                             RuleAction action = new RuleAction(Guid.NewGuid());
                             action.ActionType = 2;
@@ -143,7 +143,7 @@ namespace Operator
         /// process, because an unhandled exception on a thread would terminate it. The error goes
         /// to meldung instead.
         /// </summary>
-        static void ex(object o, Action<string> meldung) {
+        static void PerformAction(object o, Action<string> meldung) {
             string s = "";
             try {
                 ((RuleAction)o).perform(out s);
