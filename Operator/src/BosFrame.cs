@@ -47,8 +47,8 @@ namespace Operator
                     _serialPort2.StopBits = StopBits.One;
                     _serialPort2.DataBits = 8;
                     _serialPort2.Handshake = Handshake.None;
-                    // -1 is SerialPort.InfiniteTimeout, so reads never time out on their own.
-                    _serialPort2.ReadTimeout = -1;
+                    // Reads never time out on their own.
+                    _serialPort2.ReadTimeout = SerialPort.InfiniteTimeout;
                     // Uses the system ANSI code page to turn received bytes into text.
                     _serialPort2.Encoding = Encoding.Default;
                     // A failed open is only logged. The unopened port then raises no DataReceived
@@ -85,7 +85,7 @@ namespace Operator
                     _serialPort.StopBits = StopBits.One;
                     _serialPort.DataBits = 8;
                     _serialPort.Handshake = Handshake.None;
-                    _serialPort.ReadTimeout = -1;
+                    _serialPort.ReadTimeout = SerialPort.InfiniteTimeout;
                     _serialPort.Encoding = Encoding.Default;
                     // A failed open is only logged. The unopened port then raises no DataReceived
                     // events.
@@ -119,7 +119,7 @@ namespace Operator
             {
                 // Falls back to the first port when the sender is not a SerialPort.
                 SerialPort port = sender as SerialPort ?? _serialPort;
-                // With ReadTimeout at -1, this blocks on a thread-pool thread until a newline
+                // With an infinite ReadTimeout, this blocks on a thread-pool thread until a newline
                 // arrives.
                 string Line = port.ReadLine();
                 logger.DebugFormat("Serial port line: {0}", Line);
