@@ -221,19 +221,19 @@ namespace Operator
             }
 
             logger.DebugFormat("Trying to get {0} from DME Source", p.Ric);
-            Demo.DME DEclear = null;
-            // If the RIC has no entry, DEclear stays null and is passed on as null.
-            bool trykey = dmedict.TryGetValue(p.Ric, out DEclear);
+            Demo.DME dme = null;
+            // If the RIC has no entry, dme stays null and is passed on as null.
+            bool trykey = dmedict.TryGetValue(p.Ric, out dme);
 
             logger.Debug("Show in List");
             // DataReceived runs off the UI thread, so list updates are marshalled through
             // ExecuteThreadSafe.
-            m_PocsagList.ExecuteThreadSafe(() => m_PocsagList.Add(p, DEclear));
+            m_PocsagList.ExecuteThreadSafe(() => m_PocsagList.Add(p, dme));
             foreach (var pocsagdl in this.m_PocsagListMore)
             {
                 // Each foreach iteration has its own variable, so every closure targets its own
                 // list.
-                pocsagdl.ExecuteThreadSafe(() => pocsagdl.Add(p, DEclear));
+                pocsagdl.ExecuteThreadSafe(() => pocsagdl.Add(p, dme));
             }
 
             // Only RICs missing from dmedict are collected.
@@ -241,7 +241,7 @@ namespace Operator
             {
                 this.Collect(p);
             }
-            this.SetTrayTip(p, DEclear);
+            this.SetTrayTip(p, dme);
             this.ExecuteRules(p, i);
         }
 
