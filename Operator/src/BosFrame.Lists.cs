@@ -125,11 +125,11 @@ namespace Operator
             switch (parts[0])
             {
                 case "Operator.DummyTelegrammList":
-                    return f == null ? m_TelegrammList : (IDockContent)AddMoreList(m_TelegrammListMore, new DummyTelegrammList(), f, "Fms");
+                    return f == null ? m_TelegrammList : AddMoreList(m_TelegrammListMore, new DummyTelegrammList(), f, "Fms");
                 case "Operator.DummyZveiList":
-                    return f == null ? m_ZveiList : (IDockContent)AddMoreList(m_ZveiListMore, new DummyZveiList(), f, "Zvei");
+                    return f == null ? m_ZveiList : AddMoreList(m_ZveiListMore, new DummyZveiList(), f, "Zvei");
                 case "Operator.DummyPocsagList":
-                    return f == null ? m_PocsagList : (IDockContent)AddMoreList(m_PocsagListMore, new DummyPocsagList(), f, "Poc");
+                    return f == null ? m_PocsagList : AddMoreList(m_PocsagListMore, new DummyPocsagList(), f, "Poc");
                 case "Operator.DummyTetraList":
                     return f == null ? m_tetraList : AddMoreTetraList(f);
                 case "Operator.DummyPropertyWindow":
