@@ -57,12 +57,9 @@ namespace ExtensionMethods
 
         public static bool IsNumeric(this string Expression)
         {
-            bool bNumber = false;
             // NumberStyles.Any also accepts signs, currency symbols, separators and exponents,
             // which is why the callers pass one character at a time.
-            bNumber = double.TryParse(Convert.ToString(Expression), NumberStyles.Any, NumberFormatInfo.InvariantInfo, out _);
-
-            return bNumber;
+            return double.TryParse(Expression, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out _);
         }
 
         public static bool IsZVEI(this string Expression)
