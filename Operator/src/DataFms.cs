@@ -87,7 +87,7 @@ namespace Operator
         }
 
         /// <summary>
-        /// Keys are the placeholders of the message templates (008 WildCardDialog, FMS).
+        /// Keys are the placeholders of the message templates (WildCardDialog of the admin, FMS).
         /// </summary>
         public Dictionary<string, string> GetDict()
         {

@@ -98,7 +98,7 @@ namespace Operator
         }
 
         /// <summary>
-        /// Keys are the placeholders of the message templates (008 WildCardDialog, POCSAG).
+        /// Keys are the placeholders of the message templates (WildCardDialog of the admin, POCSAG).
         /// </summary>
         public Dictionary<string, string> GetDict()
         {

@@ -55,7 +55,7 @@ namespace Operator
         }
 
         /// <summary>
-        /// Keys are the placeholders of the message templates (008 WildCardDialog, ZVEI).
+        /// Keys are the placeholders of the message templates (WildCardDialog of the admin, ZVEI).
         /// </summary>
         public Dictionary<string, string> GetDict()
         {
