@@ -35,7 +35,7 @@ namespace Tests
     }
 
     /// <summary>
-    /// The vehicle tile (005, job L3) and the level meter (006, job L4), shown on forms under Xvfb.
+    /// The vehicle tile (VehicleButton) and the level meter (User.DirectX.DirectSound), shown on forms under Xvfb.
     /// </summary>
     public class ControlsTests : IDisposable
     {

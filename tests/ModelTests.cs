@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The rule and data model of 004 stored in data.db4o through the db4o stand-in, the way the
+    /// The rule and data model of Utilities stored in data.db4o through the db4o stand-in, the way the
     /// admin's pages (PageRules, PageProbe, PageServer, PageData) use it.
     /// </summary>
     public class ModelTests : IDisposable

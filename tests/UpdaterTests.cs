@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The updater (002) against the update server stand-in stubs/servers/updateserver.py.</summary>
+    /// <summary>The updater (CalnoTia) against the update server stand-in stubs/servers/updateserver.py.</summary>
     public class UpdaterTests : IDisposable
     {
         static readonly string Root = Path.GetFullPath(Environment.GetEnvironmentVariable("RO_ROOT") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."));

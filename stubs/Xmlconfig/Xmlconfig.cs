@@ -1,6 +1,7 @@
-// Stand-in for VAkos.Xmlconfig (outside library, not served), written from its callers in 005, 007
-// and 008: Settings["A"]["B"]... reaches a node at any depth, creating missing nodes; each node has
-// a value (Value, boolValue, intValue, floatValue) and may have children at the same time;
+// Stand-in for VAkos.Xmlconfig (outside library, not served), written from its callers in
+// VehicleButton, Operator and Demo: Settings["A"]["B"]... reaches a node at any depth, creating
+// missing nodes; each node has a value (Value, boolValue, intValue, floatValue) and may have
+// children at the same time;
 // Commit() writes the file. The file holds one element per node below <Settings>, the value in
 // its "value" attribute, e.g. <Settings><Collect><FMS value="True"><Filter value="False" /></FMS></Collect></Settings>.
 using System;
