@@ -35,7 +35,7 @@ namespace Demo
                 rbPerTab.Checked = xconfig.Settings["Aufteilung"]["PerTab"].boolValue;
                 // nrAnzFahrzeuge has Minimum 1, and setting Value below Minimum throws
                 // ArgumentOutOfRangeException. So a stored 0, or a missing entry, is shown as 1.
-                nrAnzFahrzeuge.Value = (decimal)(xconfig.Settings["Aufteilung"]["AnzFahrzeuge"].intValue == 0 ? 1 : xconfig.Settings["Aufteilung"]["AnzFahrzeuge"].intValue);
+                nrAnzFahrzeuge.Value = xconfig.Settings["Aufteilung"]["AnzFahrzeuge"].intValue == 0 ? 1 : xconfig.Settings["Aufteilung"]["AnzFahrzeuge"].intValue;
                 rbFree.Checked = xconfig.Settings["Aufteilung"]["Free"].boolValue;
                 lblLine1.Text = xconfig.Settings["Fahrzeug"]["Line1"].Value;
                 lblLine2.Text = xconfig.Settings["Fahrzeug"]["Line2"].Value;

@@ -89,7 +89,7 @@ namespace Demo
                         // Only reached when ZTag is neither 1 nor 99. NumericUpDown throws if the
                         // value lies outside 1..31, so a stored ZTag outside that range fails
                         // here.
-                        nrDayOfMonth.Value = (decimal)ProbeModel.ZTag;
+                        nrDayOfMonth.Value = ProbeModel.ZTag;
                     }
                 }
                 else if (ProbeModel.ZIntervall == "Jahr")
@@ -100,7 +100,7 @@ namespace Demo
                     // 2. A missing month (0 or less) selects index 1.
                     cbMonth.SelectedIndex = ProbeModel.ZMonat > 0 ? ProbeModel.ZMonat - 1 : 1;
                     // A day of 0 or less is shown as 1 because nrDayOfMonth2 has a minimum of 1.
-                    nrDayOfMonth2.Value = ProbeModel.ZTag <= 0 ? 1 : (decimal)ProbeModel.ZTag;
+                    nrDayOfMonth2.Value = ProbeModel.ZTag <= 0 ? 1 : ProbeModel.ZTag;
                 }
             }
             else
@@ -276,9 +276,9 @@ namespace Demo
                     }
                     dt.ZIntervallwert = x;
                     if (rbFirstOfMonth.Checked)
-                        dt.ZTag = (short)1;
+                        dt.ZTag = 1;
                     else if (rbLastOfMonth.Checked)
-                        dt.ZTag = (short)99;
+                        dt.ZTag = 99;
                     // This check is separate from the else-if above. Because the three buttons are
                     // radio buttons, at most one of them is checked at a time.
                     if (rbCertainDayOfMonth.Checked)
