@@ -413,12 +413,11 @@ namespace Demo
         private ListViewItem GenerateListViewItem(ProbeScheudleAndIgnorances psi)
         {
             // Tag carries the entry that is read back when saving and when a row is clicked.
-            ListViewItem item = new ListViewItem(psi.Schedule.ZName)
-                                    {
-                                        SubItems = {psi.Schedule.TextualIntervall},
-                                        Tag = psi
-                                    };
-            return item;
+            return new ListViewItem(psi.Schedule.ZName)
+                       {
+                           SubItems = {psi.Schedule.TextualIntervall},
+                           Tag = psi
+                       };
         }
 
         private void lvProben_Click(object sender, EventArgs e)

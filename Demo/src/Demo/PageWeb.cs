@@ -215,8 +215,7 @@ namespace Demo {
             } else {
                 listname = listnameGenerell;
             }
-            ListViewItem lvi = new ListViewItem(listname);
-            lvi = lvLists.Items.Add(listname);
+            ListViewItem lvi = lvLists.Items.Add(listname);
             // Groups are keyed by their name, so each protocol gets exactly one group.
             if (!GroupAlradyInList(groupname)) {
                 ListViewGroup lv = lvLists.Groups.Add(groupname, groupname);
