@@ -169,7 +169,7 @@ namespace VehicleButton
             OuterMenu.MenuItems.Add(new MenuItem("Fahrzeughistorie", menu_history));
             InnerMenu = new ContextMenu();
             MenuItem m1 = new MenuItem("Status ändern");
-            m1.Click += new EventHandler(menustatu_Click);
+            m1.Click += new EventHandler(menustatus_Click);
             InnerMenu.MenuItems.Add(m1);
 
             _timerSprechwunsch.Enabled = false;
@@ -284,7 +284,7 @@ namespace VehicleButton
             }
         }
 
-        void menustatu_Click(object sender, EventArgs e)
+        void menustatus_Click(object sender, EventArgs e)
         {
             // A status picked by hand goes through the vehicle path, direction 0, with
             // call-request handling on.
@@ -312,7 +312,7 @@ namespace VehicleButton
         /// "5" is always a call request. "9" is one only when the second character of KennungUnique
         /// is "3" or "D", so KennungUnique needs at least two characters when p is "9".
         /// </summary>
-        private bool IsSpreachwunsch(string p)
+        private bool IsSprechwunsch(string p)
         {
             bool _sprechwunsch = false;
             if (p == "5")
@@ -347,7 +347,7 @@ namespace VehicleButton
             // completely, including from the history.
             if (!SprechwunschExec && direction == 0)
             {
-                if (this.IsSpreachwunsch(p) || p == "15")
+                if (this.IsSprechwunsch(p) || p == "15")
                 {
                     return;
                 }
@@ -367,7 +367,7 @@ namespace VehicleButton
 
             // A vehicle call request leaves Status and both lamps unchanged. It only starts the
             // blinking and adds the menu entry.
-            if (direction == 0 && this.IsSpreachwunsch(p))
+            if (direction == 0 && this.IsSprechwunsch(p))
             {
                 sprechwunsch = true;
                 this._lastWasSprechwunsch = true;
@@ -589,7 +589,7 @@ namespace VehicleButton
                     // another call request.
                     if (direction != 1 || p != "15")
                     {
-                        if (!this.IsSpreachwunsch(p))
+                        if (!this.IsSprechwunsch(p))
                         {
                             timed = true;
                         }
@@ -766,9 +766,9 @@ namespace VehicleButton
             }
 
             // Optisch für FKs die Einstellung für 'nur FkZ Status zeigen' beachten
-            int ofssetOnlyFRZ = 25;
+            int offsetOnlyFRZ = 25;
             // Square lamps need a slightly wider gap: 28 instead of 25.
-            if (_square) ofssetOnlyFRZ = +28;
+            if (_square) offsetOnlyFRZ = +28;
 
             if (!_square)
             {
@@ -777,13 +777,13 @@ namespace VehicleButton
                 {
                     // With the control-centre lamp hidden, the vehicle lamp moves into the second
                     // slot.
-                    x1 += ofssetOnlyFRZ;
+                    x1 += offsetOnlyFRZ;
                 }
                 g.DrawEllipse(new Pen(Color.Black), x1, r.Y, r.Width, r.Height);
 
                 if (!this._doNotShowLstStatus)
                 {
-                    g.DrawEllipse(new Pen(Color.Black), x1 + ofssetOnlyFRZ, r.Y, r.Width, r.Height);
+                    g.DrawEllipse(new Pen(Color.Black), x1 + offsetOnlyFRZ, r.Y, r.Width, r.Height);
                 }
                 Brush b1 = new SolidBrush(this.InnerButton.BackColor);
 
@@ -805,7 +805,7 @@ namespace VehicleButton
             else
             {
                 Rectangle rect1 = new Rectangle(r.X, r.Y, r.Width, r.Height);
-                Rectangle rect2 = new Rectangle(r.X + ofssetOnlyFRZ, r.Y, r.Width, r.Height);
+                Rectangle rect2 = new Rectangle(r.X + offsetOnlyFRZ, r.Y, r.Width, r.Height);
 
                 if (this._doNotShowLstStatus)
                 {
@@ -871,8 +871,7 @@ namespace VehicleButton
                 }
                 Font f1 = new Font("Arial", 7, fs3);
 
-                string strg3 = this.Label3;
-                string[] tmp = strg3.Split(new char[] { '|' });
+                string[] tmp = this.Label3.Split(new char[] { '|' });
                 for (int c = 0; c <= tmp.Length - 1; c++)
                 {
                     g.DrawString(tmp[c], f1, Brushes.Black, 4, 36 + (c * 16));
@@ -909,7 +908,7 @@ namespace VehicleButton
             }
             if (!this._doNotShowLstStatus)
             {
-                g.DrawString(this.InnerButton2.Text, new Font("Arial", 9f, FontStyle.Bold), Brushes.Black, r.X + of2 + ofssetOnlyFRZ, r.Y + 5);
+                g.DrawString(this.InnerButton2.Text, new Font("Arial", 9f, FontStyle.Bold), Brushes.Black, r.X + of2 + offsetOnlyFRZ, r.Y + 5);
             }
 
             // Without whole-field blinking, a small red dot (round lamps) or bar (square lamps)
