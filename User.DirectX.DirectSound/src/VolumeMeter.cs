@@ -204,7 +204,7 @@ namespace User.DirectX.DirectSound {
 						deviceName = "(none)";
 					} else {
 						deviceIndex = value;
-						deviceName = (string) deviceNames[deviceIndex];
+						deviceName = deviceNames[deviceIndex];
 						if (autoStart)
 							Start();
 					} 
