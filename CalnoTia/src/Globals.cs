@@ -38,7 +38,7 @@ namespace CalnoTia
             return _logger;
         }
 
-        public static bool IsProccessRunning(string name)
+        public static bool IsProcessRunning(string name)
         {
             var processes = Process.GetProcessesByName(name);
             foreach (System.Diagnostics.Process process in processes)

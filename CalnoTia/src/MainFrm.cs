@@ -122,7 +122,7 @@ namespace CalnoTia
         private void ExitRO()
         {
             _logger.Debug("Check if RO is running");
-            if (Globals.IsProccessRunning("RadioOperator"))
+            if (Globals.IsProcessRunning("RadioOperator"))
             {
                 _logger.Debug("RO is running");
                 // Create closeupdate file
