@@ -36,27 +36,27 @@ namespace Helper
             {
                 using (StreamReader sr = new StreamReader(path))
                 {
-                    string l;
-                    while ((l = sr.ReadLine()) != null)
+                    string line;
+                    while ((line = sr.ReadLine()) != null)
                     {
                         // Each line needs at least three commas-separated columns: value, first
                         // key, second key. A shorter line throws, and the catch fails the whole
                         // Init.
-                        var rows = l.Split(',');
+                        var columns = line.Split(',');
 
-                        string gruVal;
+                        string existing;
 
-                        var valueExistOrEmpty = ModifyRow(rows[0]);
-                        var firstKey = ModifyRow(rows[1]);
-                        var secondKey = ModifyRow(rows[2]);
+                        var valueExistOrEmpty = ModifyColumn(columns[0]);
+                        var firstKey = ModifyColumn(columns[1]);
+                        var secondKey = ModifyColumn(columns[2]);
 
                         // Within a map the first value for a key is kept.
-                        if (!_fahrzeug1.TryGetValue(firstKey, out gruVal))
+                        if (!_fahrzeug1.TryGetValue(firstKey, out existing))
                         {
                             _fahrzeug1.Add(firstKey, valueExistOrEmpty);
                         }
 
-                        if (!_fahrzeug2.TryGetValue(secondKey, out gruVal))
+                        if (!_fahrzeug2.TryGetValue(secondKey, out existing))
                         {
                             _fahrzeug2.Add(secondKey, valueExistOrEmpty);
                         }
@@ -127,7 +127,7 @@ namespace Helper
             return true;
         }
 
-        private static string ModifyRow(string p)
+        private static string ModifyColumn(string p)
         {
            p = p.Replace("\"", "");
               
@@ -170,79 +170,79 @@ namespace Helper
                 return fmsKomplett;
             }
 
-            int i1 = 0;
+            int bereichUndNr = 0;
 
             try
             {
-                string s1 = fahrzeug.Substring(0, 2);
-                if (!int.TryParse(s1, out i1))
+                string bereichUndNrText = fahrzeug.Substring(0, 2);
+                if (!int.TryParse(bereichUndNrText, out bereichUndNr))
                 {
                     // HEX FMS Stati'den
-                    i1 = int.Parse(s1, System.Globalization.NumberStyles.HexNumber);
+                    bereichUndNr = int.Parse(bereichUndNrText, System.Globalization.NumberStyles.HexNumber);
                 }
 
 
                 // The first two digits (decimal, else hex) carry the area and a slot: e.g. 0x1B =
                 // 27 gives area 6 and slot 4.
-                int bereich = i1 / 4;
-                int fahrzeugNr = (i1 % 4) + 1;
-                string v1 = fahrzeug.Substring(2, 2);
-                int i2 = 0;
-                string v2 = "";
+                int bereich = bereichUndNr / 4;
+                int fahrzeugNr = (bereichUndNr % 4) + 1;
+                string typCode = fahrzeug.Substring(2, 2);
+                int basisTypNr = 0;
+                string basisTyp = "";
 
                 // Organisation 41 with type 7A is a special case that gives 72 without any map, so
                 // the number is not adjusted.
-                if (organisation == "41" && v1 == "7A")
+                if (organisation == "41" && typCode == "7A")
                 {
-                    v2 = "72";
+                    basisTyp = "72";
                 }
-                else if (_fahrzeug1.TryGetValue(v1, out v2))
+                else if (_fahrzeug1.TryGetValue(typCode, out basisTyp))
                 {
-                    i2 = Convert.ToInt32(v2);
+                    basisTypNr = Convert.ToInt32(basisTyp);
                 }
-                else if (_fahrzeug2.TryGetValue(v1, out v2))
+                else if (_fahrzeug2.TryGetValue(typCode, out basisTyp))
                 {
-                    i2 = Convert.ToInt32(v2);
+                    basisTypNr = Convert.ToInt32(basisTyp);
                     fahrzeugNr += 4;
                 }
                 else
                 {
-                    v2 = "00";
+                    basisTyp = "00";
                 }
 
-                if (i2 == 21)
+                if (basisTypNr == 21)
                 {
                     // Inside a range the number becomes block times range size plus offset, e.g.
-                    // slot 2 and v1 23 gives (2-1)*6+3 = 9.
-                    fahrzeugNr = (fahrzeugNr - 1) * 6 + (Convert.ToInt32(v1) - 20);
+                    // slot 2 and type code 23 gives (2-1)*6+3 = 9.
+                    fahrzeugNr = (fahrzeugNr - 1) * 6 + (Convert.ToInt32(typCode) - 20);
                 }
-                if (i2 == 41)
+                if (basisTypNr == 41)
                 {
-                    fahrzeugNr = (fahrzeugNr - 1) * 6 + (Convert.ToInt32(v1) - 40);
+                    fahrzeugNr = (fahrzeugNr - 1) * 6 + (Convert.ToInt32(typCode) - 40);
                 }
-                if (i2 == 47)
+                if (basisTypNr == 47)
                 {
-                    fahrzeugNr = (fahrzeugNr - 1) * 6 + (Convert.ToInt32(v1) - 50);
+                    fahrzeugNr = (fahrzeugNr - 1) * 6 + (Convert.ToInt32(typCode) - 50);
                 }
-                if (i2 == 85)
+                if (basisTypNr == 85)
                 {
-                    fahrzeugNr = (fahrzeugNr - 1) * 6 + (Convert.ToInt32(v1) - 80);
+                    fahrzeugNr = (fahrzeugNr - 1) * 6 + (Convert.ToInt32(typCode) - 80);
                 }
-                if (i2 == 83)
+                if (basisTypNr == 83)
                 {
-                    fahrzeugNr = (fahrzeugNr - 1) * 5 + (Convert.ToInt32(v1) - 60);
+                    fahrzeugNr = (fahrzeugNr - 1) * 5 + (Convert.ToInt32(typCode) - 60);
                 }
-                if (i2 == 44)
+                if (basisTypNr == 44)
                 {
-                    fahrzeugNr = (fahrzeugNr - 1) * 4 + (Convert.ToInt32(v1) - 30);
+                    fahrzeugNr = (fahrzeugNr - 1) * 4 + (Convert.ToInt32(typCode) - 30);
                 }
-                if (i2 == 5)
+                if (basisTypNr == 5)
                 {
-                    fahrzeugNr = (fahrzeugNr - 1) * 3 + (Convert.ToInt32(v1) - 4);
+                    fahrzeugNr = (fahrzeugNr - 1) * 3 + (Convert.ToInt32(typCode) - 4);
                 }
-                if (i2 == 65)
+                if (basisTypNr == 65)
                 {
-                    fahrzeugNr = (fahrzeugNr - 1) * 3 + (Convert.ToInt32(v1) - 1);
+                    fahrzeugNr = (fahrzeugNr - 1) * 3 + (Convert.ToInt32(typCode) - 1);
                 }
 
                 // With nullen the area and number are padded to two digits, e.g. 6 becomes "06".
@@ -251,11 +251,10 @@ namespace Helper
                 if (onlyTyp)
                 {
                     // nur Typ, kein Kennzeichen
-                    return v2;
+                    return basisTyp;
                 }
               
-                string newStr = string.Format("{0}" + seperator + "{1}" + seperator + "{2}", bereich.ToString(nullenText), v2, fahrzeugNr.ToString(nullenText));
-                return newStr;
+                return string.Format("{0}" + seperator + "{1}" + seperator + "{2}", bereich.ToString(nullenText), basisTyp, fahrzeugNr.ToString(nullenText));
                 
             }
             catch (Exception ex)
