@@ -16,12 +16,12 @@ namespace Helper
             MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
             byte[] result = System.Text.Encoding.ASCII.GetBytes(str);
             result = md5.ComputeHash(result);
-            string sb = "";
+            string hex = "";
             foreach (var b in result)
             {
-                sb += b.ToString("x2");
+                hex += b.ToString("x2");
             }
-            return sb;
+            return hex;
         }
 
         /// <summary>

@@ -86,8 +86,7 @@ namespace Helper
                 }
 
                 // Lookup key is orga + land + type; Typen folds orgas 8-D into "8".
-                Typen typ = Typen.GetInstance();
-                return typ.GetTyp(landHex, orgaHex, fz_typ);
+                return Typen.GetInstance().GetTyp(landHex, orgaHex, fz_typ);
 
             }
             else

@@ -49,25 +49,25 @@ namespace Helper
             string value = "";
 
             // Testen ob direkt gibt, generische Orte (fuer alle Orga)
-            string k = land + ort;
+            string key = land + ort;
 
-            if (_dict.TryGetValue(k, out value))
+            if (_dict.TryGetValue(key, out value))
             {
                 return value;
             }
 
             // Orga 8 bis D zusammenfassen
 
-            int g = int.Parse(orga, System.Globalization.NumberStyles.HexNumber);
+            int orgaNr = int.Parse(orga, System.Globalization.NumberStyles.HexNumber);
 
-            if (g >= 8 && g <= 13)
+            if (orgaNr >= 8 && orgaNr <= 13)
             {
                 orga = "8";
             }
 
-            k = orga + land + ort;
+            key = orga + land + ort;
 
-            if (_dict.TryGetValue(k, out value))
+            if (_dict.TryGetValue(key, out value))
             {
                 return value;
             }

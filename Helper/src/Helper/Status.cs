@@ -48,20 +48,20 @@ namespace Helper
         /// <summary>
         /// Orgas 8 to 13 share the texts of orga 8. An unknown key returns "".
         /// </summary>
-        public string GetStatusText(int orga, int dir, int s)
+        public string GetStatusText(int orga, int dir, int status)
         {
-            string v;
+            string text;
 
             if (orga >= 8 && orga <= 13)
             {
                 orga = 8;
             }
 
-            string i = orga.ToString() + dir.ToString() + s.ToString();
+            string key = orga.ToString() + dir.ToString() + status.ToString();
 
-            if (_dict.TryGetValue(i, out v))
+            if (_dict.TryGetValue(key, out text))
             {
-                return v;
+                return text;
             }
             else
             {
@@ -124,22 +124,22 @@ namespace Helper
             _dict = _dict.Concat(real).ToDictionary(x => x.Key, x => x.Value);
         }
 
-        public string GetTyp(string bundesland, string orga, string s)
+        public string GetTyp(string bundesland, string orga, string typ)
         {
-            string v;
+            string bezeichnung;
 
             // orga must be a hex string, otherwise int.Parse throws; hex 8-D are folded to "8".
-            int o = int.Parse(orga, System.Globalization.NumberStyles.HexNumber);
-            if (o >= 8 && o <= 13)
+            int orgaNr = int.Parse(orga, System.Globalization.NumberStyles.HexNumber);
+            if (orgaNr >= 8 && orgaNr <= 13)
             {
                 orga = "8";
             }
 
-            string i = orga + bundesland + s;
+            string key = orga + bundesland + typ;
 
-            if (_dict.TryGetValue(i, out v))
+            if (_dict.TryGetValue(key, out bezeichnung))
             {
-                return v;
+                return bezeichnung;
             }
             else
             {
@@ -186,11 +186,11 @@ namespace Helper
         public string GetStatusText(string number)
         {
 
-            string raw = string.Empty;
+            string text = string.Empty;
             string trimmed = number.Replace("\0", string.Empty);
-            if (_dict.TryGetValue(trimmed, out raw))
+            if (_dict.TryGetValue(trimmed, out text))
             {
-                return raw;
+                return text;
             }
             return number;
         }
