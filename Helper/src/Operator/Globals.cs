@@ -85,15 +85,12 @@ namespace Operator {
 		/// major.minor.private, skipping the build part, e.g. 2.3.17.
 		/// </summary>
 		public static	string	GetVersion() {
-		    string s="RadioOperator.exe";
-			string filename=System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath,s);
+			string filename=System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath,"RadioOperator.exe");
 			System.Diagnostics.FileVersionInfo myFileVersionInfo=
 				System.Diagnostics.FileVersionInfo.GetVersionInfo(filename);
-			string fieldinfo=
-				myFileVersionInfo.FileMajorPart.ToString()+"."+
+			return	myFileVersionInfo.FileMajorPart.ToString()+"."+
 				myFileVersionInfo.FileMinorPart.ToString()+"."+
 				myFileVersionInfo.FilePrivatePart.ToString();
-			return	fieldinfo;
 		    }
 	    }
     }
