@@ -1,235 +1,328 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
+using System.Collections;
 using System.Text.RegularExpressions;
 using Helper;
 
 namespace Operator {
     public partial class TetraListFilterDialog : Form {
-        private System.ComponentModel.IContainer components = null;
+        List<string> _orte = new List<string>();
+        List<Demo.Tetra> _tetras = new List<Demo.Tetra>();
+        public List<string> ExistingLists = new List<string>();
 
-        protected override void Dispose(bool disposing) {
-            // components is never assigned in this class, so it stays null.
-            if (disposing && (components != null)) {
-                components.Dispose();
+        private Button btnCancel;
+        private Button btnOK;
+        private Label label1;
+        private TextBox txtTitle;
+        private RadioButton rbOrt;
+        private RadioButton rbISSI;
+        private GroupBox gb1;
+        private RadioButton rbNotAll;
+        private RadioButton rbAll;
+        private Button btnDel;
+        private Button btnAdd;
+        private ListBox lbSel;
+        private ListBox lbAll;
+        private TreeView treeView1;
+        private RadioButton rbRegex;
+        private TextBox txtRegex;
+
+        public ListFilter Filter { get; protected set; }
+
+        public TetraListFilterDialog(ListFilter filter) {
+            InitializeComponent();
+            Filter = filter;
+            if (Filter.ListTyp != null) {
+                this.Text = "Tetra Filter bearbeiten";
+                SetBindings();
             }
-            base.Dispose(disposing);
+        }
+        
+        private void SetBindings() {
+            txtTitle.DataBindings.Add("Text", Filter, "Title", false, DataSourceUpdateMode.OnPropertyChanged);
         }
 
-        /// <summary>
-        /// btnOK has no DialogResult, so failed validation in btnOK_Click keeps the dialog open.
-        /// </summary>
-        private void InitializeComponent() {
-            this.btnCancel = new System.Windows.Forms.Button();
-            this.btnOK = new System.Windows.Forms.Button();
-            this.label1 = new System.Windows.Forms.Label();
-            this.txtTitle = new System.Windows.Forms.TextBox();
-            this.rbOrt = new System.Windows.Forms.RadioButton();
-            this.rbISSI = new System.Windows.Forms.RadioButton();
-            this.gb1 = new System.Windows.Forms.GroupBox();
-            this.txtRegex = new System.Windows.Forms.TextBox();
-            this.treeView1 = new System.Windows.Forms.TreeView();
-            this.btnDel = new System.Windows.Forms.Button();
-            this.btnAdd = new System.Windows.Forms.Button();
-            this.lbSel = new System.Windows.Forms.ListBox();
-            this.lbAll = new System.Windows.Forms.ListBox();
-            this.rbNotAll = new System.Windows.Forms.RadioButton();
-            this.rbAll = new System.Windows.Forms.RadioButton();
-            this.rbRegex = new System.Windows.Forms.RadioButton();
-            this.gb1.SuspendLayout();
-            this.SuspendLayout();
-            // 
-            // btnCancel
-            // 
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(314, 177);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.btnCancel.TabIndex = 0;
-            this.btnCancel.Text = "Abbre&chen";
-            this.btnCancel.UseVisualStyleBackColor = true;
-            // 
-            // btnOK
-            // 
-            this.btnOK.Location = new System.Drawing.Point(233, 177);
-            this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(75, 23);
-            this.btnOK.TabIndex = 1;
-            this.btnOK.Text = "&OK";
-            this.btnOK.UseVisualStyleBackColor = true;
-            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
-            // 
-            // label1
-            // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 13);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(30, 13);
-            this.label1.TabIndex = 2;
-            this.label1.Text = "Titel:";
-            // 
-            // txtTitle
-            // 
-            this.txtTitle.Location = new System.Drawing.Point(48, 10);
-            this.txtTitle.Name = "txtTitle";
-            this.txtTitle.Size = new System.Drawing.Size(180, 20);
-            this.txtTitle.TabIndex = 3;
-            // 
-            // rbOrt
-            // 
-            this.rbOrt.AutoSize = true;
-            this.rbOrt.Location = new System.Drawing.Point(15, 47);
-            this.rbOrt.Name = "rbOrt";
-            this.rbOrt.Size = new System.Drawing.Size(65, 17);
-            this.rbOrt.TabIndex = 4;
-            this.rbOrt.TabStop = true;
-            this.rbOrt.Text = "Standort";
-            this.rbOrt.UseVisualStyleBackColor = true;
-            this.rbOrt.CheckedChanged += new System.EventHandler(this.rbOrt_CheckedChanged);
-            // 
-            // rbISSI
-            // 
-            this.rbISSI.AutoSize = true;
-            this.rbISSI.Location = new System.Drawing.Point(86, 47);
-            this.rbISSI.Name = "rbISSI";
-            this.rbISSI.Size = new System.Drawing.Size(45, 17);
-            this.rbISSI.TabIndex = 5;
-            this.rbISSI.TabStop = true;
-            this.rbISSI.Text = "ISSI";
-            this.rbISSI.UseVisualStyleBackColor = true;
-            this.rbISSI.CheckedChanged += new System.EventHandler(this.rbKennung_CheckedChanged);
-            // 
-            // gb1
-            // 
-            this.gb1.Controls.Add(this.txtRegex);
-            this.gb1.Controls.Add(this.treeView1);
-            this.gb1.Controls.Add(this.btnDel);
-            this.gb1.Controls.Add(this.btnAdd);
-            this.gb1.Controls.Add(this.lbSel);
-            this.gb1.Controls.Add(this.lbAll);
-            this.gb1.Controls.Add(this.rbNotAll);
-            this.gb1.Controls.Add(this.rbAll);
-            this.gb1.Location = new System.Drawing.Point(12, 70);
-            this.gb1.Name = "gb1";
-            this.gb1.Size = new System.Drawing.Size(377, 101);
-            this.gb1.TabIndex = 6;
-            this.gb1.TabStop = false;
-            this.gb1.Text = "Bedingung";
-            // 
-            // txtRegex
-            // 
-            this.txtRegex.Location = new System.Drawing.Point(96, 13);
-            this.txtRegex.Name = "txtRegex";
-            this.txtRegex.Size = new System.Drawing.Size(119, 20);
-            this.txtRegex.TabIndex = 8;
-            this.txtRegex.Text = "1234???";
-            // 
-            // treeView1
-            // 
-            this.treeView1.Location = new System.Drawing.Point(96, 13);
-            this.treeView1.Name = "treeView1";
-            this.treeView1.Size = new System.Drawing.Size(119, 82);
-            this.treeView1.TabIndex = 6;
-            // 
-            // btnDel
-            // 
-            this.btnDel.Location = new System.Drawing.Point(221, 39);
-            this.btnDel.Name = "btnDel";
-            this.btnDel.Size = new System.Drawing.Size(26, 23);
-            this.btnDel.TabIndex = 5;
-            this.btnDel.Text = "<-";
-            this.btnDel.UseVisualStyleBackColor = true;
-            this.btnDel.Click += new System.EventHandler(this.btnDel_Click);
-            // 
-            // btnAdd
-            // 
-            this.btnAdd.Location = new System.Drawing.Point(221, 13);
-            this.btnAdd.Name = "btnAdd";
-            this.btnAdd.Size = new System.Drawing.Size(26, 23);
-            this.btnAdd.TabIndex = 4;
-            this.btnAdd.Text = "->";
-            this.btnAdd.UseVisualStyleBackColor = true;
-            this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
-            // 
-            // lbSel
-            // 
-            this.lbSel.FormattingEnabled = true;
-            this.lbSel.Location = new System.Drawing.Point(251, 13);
-            this.lbSel.Name = "lbSel";
-            this.lbSel.SelectionMode = System.Windows.Forms.SelectionMode.MultiSimple;
-            this.lbSel.Size = new System.Drawing.Size(120, 82);
-            this.lbSel.TabIndex = 3;
-            // 
-            // lbAll
-            // 
-            this.lbAll.FormattingEnabled = true;
-            this.lbAll.Location = new System.Drawing.Point(96, 13);
-            this.lbAll.Name = "lbAll";
-            this.lbAll.SelectionMode = System.Windows.Forms.SelectionMode.MultiSimple;
-            this.lbAll.Size = new System.Drawing.Size(120, 82);
-            this.lbAll.TabIndex = 2;
-            // 
-            // rbNotAll
-            // 
-            this.rbNotAll.AutoSize = true;
-            this.rbNotAll.Location = new System.Drawing.Point(6, 42);
-            this.rbNotAll.Name = "rbNotAll";
-            this.rbNotAll.Size = new System.Drawing.Size(72, 17);
-            this.rbNotAll.TabIndex = 1;
-            this.rbNotAll.TabStop = true;
-            this.rbNotAll.Text = "Alle außer";
-            this.rbNotAll.UseVisualStyleBackColor = true;
-            // 
-            // rbAll
-            // 
-            this.rbAll.AutoSize = true;
-            this.rbAll.Location = new System.Drawing.Point(6, 19);
-            this.rbAll.Name = "rbAll";
-            this.rbAll.Size = new System.Drawing.Size(42, 17);
-            this.rbAll.TabIndex = 0;
-            this.rbAll.TabStop = true;
-            this.rbAll.Text = "Alle";
-            this.rbAll.UseVisualStyleBackColor = true;
-            // 
-            // rbRegex
-            // 
-            this.rbRegex.AutoSize = true;
-            this.rbRegex.Location = new System.Drawing.Point(150, 47);
-            this.rbRegex.Name = "rbRegex";
-            this.rbRegex.Size = new System.Drawing.Size(110, 17);
-            this.rbRegex.TabIndex = 7;
-            this.rbRegex.TabStop = true;
-            this.rbRegex.Text = "Ausdruck (Regex)";
-            this.rbRegex.UseVisualStyleBackColor = true;
-            this.rbRegex.CheckedChanged += new System.EventHandler(this.rbRegex_CheckedChanged);
-            // 
-            // TetraListFilterDialog
-            // 
-            this.AcceptButton = this.btnOK;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(396, 208);
-            this.Controls.Add(this.rbRegex);
-            this.Controls.Add(this.gb1);
-            this.Controls.Add(this.rbISSI);
-            this.Controls.Add(this.rbOrt);
-            this.Controls.Add(this.txtTitle);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.btnOK);
-            this.Controls.Add(this.btnCancel);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "TetraListFilterDialog";
-            this.ShowIcon = false;
-            this.ShowInTaskbar = false;
-            this.Text = "Neue Tetraliste anlegen";
-            this.Load += new System.EventHandler(this.TelegrammListFilterDialog_Load);
-            this.gb1.ResumeLayout(false);
-            this.gb1.PerformLayout();
-            this.ResumeLayout(false);
-            this.PerformLayout();
+        private void TelegrammListFilterDialog_Load(object sender, EventArgs e) {
+            if (Filter.ListTyp == null) {
+                rbOrt.Checked = true;
+                rbAll.Checked = true;
+            }
 
+            LoadData();
+
+            if (Filter.ListTyp != null) {
+                ExistingLists.Remove(Filter.Title);
+
+                if (Filter.MatchAll) {
+                    rbAll.Checked = true;
+                } else {
+                    rbNotAll.Checked = true;
+                }
+
+                List<string> rics = Utils.SplitRegex(Filter.RegexFilter.ToString());
+                if (Filter.FilterTyp == (int)ListFilter.Filtertyp.Ort) {
+                    rbOrt.Checked = true;
+                    foreach (string ric in rics) {
+                        // A place with several devices is listed once.
+                        if (!lbSel.Items.Contains(GetOrtFromRic(ric))) {
+                            lbSel.Items.Add(GetOrtFromRic(ric));
+                        }
+                    }
+                    foreach (object it in new ArrayList(lbSel.Items)) {
+                        lbAll.Items.Remove(it);
+                    }
+                } else if (Filter.FilterTyp == (int)ListFilter.Filtertyp.Spez) {
+                    rbISSI.Checked = true;
+                    foreach (string ric in rics) {
+                        lbSel.Items.Add(ric);
+                    }
+                } else if (Filter.FilterTyp == (int)ListFilter.Filtertyp.Regex) {
+                    rbRegex.Checked = true;
+                    foreach (string ric in rics) {
+                        lbSel.Items.Add(ric);
+                    }
+                }
+            }
+        }
+
+        private string GetOrtFromRic(string r) {
+            foreach (Demo.Tetra tetra in _tetras) {
+                if (tetra.ID == r) {
+                    return tetra.Ortsname;
+                }
+            }
+            return "Unbekannt";
+        }
+
+        private void LoadData() {
+            if (rbOrt.Checked) {
+                lbAll.Items.Clear();
+                lbAll.Items.AddRange(_orte.ToArray());
+                SortListBoxItems(lbAll);
+            } else if (rbISSI.Checked) {
+                treeView1.Nodes.Clear();
+                foreach (string ort in _orte) {
+                    List<TreeNode> rns = new List<TreeNode>();
+                    foreach (Demo.Tetra temp in _tetras) {
+                        if (temp.Ortsname == ort) {
+                            rns.Add(new TreeNode(temp.ID));
+                        }
+                    }
+                    if (rns.Count > 0) {
+                        TreeNode ortsName = new TreeNode(ort, rns.ToArray());
+                        treeView1.Nodes.Add(ortsName);
+                    }
+                }
+            }
+        }
+        
+        public void SetOrte(List<string> list) {
+            _orte = list;
+        }
+
+        public void SetData(List<Demo.Tetra> list) {
+            _tetras = list;
+        }
+
+        private void btnOK_Click(object sender, EventArgs e) {
+            Filter.MatchAll = rbAll.Checked;
+
+            if (txtTitle.Text.Trim() == string.Empty) {
+                MessageBox.Show("Es muss ein Titel angegeben werden", "Titel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            } else if (!Globals.IsValidFileName(txtTitle.Text) || txtTitle.Text.Contains(",")) {
+                MessageBox.Show("Der für das Fenster angebene Titel ist ungültig.\n" +
+                    "Der Titel darf keine Sonderzeichen enthalten und darf die Maximallänge 255 Zeichen nicht überschreiten", "Titel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            Filter.Title = txtTitle.Text.Trim();
+
+            if (ExistingLists.Contains(Filter.Title)) {
+                MessageBox.Show("Eine Liste mit dem Titel \"" + Filter.Title + "\" exestiert bereits. Es muss ein abweichender Titel angegeben werden.", "Titel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            if (rbOrt.Checked) {
+                Filter.FilterTyp = (int)ListFilter.Filtertyp.Ort;
+                if (lbSel.Items.Count == 0) {
+                    MessageBox.Show("Es müssen Standorte ausgewählt werden.", "Standort", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                } else {
+                    List<string> rics = new List<string>();
+                    for (int i = 0; i < lbSel.Items.Count; i++) {
+                        foreach (Demo.Tetra temp in _tetras) {
+                            if (temp.Ortsname == lbSel.Items[i].ToString()) {
+                                rics.Add("^" + temp.ID + "$");
+                            }
+                        }
+                    }
+                    if (rics.Count == 0) {
+                        MessageBox.Show("Die ausgewählten Standorte haben keine Einträge.", "Standort", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return;
+                    }
+                    string filter = string.Empty;
+                    for (int i = 0; i < rics.Count; i++) {
+                        filter += rics[i];
+                        if (i < rics.Count - 1) {
+                            filter += "|";
+                        }
+                    }
+
+                    Filter.RegexFilter = new Regex(filter);
+                    this.DialogResult = DialogResult.OK;
+                }
+            } else if (rbISSI.Checked || rbRegex.Checked) {
+                if (rbISSI.Checked) {
+                    Filter.FilterTyp = (int)ListFilter.Filtertyp.Spez;
+                } else if (rbRegex.Checked) {
+                    Filter.FilterTyp = (int)ListFilter.Filtertyp.Regex;
+                }
+                if (lbSel.Items.Count == 0) {
+                    MessageBox.Show("Es muss mindestens eine " + rbISSI.Text + " angegeben werden.", rbISSI.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                } else {
+                    string ricsfilt = "";
+                    for (int i = 0; i < lbSel.Items.Count; i++) {
+                        ricsfilt += "^" + lbSel.Items[i].ToString() + "$";
+                        if (i < lbSel.Items.Count - 1) {
+                            ricsfilt += "|";
+                        }
+                    }
+                    ricsfilt = ricsfilt.Replace('?', '.');
+
+                    bool failed = false;
+                    try {
+                        Filter.RegexFilter = new Regex(ricsfilt);
+                    } catch {
+                        MessageBox.Show("Ungültiger Ausdruck.");
+                        failed = true;
+                    }
+                    if (!failed) {
+                        this.DialogResult = DialogResult.OK;
+                    }
+                }
+            }
+
+            if (Filter.RegexFilter == null) {
+                MessageBox.Show("Der gesetzte Filter ist ungültig", "Filter", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void btnAdd_Click(object sender, EventArgs e) {
+            if (rbOrt.Checked) {
+                LB_MoveSelItems(lbAll, lbSel);
+            } else if (rbISSI.Checked) {
+                TV_MoveSelItems(treeView1, lbSel);
+            } else if (rbRegex.Checked) {
+                TxtAdd(txtRegex, lbSel);
+            }
+        }
+
+        private void TxtAdd(TextBox txtRegex, ListBox lbSel) {
+            string s = txtRegex.Text;
+            if (s.Trim() != string.Empty) {
+                s = s.Replace('x', '?');
+                s = s.Replace('X', '?');
+
+                if (s[0] == '^') {
+                    s = s.Substring(1);
+                }
+
+                if (s[s.Length -1] == '$') {
+                    s = s.Substring(0, s.Length - 1);
+                }
+                
+                lbSel.Items.Add(s);
+            }
+        }
+
+        private void TV_MoveSelItems(TreeView treeView1, ListBox lbSel) {
+            if (treeView1.SelectedNode != null) {
+                if (treeView1.SelectedNode.Nodes.Count <= 0) {
+                    string hilf = treeView1.SelectedNode.Text;
+                    bool vorhanden = false;
+                    for (int i = 0; i < lbSel.Items.Count && !vorhanden; i++) {
+                        if (lbSel.Items[i].ToString() == hilf) {
+                            vorhanden = true;
+                        }
+                    }
+                    if (!vorhanden) {
+                        lbSel.Items.Add(hilf);
+                    }
+                } else {
+                    foreach (TreeNode ns in treeView1.SelectedNode.Nodes) {
+                        string hilf = ns.Text;
+                        bool vorhanden = false;
+                        for (int i = 0; i < lbSel.Items.Count && !vorhanden; i++) {
+                            if (lbSel.Items[i].ToString() == hilf) {
+                                vorhanden = true;
+                            }
+                        }
+                        if (!vorhanden) {
+                            lbSel.Items.Add(hilf);
+                        }
+                    }
+                }
+            }
+        }
+
+        private void btnDel_Click(object sender, EventArgs e) {
+            LB_MoveSelItems(lbSel, lbAll);
+
+            SortListBoxItems(lbAll);
+
+            foreach (object it in new ArrayList(lbSel.SelectedItems)) {
+                lbSel.Items.Remove(it);
+            }
+        }
+
+        private void LB_MoveSelItems(ListBox from, ListBox to) {
+            for (int i = 0; i < from.SelectedItems.Count; i++) {
+                to.Items.Add(from.SelectedItems[i].ToString());
+            }
+
+            foreach (object it in new ArrayList(from.SelectedItems)) {
+                from.Items.Remove(it);
+            }
+        }
+
+        private void rbOrt_CheckedChanged(object sender, EventArgs e) {
+            TypeChanged();
+        }
+
+        private void rbKennung_CheckedChanged(object sender, EventArgs e) {
+            TypeChanged();
+        }
+
+        private void rbRegex_CheckedChanged(object sender, EventArgs e) {
+            TypeChanged();
+        }
+
+        private void TypeChanged() {
+            treeView1.Visible = rbISSI.Checked;
+            lbAll.Visible = rbOrt.Checked;
+            txtRegex.Visible = rbRegex.Checked;
+            LoadData();
+            lbSel.Items.Clear();
+        }
+
+        public void SortListBoxItems(ListBox list) {
+            ArrayList hilfList = new ArrayList();
+
+            for (int i = 0; i < list.Items.Count; i++) {
+                hilfList.Add(list.Items[i].ToString());
+            }
+
+            list.Items.Clear();
+
+            hilfList.Sort();
+
+            foreach (string s in hilfList) {
+                list.Items.Add(s);
+            }
         }
     }
 }
