@@ -23,21 +23,21 @@ namespace FahrzeugGps
             else
             {
                 long x;
-                string ba2 = "";
-                string b, b2, b3;
-                double breite = 0;
+                string bits = "";
+                string bitsLaenge, bitsBreite, endBits;
                 double laenge = 0;
-                double teil = 0;
-                double teil2 = 0;
+                double breite = 0;
+                double teilLaenge = 0;
+                double teilBreite = 0;
 
                 if (raster == null)
                 {
                     return false;
                 }
-                double breite1 = raster.OffsetLaenge1;
-                double breite2 = raster.OffsetLaenge2;
-                double laenge1 = raster.OffsetBreite1;
-                double laenge2 = raster.OffsetBreite2;
+                double laenge1 = raster.OffsetLaenge1;
+                double laenge2 = raster.OffsetLaenge2;
+                double breite1 = raster.OffsetBreite1;
+                double breite2 = raster.OffsetBreite2;
 
                 if (OnlyHexInString(telegramm) == false)
                 {
@@ -53,43 +53,43 @@ namespace FahrzeugGps
                         // characters makes every digit exactly 4 bits, 32 in total.
                         string xx = "0000" + ToBinary(x);
                         xx = xx.Substring(xx.Length - 4);
-                        ba2 += xx;
+                        bits += xx;
 
                     }
 
                     // Bits 0-14 feed gpslng and bits 15-29 feed gpslat. The final two bits must be
                     // "11".
-                    b = ba2.Substring(0, 15);
-                    b2 = ba2.Substring(15, 15);
-                    b3 = ba2.Substring(ba2.Length - 2);
-                    if (b3 == "11")
+                    bitsLaenge = bits.Substring(0, 15);
+                    bitsBreite = bits.Substring(15, 15);
+                    endBits = bits.Substring(bits.Length - 2);
+                    if (endBits == "11")
                     {
 
-                        breite = ToInt64(b) * 128;
+                        laenge = ToInt64(bitsLaenge) * 128;
                         // Only field values below 128 pick the first offset. For example, 100 *
-                        // 128 = 12800, so gpslng = (breite1 * 4194304 + 12800) / 1000000.
-                        if (breite < 16384)
-                        {
-                            teil = breite1 * (2 * 2097152); //2^22
-                        }
-                        else
-                        {
-                            teil = breite2 * (2 * 2097152); //2^22
-                        }
-                        gpslng = ((teil + breite)) / 1000000;
-
-                        laenge = ToInt64(b2) * 64;
-                        // Here the switch happens at field value 256, since 256 * 64 = 16384.
+                        // 128 = 12800, so gpslng = (laenge1 * 4194304 + 12800) / 1000000.
                         if (laenge < 16384)
                         {
-                            teil2 = laenge1 * (2 * 1048576); //2^21
+                            teilLaenge = laenge1 * (2 * 2097152); //2^22
                         }
                         else
                         {
-                            teil2 = laenge2 * (2 * 1048576); //2^21
+                            teilLaenge = laenge2 * (2 * 2097152); //2^22
+                        }
+                        gpslng = ((teilLaenge + laenge)) / 1000000;
+
+                        breite = ToInt64(bitsBreite) * 64;
+                        // Here the switch happens at field value 256, since 256 * 64 = 16384.
+                        if (breite < 16384)
+                        {
+                            teilBreite = breite1 * (2 * 1048576); //2^21
+                        }
+                        else
+                        {
+                            teilBreite = breite2 * (2 * 1048576); //2^21
                         }
 
-                        gpslat = ((teil2 + laenge)) / 1000000;
+                        gpslat = ((teilBreite + breite)) / 1000000;
                     }
                     else
                     {
