@@ -289,10 +289,10 @@ namespace Operator
             // ScrollLock turns the jump to a new entry off and on, after a question.
             if (e.KeyValue == 145)
             {
-                string noScroll = _insertAtTop ? "Listenanfang" : "Listenende";
+                string jumpTarget = _insertAtTop ? "Listenanfang" : "Listenende";
                 string message = !_noScroll
-                    ? "Es wurde die Rollen (ScrollLock) - Taste gedrückt was dazu führt, dass nicht bei einem eingehenden Telegramm zum " + noScroll + " gesprungen wird. Die Funktion kann über dieselbe Taste wieder deaktiviert werden.\nSoll diese Funktion jetzt aktiviert werden?"
-                    : "Es wurde die Rollen (ScrollLock) - Taste gedrückt was dazu führt, dass die Funktion das nicht bei jedem Telegramm zum " + noScroll + " gesprungen wird wieder deaktiviert wird. Die Funktion kann über dieselbe Taste wieder aktiviert werden.\nSoll diese Funktion jetzt deaktiviert werden?";
+                    ? "Es wurde die Rollen (ScrollLock) - Taste gedrückt was dazu führt, dass nicht bei einem eingehenden Telegramm zum " + jumpTarget + " gesprungen wird. Die Funktion kann über dieselbe Taste wieder deaktiviert werden.\nSoll diese Funktion jetzt aktiviert werden?"
+                    : "Es wurde die Rollen (ScrollLock) - Taste gedrückt was dazu führt, dass die Funktion das nicht bei jedem Telegramm zum " + jumpTarget + " gesprungen wird wieder deaktiviert wird. Die Funktion kann über dieselbe Taste wieder aktiviert werden.\nSoll diese Funktion jetzt deaktiviert werden?";
                 if (DialogResult.Yes == MessageBox.Show(message, "Rollen-Taste?", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     _noScroll = !_noScroll;

@@ -174,7 +174,7 @@ namespace Operator
             // Stays true unless an earlier GPS microphone marker with the same name is replaced.
             // The map only re-centres on the first report from a microphone, not on its later
             // updates.
-            bool toogle = true;
+            bool recenter = true;
 
             // Vehicle, microphone and radio-terminal markers replace any earlier marker with the
             // same name. Incident markers only ever add a green pin.
@@ -242,7 +242,7 @@ namespace Operator
                                 {
                                     deleteList.Add(m);
                                     if (gpsmic)
-                                        toogle = false;
+                                        recenter = false;
                                 }
                             }
                         }
@@ -267,7 +267,7 @@ namespace Operator
 
             if (overlay != null)
                 this.overlay.Markers.Add(marker);
-            if (toogle)
+            if (recenter)
                 this.gMapMain.CurrentPosition = point;
         }
 

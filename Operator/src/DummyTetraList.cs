@@ -349,10 +349,10 @@ namespace Operator
           // answering No leaves the state as it was.
           if (e.KeyValue == 145)
           { // scroll lock for scroll in/off
-            string noScroll = _insertAtTop ? "Listenanfang" : "Listenende";
+            string jumpTarget = _insertAtTop ? "Listenanfang" : "Listenende";
             if (!_noScroll)
             {
-              string message = "Es wurde die Rollen (ScrollLock) - Taste gedrückt was dazu führt, dass nicht bei einem eingehenden Telegramm zum "+noScroll+" gesprungen wird. Die Funktion kann über dieselbe Taste wieder deaktiviert werden.\nSoll diese Funktion jetzt aktiviert werden?";
+              string message = "Es wurde die Rollen (ScrollLock) - Taste gedrückt was dazu führt, dass nicht bei einem eingehenden Telegramm zum "+jumpTarget+" gesprungen wird. Die Funktion kann über dieselbe Taste wieder deaktiviert werden.\nSoll diese Funktion jetzt aktiviert werden?";
               if (DialogResult.Yes == MessageBox.Show(message,"Rollen-Taste?", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
               {
                 _noScroll = true;
@@ -360,7 +360,7 @@ namespace Operator
             }
             else
             {
-              string message = "Es wurde die Rollen (ScrollLock) - Taste gedrückt was dazu führt, dass die Funktion das nicht bei jedem Telegramm zum " + noScroll + " gesprungen wird wieder deaktiviert wird. Die Funktion kann über dieselbe Taste wieder aktiviert werden.\nSoll diese Funktion jetzt deaktiviert werden?";
+              string message = "Es wurde die Rollen (ScrollLock) - Taste gedrückt was dazu führt, dass die Funktion das nicht bei jedem Telegramm zum " + jumpTarget + " gesprungen wird wieder deaktiviert wird. Die Funktion kann über dieselbe Taste wieder aktiviert werden.\nSoll diese Funktion jetzt deaktiviert werden?";
               if (DialogResult.Yes == MessageBox.Show(message, "Rollen-Taste?", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
               {
                 _noScroll = false;

@@ -47,13 +47,13 @@ namespace Operator
             }
             Adresse = txtAdresse.Text;
 
-            string geocodeXml = GeoCode(txt);
+            string lonLat = GeoCode(txt);
 
             // GeoCode returns "" on any failure, so the presence of a comma is the only success
             // signal.
-            if (geocodeXml.Contains(","))
+            if (lonLat.Contains(","))
             {
-                string[] coordinates = geocodeXml.Split(',');
+                string[] coordinates = lonLat.Split(',');
 
                 // Invariant culture keeps "." as the decimal separator regardless of the machine's
                 // locale.

@@ -224,7 +224,7 @@ namespace Operator {
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "Neue Tetraliste anlegen";
-            this.Load += new System.EventHandler(this.TelegrammListFilterDialog_Load);
+            this.Load += new System.EventHandler(this.TetraListFilterDialog_Load);
             this.gb1.ResumeLayout(false);
             this.gb1.PerformLayout();
             this.ResumeLayout(false);

@@ -44,7 +44,7 @@ namespace Operator {
             txtTitle.DataBindings.Add("Text", Filter, "Title", false, DataSourceUpdateMode.OnPropertyChanged);
         }
 
-        private void TelegrammListFilterDialog_Load(object sender, EventArgs e) {
+        private void TetraListFilterDialog_Load(object sender, EventArgs e) {
             if (Filter.ListTyp == null) {
                 rbOrt.Checked = true;
                 rbAll.Checked = true;
