@@ -170,9 +170,9 @@ namespace Operator
             if (mic != null)
             {
                 m_MicEinheitenList.UpdateLastContactTime(m.UID, MicStatics.GetMethod(m.Method.ToString()));
-                if (m.Method == E.MethodType.Panic)
+                if (m.Method == Enums.MethodType.Panic)
                     m_MicEinheitenList.SetPanic(m.UID, true);
-                else if (m.Method == E.MethodType.RstPanic)
+                else if (m.Method == Enums.MethodType.RstPanic)
                     m_MicEinheitenList.SetPanic(m.UID, false);
             }
             MicGpsReport report = m as MicGpsReport;

@@ -120,8 +120,8 @@ namespace Operator
             // name therefore overwrite each other's marker.
             if (report.GPS != null)
             {
-                bool isPanic = report.Method == GpsMicSerial.E.MethodType.Panic;
-                bool isLowBat = report.Method == GpsMicSerial.E.MethodType.LowBatt;
+                bool isPanic = report.Method == GpsMicSerial.Enums.MethodType.Panic;
+                bool isLowBat = report.Method == GpsMicSerial.Enums.MethodType.LowBatt;
                 if(isPanic)
                     DrawPanicBar(name);
                 AddMarkerGps(report.GPS.Lat, report.GPS.Long, name, false, true, isPanic, isLowBat);
@@ -130,9 +130,9 @@ namespace Operator
             {
                 // A report without a position only changes the icon of an existing marker. If no
                 // marker with this name exists yet, nothing happens.
-                if (report.Method == GpsMicSerial.E.MethodType.AutoReportOFF)
+                if (report.Method == GpsMicSerial.Enums.MethodType.AutoReportOFF)
                     SetMicIcon(name, false);
-                else if (report.Method == GpsMicSerial.E.MethodType.AutoReportON)
+                else if (report.Method == GpsMicSerial.Enums.MethodType.AutoReportON)
                     SetMicIcon(name, false);
             }
         }

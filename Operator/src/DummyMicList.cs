@@ -240,7 +240,7 @@ namespace Operator
 
             // Emergency messages are red, and the hex form goes into the color cell so the color
             // survives a reload. Every other row stores "White".
-            if (m.Method == GpsMicSerial.E.MethodType.DANGER || m.Method == GpsMicSerial.E.MethodType.DANGER_SILENT)
+            if (m.Method == GpsMicSerial.Enums.MethodType.DANGER || m.Method == GpsMicSerial.Enums.MethodType.DANGER_SILENT)
             {
                 Color c = Color.Red;
                 item.BackColor = c;
@@ -329,7 +329,7 @@ namespace Operator
             }else
                 item.SubItems.Add("White");
 
-            if (m.Method == GpsMicSerial.E.MethodType.DANGER || m.Method == GpsMicSerial.E.MethodType.DANGER_SILENT)
+            if (m.Method == GpsMicSerial.Enums.MethodType.DANGER || m.Method == GpsMicSerial.Enums.MethodType.DANGER_SILENT)
             {
                 c = Color.Red;
                 item.BackColor = c;

@@ -5,7 +5,7 @@
 It listens on 127.0.0.1:PORT (0: a free port; it prints "listening on 127.0.0.1:PORT") and sends
 every connected program the reports it is given, the lines of --input as they are written to it
 (followed like tail -f, once a program is connected): "UID METHOD [LAT LONG]" (METHOD as
-GpsMicSerial.E.MethodType, e.g. Report, Panic, LowBatt), each as one line of XML (MicGpsReport with
+GpsMicSerial.Enums.MethodType, e.g. Report, Panic, LowBatt), each as one line of XML (MicGpsReport with
 a position, else MicMessage). Commands from the
 program, lines "<!--!GETPOS;UID=X-->" and "<!--!RSTPANIC;UID=X-->", are printed (and appended to
 --out); the base answers GETPOS with the last position it was given for X and RSTPANIC with a

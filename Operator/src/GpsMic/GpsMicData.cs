@@ -16,8 +16,8 @@ namespace GpsMicData
         private static readonly XmlSerializer _message = new XmlSerializer(typeof(MicMessage));
         private static readonly XmlSerializer _report = new XmlSerializer(typeof(MicGpsReport));
 
-        public E.MethodType Method { get; set; }
-        public E.MessageType Type { get; set; }
+        public Enums.MethodType Method { get; set; }
+        public Enums.MessageType Type { get; set; }
         public string UID { get; set; }
         public DateTime Time { get; set; }
         public string From { get; set; }

@@ -3,7 +3,7 @@ namespace GpsMicSerial
     /// <summary>
     /// Aufzählungen der GPS-Mic-Meldungen.
     /// </summary>
-    public class E
+    public class Enums
     {
         /// <summary>
         /// Anlass einer Meldung: regelmäßiger Bericht, Antwort auf GETPOS, Panik und deren
