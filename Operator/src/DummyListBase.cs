@@ -287,7 +287,7 @@ namespace Operator
                 listView1.Select();
             }
             // ScrollLock turns the jump to a new entry off and on, after a question.
-            if (e.KeyValue == 145)
+            if (e.KeyValue == (int)Keys.Scroll)
             {
                 string jumpTarget = _insertAtTop ? "Listenanfang" : "Listenende";
                 string message = !_noScroll

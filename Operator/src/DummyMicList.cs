@@ -388,7 +388,7 @@ namespace Operator
                 }
                 listView1.Select();
             }
-            else if (e.KeyValue == 145) //Rollen-Taste
+            else if (e.KeyValue == (int)Keys.Scroll) //Rollen-Taste
             {
                 string s = _insertAtTop ? "Listenanfang" : "Listenende";
                 if (!_noScroll)

@@ -345,9 +345,9 @@ namespace Operator
             }
             listView1.Select();
           }
-          // Key code 145 is ScrollLock. It toggles _noScroll only after the user confirms;
-          // answering No leaves the state as it was.
-          if (e.KeyValue == 145)
+          // ScrollLock toggles _noScroll only after the user confirms; answering No leaves the
+          // state as it was.
+          if (e.KeyValue == (int)Keys.Scroll)
           { // scroll lock for scroll in/off
             string jumpTarget = _insertAtTop ? "Listenanfang" : "Listenende";
             if (!_noScroll)
