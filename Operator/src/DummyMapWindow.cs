@@ -276,10 +276,10 @@ namespace Operator
             // Worked example: with maxHeight 5 and a 100x40 image (height 100, width 40), scale is
             // 0.05, which gives a 2x5 size. The cast truncates, so a very narrow image can get a
             // width of 0. A height of 0 divides by zero and yields infinity, not an exception.
-            double scale = (double)maxHeight / (double)height;
+            double scale = (double)maxHeight / height;
 
-            int x = (int)((double)width * scale);
-            int y = (int)((double)height * scale);
+            int x = (int)(width * scale);
+            int y = (int)(height * scale);
 
             return new Point(x, y);
         }
@@ -830,7 +830,7 @@ namespace Operator
                 catch { }
                 // When the conversion succeeded, the UTM line has already been added in the try
                 // above, so this appends it a second time.
-                if (utm != (UTM)null)
+                if (utm != null)
                 {
                     try
                     {
